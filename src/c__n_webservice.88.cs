@@ -2,7 +2,7 @@ using System;
 using Sybase.PowerBuilder;
 
 [PBGroupAttribute("n_webservice", PBGroupType.Type, "", @"c:\data\syvizo_project\projects\stockmanager\webservice.pbl", null, "webservice")]
-public class c__n_webservice : PBNonVisualObject
+public partial class c__n_webservice : PBNonVisualObject
 {
 	[PBEventAttribute("create")]
 	public override void create()

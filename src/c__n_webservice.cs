@@ -8,6 +8,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.WinWebDataWindowCommon;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
 [PBGroup(@"n_webservice", PBGroupType.UserObject, @"", @"c:\data\syvizo_project\projects\stockmanager\webservice.pbl", null, @"webservice")]
 public partial class c__n_webservice: Sybase.PowerBuilder.PBNonVisualObject 

@@ -1,0 +1,1 @@
+<%@ Application Inherits="PBWebApp.Global" Language="C#" %>

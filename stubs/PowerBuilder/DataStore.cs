@@ -1,0 +1,74 @@
+// Stand-in for the PowerBuilder .NET runtime: the DataStore. Its syntax is the SELECT that
+// SyntaxFromSQL tagged; Retrieve runs it on the transaction, and Describe gives the rows as XML.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Security;
+using System.Text;
+
+namespace Sybase.PowerBuilder.WinWebDataWindowCommon
+{
+    public class PBDataStore : PBNonVisualObject
+    {
+        string sql;
+        PBTransaction trans;
+        readonly List<string> columns = new List<string>();
+        readonly List<object[]> rows = new List<object[]>();
+
+        public PBInt Create(PBString syntax)
+        {
+            var s = syntax.ToString();
+            int i = s.IndexOf("retrieve=\"", StringComparison.Ordinal);
+            if (i < 0) return new PBInt(-1);
+            sql = s.Substring(i + 10, s.LastIndexOf('"') - i - 10).Replace("~\"", "\"");
+            columns.Clear(); rows.Clear();
+            return new PBInt(1);
+        }
+
+        public PBInt Create(PBString syntax, ref PBString errors) { errors = PBString.DefaultValue; return Create(syntax); }
+
+        public PBInt SetTransObject(PBTransaction t) { trans = t; return new PBInt(1); }
+
+        public PBLong Retrieve(params object[] args)
+        {
+            if (sql == null || trans == null || !trans.Ready()) return new PBLong(-1);
+            try
+            {
+                using (var r = trans.Command(sql, args).ExecuteReader())
+                {
+                    columns.Clear(); rows.Clear();
+                    for (int i = 0; i < r.FieldCount; i++) columns.Add(r.GetName(i).ToLowerInvariant());
+                    while (r.Read())
+                    {
+                        var row = new object[r.FieldCount];
+                        r.GetValues(row);
+                        rows.Add(row);
+                    }
+                }
+                trans.SQLCode = 0;
+                return new PBLong(rows.Count);
+            }
+            catch (Exception e) { trans.Fail(e); return new PBLong(-1); }
+        }
+
+        public PBLong RowCount() => new PBLong(rows.Count);
+
+        /// <summary>Only "datawindow.data.XML" (the rows as XML) is described.</summary>
+        public PBString Describe(PBString what)
+        {
+            if (!string.Equals(what.ToString().Trim(), "datawindow.data.XML", StringComparison.OrdinalIgnoreCase)) return new PBString("!");
+            var sb = new StringBuilder("<?xml version=\"1.0\" encoding=\"UTF-16LE\" standalone=\"no\"?>\r\n<data>");
+            foreach (var row in rows)
+            {
+                sb.Append("<data_row>");
+                for (int i = 0; i < columns.Count; i++)
+                    sb.Append('<').Append(columns[i]).Append('>').Append(SecurityElement.Escape(Text(row[i]))).Append("</").Append(columns[i]).Append('>');
+                sb.Append("</data_row>");
+            }
+            return new PBString(sb.Append("</data>").ToString());
+        }
+
+        static string Text(object v) => v == null || v is DBNull ? "" : v is DateTime d ? d.ToString("yyyy-MM-ddTHH:mm:ss") : Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture);
+    }
+}

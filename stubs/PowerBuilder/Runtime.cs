@@ -1,0 +1,161 @@
+// Stand-in for the PowerBuilder .NET runtime: objects, the application, sessions, runtime errors and the
+// attributes and enumerations that the generated code names. Only what the project calls.
+using System;
+using System.Linq;
+using System.Reflection;
+
+namespace Sybase.PowerBuilder
+{
+    public enum PBModifier { None, NONE, NO, NoModifier, Empty, Unspecified, Local, Public, PUBLIC, pbmPublic, Protected, PROTECTED, Private }
+    public enum PBFunctionType
+    {
+        Event, External, FUNCTION, FuncType, Function, FunctionAttribute, FunctionCustom, FunctionReturn, FunctionReturnString, FunctionStructure,
+        Global, INSTANCE, Instance, Integer, Local, Normal, ObjectFunction, PBFUNCTION, PBFunction, PBFunction_Event, PBMETHOD, PLAIN, PbFunction,
+        Public, PublicFunc, PublicFunction, PublicMemberFunction, UNDEFINED, USER, User, UserDefined, UserFunction, UserMethod, eFunction, function,
+        kObjectFunction, kUserFunction
+    }
+    public enum PBGroupType
+    {
+        ANVO, Application, FUNCTION_OBJECT, Function, Function_Object, LibraryGroup, NonVisual, NonVisualObject, Object, PBFunction, PBNVO,
+        PBNonVisualObject, Structure, TYPE_NVO, Type, UserObject, UserObjects, Visual, WEBSERVICE, Web, WebControl, n_service, vdata
+    }
+    public enum VariableTypeKind { Instance, MEMBER, Object }
+    public enum PBDataType
+    {
+        String, STRING, STRING_TYPE, StringType, TextType, eString, PBString, CHAR, PBChar, Int, INTEGER, Integer, Long, LONG, LONG_TYPE,
+        Dec, Decimal, DECIMAL, DecimalType, PBDecimal, Double, DateTime, DATETIME, PBDateTime, Date, Time, Blob, Boolean, ULong, UInt, Real, Any
+    }
+    public enum RuntimeErrorCode
+    {
+        ArrayBoundsExceeded, DLLNotFound, DivideByZero, ExtFuncEntryNotFound, FunctionE_xx_NotFoundInDLL_yy, NoLoadLibrary, NullObjectReference,
+        whoCE_DBZERO, whoCE_INDEX, whoCE_NULL
+    }
+
+    /// <summary>A PowerBuilder runtime error, raised as an exception.</summary>
+    public class PBRuntimeError : Exception
+    {
+        public RuntimeErrorCode Code { get; }
+        public PBRuntimeError(RuntimeErrorCode code, string text) : base(code + (string.IsNullOrEmpty(text) ? "" : ": " + text)) { Code = code; }
+        public static void Throw(RuntimeErrorCode code, params object[] args) =>
+            throw new PBRuntimeError(code, string.Join(", ", (args ?? new object[0]).SelectMany(a => a is object[] o ? o : new[] { a })));
+    }
+
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public class PBAttribute : Attribute { public PBAttribute(params object[] args) { } }
+    public class PBGroupAttribute : PBAttribute { public PBGroupAttribute(params object[] a) { } }
+    public class PBFunctionAttribute : PBAttribute { public PBFunctionAttribute(params object[] a) { } }
+    public class PBVariableAttribute : PBAttribute { public PBVariableAttribute(params object[] a) { } }
+    public class PBConstantAttribute : PBAttribute { public PBConstantAttribute(params object[] a) { } }
+    public class PBReadOnlyAttribute : PBAttribute { public PBReadOnlyAttribute(params object[] a) { } }
+    public class PBArrayAttribute : PBAttribute { public PBArrayAttribute(params object[] a) { } }
+    public class PBFieldInfoCollectionAttribute : PBAttribute { public PBFieldInfoCollectionAttribute(params object[] a) { } }
+    public class PBStructureLayoutAttribute : PBAttribute { public PBStructureLayoutAttribute(params object[] a) { } }
+    public class PBAutoInstantiateAttribute : PBAttribute { public PBAutoInstantiateAttribute(params object[] a) { } }
+    public class PBNoImplementAttribute : PBAttribute { public PBNoImplementAttribute(params object[] a) { } }
+    public class PBEventTokenAttribute : PBAttribute { public PBEventTokenAttribute(params object[] a) { } }
+    public enum PBEventTokens { NoArgs, pbm_constructor }
+    /// <summary>Names the PowerBuilder event that a method implements; TriggerEvent finds it by this name.</summary>
+    public class PBEventAttribute : PBAttribute
+    {
+        public string Name { get; }
+        public PBEventAttribute(params object[] a) { Name = a.Length > 0 ? a[0] as string : null; }
+    }
+
+    /// <summary>The base of every PowerBuilder object.</summary>
+    public class PBPowerObject
+    {
+        protected void _init() { InitUnInitedVariables(); }
+        public virtual void InitUnInitedVariables() { }
+        public virtual void create() { }
+        public virtual void destroy() { }
+        protected object CreateInstance(Type t, params object[] args) => PBSessionBase.GetCurrentSession().CreateInstance(t, false);
+        /// <summary>Runs the event script of that name; 1 when it ran, -1 when the object has none.</summary>
+        public PBInt TriggerEvent(PBString name)
+        {
+            var m = GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                .FirstOrDefault(x => x.GetParameters().Length == 0 && x.GetCustomAttributes<PBEventAttribute>().Any(e => string.Equals(e.Name, name.ToString(), StringComparison.OrdinalIgnoreCase)));
+            if (m == null) return new PBInt(-1);
+            m.Invoke(this, null);
+            return new PBInt(1);
+        }
+        [PBEvent("constructor")] public virtual PBLong constructor() => new PBLong(0);
+        public virtual object Clone() => MemberwiseClone();
+        /// <summary>Fills the instance variables, in declaration order, from an Any array; 1 on success.</summary>
+        public int FromUnboundedAnyArray(PBUnboundedAnyArray a)
+        {
+            var fields = GetType().GetFields(BindingFlags.Instance | BindingFlags.Public).Where(f => typeof(IPBValue).IsAssignableFrom(f.FieldType)).ToArray();
+            if (a == null || a.Count > fields.Length) return -1;
+            int i = 1;
+            foreach (var f in fields.Take(a.Count))
+                f.SetValue(this, Convert(a[i++], f.FieldType));
+            return 1;
+        }
+        static object Convert(IPBValue v, Type t)
+        {
+            if (v != null && t.IsInstanceOfType(v)) return v;
+            var op = t.GetMethods(BindingFlags.Public | BindingFlags.Static).FirstOrDefault(m => (m.Name == "op_Explicit" || m.Name == "op_Implicit") && m.ReturnType == t && m.GetParameters()[0].ParameterType == typeof(PBAny));
+            return op.Invoke(null, new object[] { new PBAny(v) });
+        }
+        public PBString ClassName() => new PBString(GetType().Name.StartsWith("c__") ? GetType().Name.Substring(3) : GetType().Name);
+    }
+    public class PBNonVisualObject : PBPowerObject { }
+    /// <summary>An OLE custom control (an ActiveX control on a visual target); a web target has none to load.</summary>
+    public class PBOleCustomControl : PBPowerObject { protected string _clsid; }
+    public class PBFunction_Object : PBNonVisualObject { }
+
+    public class PBMessage : PBNonVisualObject { }
+    public class PBError : PBNonVisualObject { }
+    public class PBDynamicDescriptionArea : PBNonVisualObject { }
+    public class PBDynamicStagingArea : PBNonVisualObject { }
+
+    /// <summary>The application object; the running one is <see cref="CurrentApplication"/>.</summary>
+    public abstract class PBApplication : PBNonVisualObject
+    {
+        public static PBApplication CurrentApplication { get; private set; }
+        public static string ApplicationName;
+        protected PBApplication() { CurrentApplication = this; }
+        public PBString AppName = PBString.DefaultValue;
+        public PBBoolean FreeDBLibraries = PBBoolean.False;
+        public virtual PBError Error { get; set; }
+        public virtual PBMessage Message { get; set; }
+        public virtual void open(PBString commandline) { }
+        public virtual void close() { }
+    }
+
+    public interface IPBSession
+    {
+        object CreateInstance(Type t, bool autoInstantiate);
+        void DestroyObject(object o);
+    }
+
+    /// <summary>A session: objects are created and destroyed through it. One is current on a thread at a time.</summary>
+    public class PBSessionBase : IPBSession, IDisposable
+    {
+        [ThreadStatic] static PBSessionBase current;
+        readonly PBSessionBase outer;
+        public static bool HasPBExtensions;
+        public static Assembly MainAssembly;
+        public PBSessionBase() { outer = current; current = this; }
+        public static PBSessionBase GetCurrentSession() => current ?? throw new InvalidOperationException("no PowerBuilder session is active");
+        internal static PBSessionBase Current => current;
+        /// <summary>The runtime context that embedded SQL is run in.</summary>
+        public IntPtr RTThis => new IntPtr(GetHashCode());
+        public object CreateInstance(Type t, bool autoInstantiate = false)
+        {
+            var o = Activator.CreateInstance(t);
+            (o as PBPowerObject)?.create();
+            return o;
+        }
+        public void DestroyObject(object o) => (o as PBPowerObject)?.destroy();
+        public void Dispose() { if (current == this) current = outer; }
+    }
+}
+
+namespace Sybase.PowerBuilder.Web
+{
+    public class PBSession : PBSessionBase
+    {
+        public static string SLibraryList;
+        public static PBSession CurrentSession => (PBSession)GetCurrentSession();
+    }
+}

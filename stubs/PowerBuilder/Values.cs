@@ -1,0 +1,224 @@
+// Stand-in for the PowerBuilder .NET runtime: the value types (string, boolean, date, time, datetime,
+// blob, any). PowerBuilder semantics: a value may be NULL; NULL propagates through operations and a
+// comparison with NULL is never true.
+using System;
+using System.Globalization;
+
+namespace Sybase.PowerBuilder
+{
+    public interface IPBValue
+    {
+        bool Null { get; }
+        object Value { get; }
+    }
+
+    public struct PBString : IPBValue, IComparable
+    {
+        readonly string v;
+        readonly bool isNull;
+        public PBString(string s) { v = s ?? ""; isNull = s == null; }
+        public PBString(PBString s) { this = s; }
+        public static readonly PBString DefaultValue = new PBString("");
+        public static PBString NullValue => new PBString((string)null);
+        public bool Null => isNull;
+        public bool IsNull => isNull;
+        object IPBValue.Value => isNull ? null : Value;
+        public string Value => isNull ? null : (v ?? "");
+        public int Length => (v ?? "").Length;
+        public override string ToString() => v ?? "";
+        public int CompareTo(object o) => string.CompareOrdinal(ToString(), o?.ToString());
+        public override bool Equals(object o) => o is PBString s && !isNull && !s.isNull && s.ToString() == ToString();
+        public override int GetHashCode() => ToString().GetHashCode();
+        public static implicit operator PBString(string s) => new PBString(s);
+        public static implicit operator string(PBString s) => s.Value;
+        public static implicit operator PBString(char c) => new PBString(c.ToString());
+        public static explicit operator PBString(PBAny a) => a.Value == null ? NullValue : a.Value is IPBValue p && p.Null ? NullValue : new PBString(PBAny.Text(a.Value));
+        public static explicit operator PBString(PBChar c) => c.Null ? NullValue : new PBString(c.Value.ToString());
+        public static explicit operator PBString(PBBlob b) => PBSystemFunctions.String(b);
+        public static explicit operator PBString(PBLong l) => l.Null ? NullValue : new PBString(l.Value.ToString());
+        public static explicit operator PBString(PBInt l) => l.Null ? NullValue : new PBString(l.Value.ToString());
+        public static explicit operator PBString(PBDecimal l) => l.Null ? NullValue : new PBString(l.ToString());
+        public static explicit operator PBString(PBDouble l) => l.Null ? NullValue : new PBString(l.ToString());
+        public static explicit operator PBString(System.Text.StringBuilder b) => new PBString(b?.ToString());
+        public static explicit operator PBString(PBUnboundedCharArray a) => a.ToPBString();
+        public static PBString operator +(PBString a, PBString b) => a.isNull || b.isNull ? NullValue : new PBString(a.ToString() + b.ToString());
+        public static bool operator ==(PBString a, PBString b) => !a.isNull && !b.isNull && a.ToString() == b.ToString();
+        public static bool operator !=(PBString a, PBString b) => !a.isNull && !b.isNull && a.ToString() != b.ToString();
+        public static bool operator <(PBString a, PBString b) => !a.isNull && !b.isNull && string.CompareOrdinal(a.v, b.v) < 0;
+        public static bool operator >(PBString a, PBString b) => !a.isNull && !b.isNull && string.CompareOrdinal(a.v, b.v) > 0;
+        public static bool operator <=(PBString a, PBString b) => !a.isNull && !b.isNull && string.CompareOrdinal(a.v, b.v) <= 0;
+        public static bool operator >=(PBString a, PBString b) => !a.isNull && !b.isNull && string.CompareOrdinal(a.v, b.v) >= 0;
+        public string Replace(string a, string b) => ToString().Replace(a, b);
+        public string Trim() => ToString().Trim();
+    }
+
+    public struct PBChar : IPBValue
+    {
+        public readonly char Value; readonly bool isNull;
+        public PBChar(char c) { Value = c; isNull = false; }
+        public bool Null => isNull;
+        object IPBValue.Value => isNull ? (object)null : Value;
+        public static implicit operator PBChar(char c) => new PBChar(c);
+        public static explicit operator PBChar(PBString s) => new PBChar(s.Length > 0 ? s.ToString()[0] : '\0');
+        public static explicit operator PBChar(PBAny a) => a.Value is PBChar c ? c : (PBChar)new PBString(PBAny.Text(a.Value));
+        public static explicit operator char(PBChar c) => c.Value;
+        public static bool operator ==(PBChar a, PBChar b) => !a.isNull && !b.isNull && a.Value == b.Value;
+        public static bool operator !=(PBChar a, PBChar b) => !a.isNull && !b.isNull && a.Value != b.Value;
+        public override string ToString() => Value.ToString();
+    }
+
+    public struct PBBoolean : IPBValue
+    {
+        readonly bool v; readonly bool isNull;
+        public PBBoolean(bool b) { v = b; isNull = false; }
+        PBBoolean(bool b, bool n) { v = b; isNull = n; }
+        public static readonly PBBoolean True = new PBBoolean(true), False = new PBBoolean(false);
+        public static readonly PBBoolean DefaultValue = False;
+        public static PBBoolean NullValue => new PBBoolean(false, true);
+        public bool Null => isNull;
+        public bool Value => v && !isNull;
+        object IPBValue.Value => isNull ? (object)null : v;
+        public static implicit operator PBBoolean(bool b) => new PBBoolean(b);
+        public static implicit operator bool(PBBoolean b) => b.Value;
+        public static explicit operator PBBoolean(PBAny a) => a.Value is PBBoolean b ? b : a.Value is bool x ? new PBBoolean(x) : NullValue;
+        public static PBBoolean operator !(PBBoolean b) => b.isNull ? b : new PBBoolean(!b.v);
+        public override string ToString() => isNull ? "" : v ? "true" : "false";
+    }
+
+    public struct PBDate : IPBValue, IComparable
+    {
+        readonly DateTime v; readonly bool isNull;
+        public PBDate(DateTime d) { v = d.Date; isNull = false; }
+        public PBDate(int y, int m, int d) : this(new DateTime(y, m, d)) { }
+        PBDate(bool n) { v = new DateTime(1900, 1, 1); isNull = n; }
+        public static readonly PBDate DefaultValue = new PBDate(new DateTime(1900, 1, 1));
+        public static PBDate NullValue => new PBDate(true);
+        public bool Null => isNull;
+        public DateTime Value => v == default ? new DateTime(1900, 1, 1) : v;
+        object IPBValue.Value => isNull ? (object)null : Value;
+        public int CompareTo(object o) => Value.CompareTo(((PBDate)o).Value);
+        public static explicit operator PBDate(PBAny a) => PBSystemFunctions.Date(a);
+        public static explicit operator DateTime(PBDate d) => d.Value;
+        public static bool operator ==(PBDate a, PBDate b) => !a.isNull && !b.isNull && a.Value == b.Value;
+        public static bool operator !=(PBDate a, PBDate b) => !a.isNull && !b.isNull && a.Value != b.Value;
+        public static bool operator <(PBDate a, PBDate b) => !a.isNull && !b.isNull && a.Value < b.Value;
+        public static bool operator >(PBDate a, PBDate b) => !a.isNull && !b.isNull && a.Value > b.Value;
+        public static bool operator <=(PBDate a, PBDate b) => !a.isNull && !b.isNull && a.Value <= b.Value;
+        public static bool operator >=(PBDate a, PBDate b) => !a.isNull && !b.isNull && a.Value >= b.Value;
+        public override string ToString() => Value.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+    }
+
+    public struct PBTime : IPBValue, IComparable
+    {
+        readonly TimeSpan v; readonly bool isNull;
+        public PBTime(TimeSpan t) { v = t; isNull = false; }
+        public PBTime(DateTime t) : this(t.TimeOfDay) { }
+        public PBTime(int h, int m, int s) : this(new TimeSpan(h, m, s)) { }
+        PBTime(bool n) { v = TimeSpan.Zero; isNull = n; }
+        public static readonly PBTime DefaultValue = new PBTime(TimeSpan.Zero);
+        public static PBTime NullValue => new PBTime(true);
+        public bool Null => isNull;
+        public TimeSpan Value => v;
+        object IPBValue.Value => isNull ? (object)null : v;
+        public int CompareTo(object o) => v.CompareTo(((PBTime)o).v);
+        public static explicit operator PBTime(PBAny a) => PBSystemFunctions.Time(a);
+        public static bool operator ==(PBTime a, PBTime b) => !a.isNull && !b.isNull && a.v == b.v;
+        public static bool operator !=(PBTime a, PBTime b) => !a.isNull && !b.isNull && a.v != b.v;
+        public static bool operator <(PBTime a, PBTime b) => !a.isNull && !b.isNull && a.v < b.v;
+        public static bool operator >(PBTime a, PBTime b) => !a.isNull && !b.isNull && a.v > b.v;
+        public static bool operator <=(PBTime a, PBTime b) => !a.isNull && !b.isNull && a.v <= b.v;
+        public static bool operator >=(PBTime a, PBTime b) => !a.isNull && !b.isNull && a.v >= b.v;
+        public override string ToString() => new DateTime(v.Ticks).ToString("HH:mm:ss", CultureInfo.InvariantCulture);
+    }
+
+    public struct PBDateTime : IPBValue, IComparable
+    {
+        readonly DateTime v; readonly bool isNull;
+        public PBDateTime(DateTime d) { v = d; isNull = false; }
+        public PBDateTime(PBDate d, PBTime t) { v = d.Value + t.Value; isNull = d.Null || t.Null; }
+        PBDateTime(bool n) { v = new DateTime(1900, 1, 1); isNull = n; }
+        public static readonly PBDateTime DefaultValue = new PBDateTime(new DateTime(1900, 1, 1));
+        public static PBDateTime NullValue => new PBDateTime(true);
+        public bool Null => isNull;
+        public DateTime Value => v == default ? new DateTime(1900, 1, 1) : v;
+        object IPBValue.Value => isNull ? (object)null : Value;
+        public int CompareTo(object o) => Value.CompareTo(((PBDateTime)o).Value);
+        public static implicit operator PBDateTime(DateTime d) => new PBDateTime(d);
+        public static explicit operator DateTime(PBDateTime d) => d.Value;
+        public static explicit operator PBDateTime(PBAny a) => a.Value is PBDateTime d ? d : a.Value is DateTime x ? new PBDateTime(x) : PBSystemFunctions.DateTime(a);
+        public static bool operator ==(PBDateTime a, PBDateTime b) => !a.isNull && !b.isNull && a.Value == b.Value;
+        public static bool operator !=(PBDateTime a, PBDateTime b) => !a.isNull && !b.isNull && a.Value != b.Value;
+        public static bool operator <(PBDateTime a, PBDateTime b) => !a.isNull && !b.isNull && a.Value < b.Value;
+        public static bool operator >(PBDateTime a, PBDateTime b) => !a.isNull && !b.isNull && a.Value > b.Value;
+        public static bool operator <=(PBDateTime a, PBDateTime b) => !a.isNull && !b.isNull && a.Value <= b.Value;
+        public static bool operator >=(PBDateTime a, PBDateTime b) => !a.isNull && !b.isNull && a.Value >= b.Value;
+        public override string ToString() => Value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+    }
+
+    public struct PBBlob : IPBValue
+    {
+        readonly byte[] v; readonly bool isNull;
+        public PBBlob(byte[] b) { v = b ?? new byte[0]; isNull = b == null; }
+        public static readonly PBBlob DefaultValue = new PBBlob(new byte[0]);
+        public static PBBlob NullValue => new PBBlob(null);
+        public bool Null => isNull;
+        public byte[] Value => isNull ? null : (v ?? new byte[0]);
+        object IPBValue.Value => Value;
+        public int Length => (v ?? new byte[0]).Length;
+        public static implicit operator PBBlob(byte[] b) => new PBBlob(b);
+        public static explicit operator byte[](PBBlob b) => b.Value;
+        public static explicit operator PBBlob(PBAny a) => a.Value is PBBlob b ? b : new PBBlob(a.Value as byte[]);
+        public PBBlob ToPBBlob() => this;
+        public void AssignFrom(PBBlob b) => this = b;
+        public static PBBlob operator +(PBBlob a, PBBlob b)
+        {
+            if (a.isNull || b.isNull) return NullValue;
+            var r = new byte[a.Length + b.Length];
+            Buffer.BlockCopy(a.Value, 0, r, 0, a.Length); Buffer.BlockCopy(b.Value, 0, r, a.Length, b.Length);
+            return new PBBlob(r);
+        }
+    }
+
+    /// <summary>The Any type: holds a value of any other type, or NULL.</summary>
+    public struct PBAny : IPBValue
+    {
+        public readonly object Value;
+        public PBAny(object o) { Value = o is PBAny a ? a.Value : o; }
+        public static readonly PBAny DefaultValue = new PBAny(null);
+        public bool Null => Value == null || Value is IPBValue p && p.Null;
+        object IPBValue.Value => Value is IPBValue p ? p.Value : Value;
+        public static implicit operator PBAny(PBString v) => new PBAny(v);
+        public static implicit operator PBAny(PBBoolean v) => new PBAny(v);
+        public static implicit operator PBAny(PBDate v) => new PBAny(v);
+        public static implicit operator PBAny(PBTime v) => new PBAny(v);
+        public static implicit operator PBAny(PBDateTime v) => new PBAny(v);
+        public static implicit operator PBAny(PBBlob v) => new PBAny(v);
+        public static implicit operator PBAny(PBChar v) => new PBAny(v);
+        public static implicit operator PBAny(PBInt v) => new PBAny(v);
+        public static implicit operator PBAny(PBUInt v) => new PBAny(v);
+        public static implicit operator PBAny(PBLong v) => new PBAny(v);
+        public static implicit operator PBAny(PBULong v) => new PBAny(v);
+        public static implicit operator PBAny(PBLongLong v) => new PBAny(v);
+        public static implicit operator PBAny(PBDecimal v) => new PBAny(v);
+        public static implicit operator PBAny(PBDouble v) => new PBAny(v);
+        public static implicit operator PBAny(PBReal v) => new PBAny(v);
+        public static implicit operator PBAny(PBByte v) => new PBAny(v);
+        public static implicit operator PBAny(PBArray v) => new PBAny(v);
+        public static implicit operator PBAny(PBPowerObject v) => new PBAny(v);
+        public static implicit operator PBAny(string v) => new PBAny(new PBString(v));
+        /// <summary>The text of a value as String() gives it without a format.</summary>
+        internal static string Text(object o)
+        {
+            if (o is PBAny a) o = a.Value;
+            if (o is IPBValue p && p.Null) return null;
+            switch (o)
+            {
+                case null: return null;
+                case PBBoolean b: return b.Value ? "true" : "false";
+                case IFormattable f when !(o is DateTime): return f.ToString(null, CultureInfo.InvariantCulture);
+                default: return o.ToString();
+            }
+        }
+        public override string ToString() => Text(Value) ?? "";
+    }
+}

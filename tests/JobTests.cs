@@ -1,0 +1,63 @@
+using System;
+using PBWebApp;
+using webservice;
+using Xunit;
+
+// One short test a job, each through the start's web service class, as a caller of n_webservice.asmx
+// reaches it. Every job that connects ends on the expiry refusal: the date check is in force.
+public class JobTests
+{
+    readonly n_webservice ws = new n_webservice();
+
+    [Fact]
+    public void Date_gettoday_gives_todays_date()
+    {
+        Assert.Equal(DateTime.Today.ToString("yyyy-MM-dd"), ws.gettoday());
+    }
+
+    [Fact]
+    public void Messages_sendemail_is_refused_by_the_expiry_date()
+    {
+        Assert.False(ws.sendemail("someone@example.com", "subject", "body"));
+    }
+
+    [Fact]
+    public void Helpers_replace_every_match_and_read_datastore_xml()
+    {
+        Assert.Equal("aYYbYYc", ws.wf_replace_str("aXbXc", "X", "YY"));
+        Assert.Equal("<string>1</string><string>two</string><string>3</string><string>four</string>",
+            ws.wf_data("<?xml version=\"1.0\"?><data><data_row><a>1</a><b>two</b></data_row><data_row><a>3</a><b>four</b></data_row></data>", 2));
+    }
+
+    [Fact]
+    public void Cargo_checks_its_input_then_is_refused()
+    {
+        Assert.False(ws.insertcargoinfo("", "1"));
+        Assert.False(ws.insertcargoinfo("name", "1"));
+        Assert.Equal("error: error: ", ws.selectallcargoinfor());
+    }
+
+    [Fact]
+    public void Vansales_job_step_needs_a_worker()
+    {
+        Assert.False(ws.inserttxjobworkstep("", "C", "u", "s", "o", "1", ""));
+    }
+
+    [Fact]
+    public void Transport_order_detail_is_refused_by_the_expiry_date()
+    {
+        Assert.Equal("error: error: ", ws.loadtmsorderdetail("", "C", "1", "1", "1"));
+    }
+
+    [Fact]
+    public void Orders_garment_events_are_refused_by_the_expiry_date()
+    {
+        Assert.Equal("error: error: ", ws.selectgarmenteventbyorderno("", "C", "c", "s", "o", "1", "10"));
+    }
+
+    [Fact]
+    public void Connect_is_refused_after_the_expiry_date()
+    {
+        Assert.Equal("error: ", n_webservice.Run(nvo => nvo.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, "JALVEVAN")).Value);
+    }
+}
