@@ -3,7 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 
 [PBGroup("n_webservice",PBGroupType.UserObject,"","c:\\data\\syvizo_project\\projects\\stockmanager\\webservice.pbl",null,"webservice")]
-public class c__n_webservice:PBNonVisualObject {
+public partial class c__n_webservice:PBNonVisualObject {
   #region Methods
 
   [PBFunction("of_checklicensekey",new string[] {},PBModifier.Public,PBFunctionType.PBFunction)]

@@ -4,6 +4,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.WinWebDataWindowCommon;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
 public partial class c__n_webservice : PBNonVisualObject
 {
@@ -360,9 +361,4 @@ public partial class c__n_webservice : PBNonVisualObject
 		// end if
 	}
 
-	private static PBString of_sqlescape(PBString as_value)
-	{
-		if (as_value == null || as_value.Value == null) return as_value;
-		return new PBString(as_value.Value.Replace("'", "''"));
-	}
 }

@@ -2,6 +2,7 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
 [PBGroupAttribute("n_webservice", PBGroupType.UserObject, "", "c:\\data\\syvizo_project\\projects\\stockmanager\\webservice.pbl", null, "webservice")]
 public partial class c__n_webservice : PBNonVisualObject

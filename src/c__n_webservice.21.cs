@@ -485,12 +485,4 @@ public partial class c__n_webservice : PBNonVisualObject
 		return new PBBoolean(false);
 	}
 
-	private static PBString wf_sqlquote(PBString as_value)
-	{
-		if (PBSystemFunctions.IsNull(as_value).Value)
-		{
-			return as_value;
-		}
-		return new PBString(as_value.Value.Replace("'", "''"));
-	}
 }

@@ -7,14 +7,6 @@ using Sybase.PowerBuilder.WinWebDataWindowCommon;
 
 public partial class c__n_webservice : PBNonVisualObject
 {
-	/// <summary>
-	/// Doubles each single quote so a value can sit inside a '...' literal in the SQL text; every
-	/// caller-supplied value spliced into a query goes through here.
-	/// </summary>
-	private static PBString sqlquote(PBString value)
-	{
-		return new PBString(Convert.ToString(value).Replace("'", "''"));
-	}
 
 	[PBFunction(@"zenvedorselectproduct", new string[] {@"string",@"string",@"string"}, PBModifier.None, PBFunctionType.Event)]
 	public virtual PBString zenvedorselectproduct(PBString d, PBString comp, PBString u)

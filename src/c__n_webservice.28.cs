@@ -129,12 +129,6 @@ public partial class c__n_webservice : PBNonVisualObject {
 
     }
 
-    private static PBString of_escapequote(PBString value, string replacement) {
-        if(object.ReferenceEquals(value, null) || (bool)PBSystemFunctions.IsNull(value)) {
-            return value;
-        }
-        return new PBString(value.ToString().Replace("'", replacement));
-    }
 
     [PBFunction("insertcallcard", new[] { "string", "string", "string", "string", "string","string" }, PBModifier.None, PBFunctionType.FunctionCustom)]
     public virtual PBBoolean insertcallcard(PBString d, PBString comp, PBString u, PBString c, PBString description, PBString remark) {

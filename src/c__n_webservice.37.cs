@@ -574,18 +574,4 @@
 			return l_result; 
 	  } 
 	
-	/// <summary>
-	/// This doubles single quotes so a value can sit inside a quoted SQL literal. For example, a'b
-	/// becomes a''b.
-	/// </summary>
-	private static Sybase.PowerBuilder.PBString of_sqlquote(Sybase.PowerBuilder.PBString value)
-	  {
-		  // A null reference or null content is returned unchanged, so it behaves like a null
-		  // PowerBuilder string when concatenated.
-		  if (object.ReferenceEquals(value, null) || value.Value == null)
-		  {
-			  return value;
-		  }
-		  return new Sybase.PowerBuilder.PBString(value.Value.Replace("'", "''"));
-	  }
   }

@@ -163,12 +163,4 @@ public partial class c__n_webservice : PBNonVisualObject
 		return rc;
 	}
 
-	private static PBString of_escapequotes (PBString value, string quote)
-	{
-		if (PBSystemFunctions.IsNull(value))
-		{
-			return value;
-		}
-		return new PBString(value.ToString().Replace("'", quote));
-	}
 }

@@ -53,13 +53,4 @@ public partial class c__n_webservice : PB.PBNonVisualObject {
         return a;
     }
 
-    private static PB.PBString EscapeSqlLiteral(PB.PBString value) {
-        if (PB.PBSystemFunctions.IsNull((PB.PBAny)(value)))
-        {
-            return value;
-        }
-        // Doubling each single quote keeps comp inside the quoted Comp_Code literal, e.g. O'Neil
-        // becomes O''Neil.
-        return new PB.PBString(((System.String)value).Replace("'", "''"));
-    }
 }

@@ -110,15 +110,6 @@ public partial class c__n_webservice : PBNonVisualObject
         return as_result;
     }
 
-    private PBString of_sqlquote(PBString as_value)
-    {
-        if ((bool)PBSystemFunctions.IsNull(as_value))
-        {
-            return as_value;
-        }
-
-        return new PBString(as_value.ToString().Replace("'", "''"));
-    }
 
     [PBFunction("uploaddraftorder", new string[] { "string", "string", "string", "string", "string", "string", "string", "string" }, PBModifier.None, PBFunctionType.Function)]
     public virtual PBString uploaddraftorder(PBString d, PBString c, PBString u, PBString imei, PBString contact, PBString mobile, PBString orderno, PBString buytype)

@@ -319,12 +319,4 @@ public partial class c__n_webservice : PBNonVisualObject
 		return msg;
 	}
 
-	private PBString of_sqlescape(PBString value)
-	{
-		if((bool)(PBSystemFunctions.IsNull(value)))
-		{
-			return value;
-		}
-		return new PBString(value.ToString().Replace(@"'", @"''"));
-	}
 }

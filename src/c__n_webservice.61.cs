@@ -278,12 +278,4 @@ public partial class c__n_webservice : PBNonVisualObject
 		return retstr;
 	}
 
-	private PBString sqlquote(PBString value)
-	{
-		if (PBSystemFunctions.IsNull(value))
-		{
-			return value;
-		}
-		return new PBString(value.ToString().Replace("'", "''"));
-	}
 }

@@ -94,19 +94,6 @@ public partial class c__n_webservice : PBNonVisualObject
         return ls_result;
     }
 
-    private static PBString of_sqlescape(PBString value)
-    {
-        if (object.ReferenceEquals(value, null) || (bool)PBSystemFunctions.IsNull(value))
-        {
-            return value;
-        }
-        string text = value.ToString();
-        if (text == null)
-        {
-            return value;
-        }
-        return new PBString(text.Replace("'", "''"));
-    }
 
     [PBFunction("wf_base64_encode", new string[] { "string" }, PBModifier.PUBLIC, PBFunctionType.PBFunction)]
     public virtual PBBlob wf_base64_encode(PBString str)

@@ -134,13 +134,5 @@ public partial class c__n_webservice : PBNonVisualObject
 		return rtnstr;
 	}
 
-	private PBString of_sqlescape(PBString value)
-	{
-		if (PBSystemFunctions.IsNull(value))
-		{
-			return value;
-		}
-		return value.ToString().Replace("'", "''");
-	}
 
 }

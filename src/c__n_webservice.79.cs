@@ -154,10 +154,4 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 		return lstr_ret;
 	}
 
-	private static global::Sybase.PowerBuilder.PBString of_sqlquote(global::Sybase.PowerBuilder.PBString value) {
-		if (object.ReferenceEquals(value, null) || PBSystemFunctions.IsNull(value)) {
-			return value;
-		}
-		return new PBString(value.ToString().Replace("'", "''"));
-	}
 }

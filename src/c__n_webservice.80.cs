@@ -330,11 +330,5 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 		
 	}	
 	
-	private global::Sybase.PowerBuilder.PBString of_sqlquote(global::Sybase.PowerBuilder.PBString value) {
-		if ((bool) global::Sybase.PowerBuilder.PBSystemFunctions.IsNull((global::Sybase.PowerBuilder.PBAny) value)) {
-			return value;
-		}
-		return new global::Sybase.PowerBuilder.PBString(value.ToString().Replace("'", "''"));
-	}
 
 }

@@ -215,13 +215,4 @@ public partial class c__n_webservice : PBNonVisualObject
 		return result;
 	}
 
-	private static PBString of_sqlquote(PBString value)
-	{
-		string text = value;
-		if (text == null)
-		{
-			return value;
-		}
-		return text.Replace("'", "''");
-	}
 }

@@ -302,14 +302,5 @@ public partial class c__n_webservice: PBNonVisualObject
       return ls_return;
    }
 
-   private PBString of_sqlquote(PBString as_value)
-   {
-      if (PBSystemFunctions.IsNull(as_value)) {
-         return as_value;
-      }
-      // Doubling each single quote keeps a value inside its SQL string literal, so a name such as
-      // O'Neil becomes O''Neil. A null input is returned unchanged.
-      return new PBString(as_value.ToString().Replace("'", "''"));
-   }
 
 }

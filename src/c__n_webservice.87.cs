@@ -240,12 +240,4 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 		return _nt_4_sql;
 	}
 
-	private static Sybase.PowerBuilder.PBString of_sqlliteral(Sybase.PowerBuilder.PBString value)
-	{
-		if((object)value==null||value.Value==null)
-		{
-			return value;
-		}
-		return new Sybase.PowerBuilder.PBString(value.Value.Replace("'","''"));
-	}
 }

@@ -3,6 +3,7 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
 [PBGroup("n_webservice",Sybase.PowerBuilder.PBGroupType.TYPE_NVO,"","c:\\data\\syvizo_project\\projects\\stockmanager\\webservice.pbl",null,"webservice")]
 public partial class c__n_webservice : PBNonVisualObject

@@ -60,4 +60,45 @@ public class JobTests
     {
         Assert.Equal("error: ", n_webservice.Run(nvo => nvo.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, "JALVEVAN")).Value);
     }
+
+    [Fact]
+    public void Customers_search_is_refused_by_the_expiry_date()
+    {
+        Assert.Equal("error: error: ", ws.searchcustomer("JALVEVAN", "C", "u", "name"));
+    }
+
+    [Fact]
+    public void Licence_checks_refuse()
+    {
+        Assert.False(ws.of_checkreg());
+        Assert.Equal("A", ws.of_checklicensekey());
+        Assert.False(ws.of_checkregserver());
+    }
+
+    [Fact]
+    public void Products_search_is_refused_by_the_expiry_date()
+    {
+        Assert.Equal("error: error: ", ws.searchproduct("JALVEVAN", "C", "P1"));
+    }
+
+    [Fact]
+    public void Settings_company_is_refused_by_the_expiry_date()
+    {
+        Assert.Equal("error: error: ", ws.selectcompany("JALVEVAN", "C"));
+    }
+
+    [Fact]
+    public void Users_login_is_refused()
+    {
+        Assert.False(ws.validate("JALVEVAN", "C", "u", "p"));
+    }
+
+    [Fact]
+    public void Warehouse_capture_checks_company_login_and_barcode()
+    {
+        Assert.Equal("please select company first", ws.wmscpature2("JALVEVAN", "", "u", "b", "g"));
+        Assert.Equal("please login first", ws.wmscpature2("JALVEVAN", "C", " ", "b", "g"));
+        Assert.Equal("please capture bin and barcode", ws.wmscpature2("JALVEVAN", "C", "u", "", "g"));
+        Assert.Equal("ERROR --- Can not found this barcode", ws.wmscpature2("JALVEVAN", "C", "u", "b", "g"));
+    }
 }

@@ -12,13 +12,6 @@ namespace webservice
 	#region Methods
 
 
-	private static PBString of_sqltext(PBString value)
-	{
-		if (PBSystemFunctions.IsNull(value)) {
-			return value;
-		}
-		return new PBString(value.ToString().Replace("'", "''"));
-	}
 
 
 

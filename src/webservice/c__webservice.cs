@@ -926,6 +926,8 @@ namespace webservice
             this.ln_rsa = (c__n_cst_rsa)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__n_cst_rsa), false);
 
             this.inv_ping = (c__n_cst_ping)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__n_cst_ping), false);
+            this.iir_msgbox = (c__n_cst_internetresult)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession().CreateInstance(typeof(c__n_cst_internetresult), false);
+            this.iinet_base = (Sybase.PowerBuilder.Web.PBInet)Sybase.PowerBuilder.PBSessionBase.GetCurrentSession().CreateInstance(typeof(Sybase.PowerBuilder.Web.PBInet), false);
         }
 		// The application name is set in the static constructor, so it is already in place before
 		// any instance, or its create event, exists.

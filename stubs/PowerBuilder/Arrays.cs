@@ -24,6 +24,7 @@ namespace Sybase.PowerBuilder
         /// <summary>A string assigned to a char array fills it with the string's characters.</summary>
         public void AssignFrom(PBString s) { items.Clear(); foreach (var c in s.ToString()) items.Add(new PBChar(c)); }
         public void Add(IPBValue v) => items.Add(v);
+        public void SetNull() => items.Clear();
         public IEnumerable<IPBValue> Items => items;
         public object Clone() { var c = (PBArray)MemberwiseClone(); typeof(PBArray).GetField("items", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(c, new List<IPBValue>(items)); return c; }
         public PBLong UpperBound() => new PBLong(items.Count);
@@ -49,6 +50,7 @@ namespace Sybase.PowerBuilder
         protected override IPBValue Default() => PBLong.DefaultValue;
         public PBUnboundedLongArray() { }
         public PBUnboundedLongArray(PBLong[] values) { foreach (var v in values) Add(v); }
+        public PBUnboundedLongArray(PBLong value) { Add(value); }
     }
     public class PBUnboundedByteArray : PBUnboundedArray
     {

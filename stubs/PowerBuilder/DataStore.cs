@@ -7,6 +7,22 @@ using System.Linq;
 using System.Security;
 using System.Text;
 
+namespace Sybase.PowerBuilder
+{
+    /// <summary>The columns of a DataStore by name: [column, buffer, rows, current].</summary>
+    class PBDataStoreColumns : PBExtObject
+    {
+        readonly WinWebDataWindowCommon.PBDataStore ds;
+        internal PBDataStoreColumns(WinWebDataWindowCommon.PBDataStore d) { ds = d; }
+        static int Row(PBArray rows) => rows.Count == 0 ? 0 : (int)PBNumber.Of(rows[1]);
+        public override PBAny this[PBString column, PBUInt buffer, PBArray rows, PBBoolean current = default]
+        {
+            get => ds.GetItem(column, Row(rows));
+            set => ds.SetItem(column, Row(rows), value);
+        }
+    }
+}
+
 namespace Sybase.PowerBuilder.WinWebDataWindowCommon
 {
     public class PBDataStore : PBNonVisualObject
@@ -15,6 +31,39 @@ namespace Sybase.PowerBuilder.WinWebDataWindowCommon
         PBTransaction trans;
         readonly List<string> columns = new List<string>();
         readonly List<object[]> rows = new List<object[]>();
+
+        /// <summary>Column data by name: dw.Object.column[row].</summary>
+        public PBExtObject Object => new PBDataStoreColumns(this);
+
+        internal PBAny GetItem(string column, int row)
+        {
+            int c = columns.IndexOf(column.ToLowerInvariant());
+            if (c < 0 || row < 1 || row > rows.Count) PBRuntimeError.Throw(RuntimeErrorCode.ArrayBoundsExceeded, column, row);
+            var v = rows[row - 1][c];
+            switch (v)
+            {
+                case null: case DBNull _: return new PBAny(null);
+                case IPBValue p: return new PBAny(p);
+                case string x: return new PBAny(new PBString(x));
+                case decimal x: return new PBAny(new PBDecimal(x));
+                case int x: return new PBAny(new PBLong(x));
+                case short x: return new PBAny(new PBInt(x));
+                case long x: return new PBAny(new PBLongLong(x));
+                case double x: return new PBAny(new PBDouble(x));
+                case float x: return new PBAny(new PBReal(x));
+                case bool x: return new PBAny(new PBBoolean(x));
+                case DateTime x: return new PBAny(new PBDateTime(x));
+                case byte[] x: return new PBAny(new PBBlob(x));
+                default: return new PBAny(new PBString(v.ToString()));
+            }
+        }
+
+        internal void SetItem(string column, int row, PBAny value)
+        {
+            int c = columns.IndexOf(column.ToLowerInvariant());
+            if (c < 0 || row < 1 || row > rows.Count) PBRuntimeError.Throw(RuntimeErrorCode.ArrayBoundsExceeded, column, row);
+            rows[row - 1][c] = value.Value;
+        }
 
         public PBInt Create(PBString syntax)
         {

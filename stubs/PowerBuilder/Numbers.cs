@@ -19,7 +19,9 @@ namespace Sybase.PowerBuilder
         public int CompareTo(object o) => ((decimal)(double)PBNumber.Of(this)).CompareTo((decimal)(double)PBNumber.Of(o));
         public override string ToString() => isNull ? "" : v.ToString(CultureInfo.InvariantCulture);
         public string ToString(string f, IFormatProvider c) => isNull ? "" : v.ToString(f, c ?? CultureInfo.InvariantCulture);
-        public override bool Equals(object o) => o is PBByte x && this == x;
+        public override bool Equals(object o) => o is PBByte x && (bool)(this == x);
+        public void AssignFrom(PBByte x) => this = x;
+        public void SetNull() => this = NullValue;
         public override int GetHashCode() => v.GetHashCode();
         public static implicit operator PBByte(byte x) => new PBByte(x);
         public static explicit operator byte(PBByte x) => (byte)x.v;
@@ -58,12 +60,12 @@ namespace Sybase.PowerBuilder
         public static PBByte operator -(PBByte a) => a.isNull ? a : new PBByte((byte)(-a.v));
         public static PBByte operator ++(PBByte a) => a.isNull ? a : new PBByte((byte)(a.v + 1));
         public static PBByte operator --(PBByte a) => a.isNull ? a : new PBByte((byte)(a.v - 1));
-        public static bool operator ==(PBByte a, PBByte b) => !a.isNull && !b.isNull && a.v == b.v;
-        public static bool operator !=(PBByte a, PBByte b) => !a.isNull && !b.isNull && a.v != b.v;
-        public static bool operator <(PBByte a, PBByte b) => !a.isNull && !b.isNull && a.v < b.v;
-        public static bool operator >(PBByte a, PBByte b) => !a.isNull && !b.isNull && a.v > b.v;
-        public static bool operator <=(PBByte a, PBByte b) => !a.isNull && !b.isNull && a.v <= b.v;
-        public static bool operator >=(PBByte a, PBByte b) => !a.isNull && !b.isNull && a.v >= b.v;
+        public static PBBoolean operator ==(PBByte a, PBByte b) => PBBoolean.Compare(a.isNull || b.isNull, a.v == b.v);
+        public static PBBoolean operator !=(PBByte a, PBByte b) => PBBoolean.Compare(a.isNull || b.isNull, a.v != b.v);
+        public static PBBoolean operator <(PBByte a, PBByte b) => PBBoolean.Compare(a.isNull || b.isNull, a.v < b.v);
+        public static PBBoolean operator >(PBByte a, PBByte b) => PBBoolean.Compare(a.isNull || b.isNull, a.v > b.v);
+        public static PBBoolean operator <=(PBByte a, PBByte b) => PBBoolean.Compare(a.isNull || b.isNull, a.v <= b.v);
+        public static PBBoolean operator >=(PBByte a, PBByte b) => PBBoolean.Compare(a.isNull || b.isNull, a.v >= b.v);
     }
 
     public struct PBInt : IPBValue, IComparable, IFormattable
@@ -80,7 +82,9 @@ namespace Sybase.PowerBuilder
         public int CompareTo(object o) => ((decimal)(double)PBNumber.Of(this)).CompareTo((decimal)(double)PBNumber.Of(o));
         public override string ToString() => isNull ? "" : v.ToString(CultureInfo.InvariantCulture);
         public string ToString(string f, IFormatProvider c) => isNull ? "" : v.ToString(f, c ?? CultureInfo.InvariantCulture);
-        public override bool Equals(object o) => o is PBInt x && this == x;
+        public override bool Equals(object o) => o is PBInt x && (bool)(this == x);
+        public void AssignFrom(PBInt x) => this = x;
+        public void SetNull() => this = NullValue;
         public override int GetHashCode() => v.GetHashCode();
         public static implicit operator PBInt(short x) => new PBInt(x);
         public static explicit operator PBInt(byte x) => new PBInt((short)x);
@@ -119,12 +123,12 @@ namespace Sybase.PowerBuilder
         public static PBInt operator -(PBInt a) => a.isNull ? a : new PBInt((short)(-a.v));
         public static PBInt operator ++(PBInt a) => a.isNull ? a : new PBInt((short)(a.v + 1));
         public static PBInt operator --(PBInt a) => a.isNull ? a : new PBInt((short)(a.v - 1));
-        public static bool operator ==(PBInt a, PBInt b) => !a.isNull && !b.isNull && a.v == b.v;
-        public static bool operator !=(PBInt a, PBInt b) => !a.isNull && !b.isNull && a.v != b.v;
-        public static bool operator <(PBInt a, PBInt b) => !a.isNull && !b.isNull && a.v < b.v;
-        public static bool operator >(PBInt a, PBInt b) => !a.isNull && !b.isNull && a.v > b.v;
-        public static bool operator <=(PBInt a, PBInt b) => !a.isNull && !b.isNull && a.v <= b.v;
-        public static bool operator >=(PBInt a, PBInt b) => !a.isNull && !b.isNull && a.v >= b.v;
+        public static PBBoolean operator ==(PBInt a, PBInt b) => PBBoolean.Compare(a.isNull || b.isNull, a.v == b.v);
+        public static PBBoolean operator !=(PBInt a, PBInt b) => PBBoolean.Compare(a.isNull || b.isNull, a.v != b.v);
+        public static PBBoolean operator <(PBInt a, PBInt b) => PBBoolean.Compare(a.isNull || b.isNull, a.v < b.v);
+        public static PBBoolean operator >(PBInt a, PBInt b) => PBBoolean.Compare(a.isNull || b.isNull, a.v > b.v);
+        public static PBBoolean operator <=(PBInt a, PBInt b) => PBBoolean.Compare(a.isNull || b.isNull, a.v <= b.v);
+        public static PBBoolean operator >=(PBInt a, PBInt b) => PBBoolean.Compare(a.isNull || b.isNull, a.v >= b.v);
     }
 
     public struct PBUInt : IPBValue, IComparable, IFormattable
@@ -141,7 +145,9 @@ namespace Sybase.PowerBuilder
         public int CompareTo(object o) => ((decimal)(double)PBNumber.Of(this)).CompareTo((decimal)(double)PBNumber.Of(o));
         public override string ToString() => isNull ? "" : v.ToString(CultureInfo.InvariantCulture);
         public string ToString(string f, IFormatProvider c) => isNull ? "" : v.ToString(f, c ?? CultureInfo.InvariantCulture);
-        public override bool Equals(object o) => o is PBUInt x && this == x;
+        public override bool Equals(object o) => o is PBUInt x && (bool)(this == x);
+        public void AssignFrom(PBUInt x) => this = x;
+        public void SetNull() => this = NullValue;
         public override int GetHashCode() => v.GetHashCode();
         public static implicit operator PBUInt(ushort x) => new PBUInt(x);
         public static explicit operator PBUInt(byte x) => new PBUInt((ushort)x);
@@ -180,12 +186,12 @@ namespace Sybase.PowerBuilder
         public static PBUInt operator -(PBUInt a) => a.isNull ? a : new PBUInt((ushort)(-a.v));
         public static PBUInt operator ++(PBUInt a) => a.isNull ? a : new PBUInt((ushort)(a.v + 1));
         public static PBUInt operator --(PBUInt a) => a.isNull ? a : new PBUInt((ushort)(a.v - 1));
-        public static bool operator ==(PBUInt a, PBUInt b) => !a.isNull && !b.isNull && a.v == b.v;
-        public static bool operator !=(PBUInt a, PBUInt b) => !a.isNull && !b.isNull && a.v != b.v;
-        public static bool operator <(PBUInt a, PBUInt b) => !a.isNull && !b.isNull && a.v < b.v;
-        public static bool operator >(PBUInt a, PBUInt b) => !a.isNull && !b.isNull && a.v > b.v;
-        public static bool operator <=(PBUInt a, PBUInt b) => !a.isNull && !b.isNull && a.v <= b.v;
-        public static bool operator >=(PBUInt a, PBUInt b) => !a.isNull && !b.isNull && a.v >= b.v;
+        public static PBBoolean operator ==(PBUInt a, PBUInt b) => PBBoolean.Compare(a.isNull || b.isNull, a.v == b.v);
+        public static PBBoolean operator !=(PBUInt a, PBUInt b) => PBBoolean.Compare(a.isNull || b.isNull, a.v != b.v);
+        public static PBBoolean operator <(PBUInt a, PBUInt b) => PBBoolean.Compare(a.isNull || b.isNull, a.v < b.v);
+        public static PBBoolean operator >(PBUInt a, PBUInt b) => PBBoolean.Compare(a.isNull || b.isNull, a.v > b.v);
+        public static PBBoolean operator <=(PBUInt a, PBUInt b) => PBBoolean.Compare(a.isNull || b.isNull, a.v <= b.v);
+        public static PBBoolean operator >=(PBUInt a, PBUInt b) => PBBoolean.Compare(a.isNull || b.isNull, a.v >= b.v);
     }
 
     public struct PBLong : IPBValue, IComparable, IFormattable
@@ -202,7 +208,9 @@ namespace Sybase.PowerBuilder
         public int CompareTo(object o) => ((decimal)(double)PBNumber.Of(this)).CompareTo((decimal)(double)PBNumber.Of(o));
         public override string ToString() => isNull ? "" : v.ToString(CultureInfo.InvariantCulture);
         public string ToString(string f, IFormatProvider c) => isNull ? "" : v.ToString(f, c ?? CultureInfo.InvariantCulture);
-        public override bool Equals(object o) => o is PBLong x && this == x;
+        public override bool Equals(object o) => o is PBLong x && (bool)(this == x);
+        public void AssignFrom(PBLong x) => this = x;
+        public void SetNull() => this = NullValue;
         public override int GetHashCode() => v.GetHashCode();
         public static implicit operator PBLong(int x) => new PBLong(x);
         public static explicit operator PBLong(byte x) => new PBLong((int)x);
@@ -241,12 +249,12 @@ namespace Sybase.PowerBuilder
         public static PBLong operator -(PBLong a) => a.isNull ? a : new PBLong((int)(-a.v));
         public static PBLong operator ++(PBLong a) => a.isNull ? a : new PBLong((int)(a.v + 1));
         public static PBLong operator --(PBLong a) => a.isNull ? a : new PBLong((int)(a.v - 1));
-        public static bool operator ==(PBLong a, PBLong b) => !a.isNull && !b.isNull && a.v == b.v;
-        public static bool operator !=(PBLong a, PBLong b) => !a.isNull && !b.isNull && a.v != b.v;
-        public static bool operator <(PBLong a, PBLong b) => !a.isNull && !b.isNull && a.v < b.v;
-        public static bool operator >(PBLong a, PBLong b) => !a.isNull && !b.isNull && a.v > b.v;
-        public static bool operator <=(PBLong a, PBLong b) => !a.isNull && !b.isNull && a.v <= b.v;
-        public static bool operator >=(PBLong a, PBLong b) => !a.isNull && !b.isNull && a.v >= b.v;
+        public static PBBoolean operator ==(PBLong a, PBLong b) => PBBoolean.Compare(a.isNull || b.isNull, a.v == b.v);
+        public static PBBoolean operator !=(PBLong a, PBLong b) => PBBoolean.Compare(a.isNull || b.isNull, a.v != b.v);
+        public static PBBoolean operator <(PBLong a, PBLong b) => PBBoolean.Compare(a.isNull || b.isNull, a.v < b.v);
+        public static PBBoolean operator >(PBLong a, PBLong b) => PBBoolean.Compare(a.isNull || b.isNull, a.v > b.v);
+        public static PBBoolean operator <=(PBLong a, PBLong b) => PBBoolean.Compare(a.isNull || b.isNull, a.v <= b.v);
+        public static PBBoolean operator >=(PBLong a, PBLong b) => PBBoolean.Compare(a.isNull || b.isNull, a.v >= b.v);
     }
 
     public struct PBULong : IPBValue, IComparable, IFormattable
@@ -263,7 +271,9 @@ namespace Sybase.PowerBuilder
         public int CompareTo(object o) => ((decimal)(double)PBNumber.Of(this)).CompareTo((decimal)(double)PBNumber.Of(o));
         public override string ToString() => isNull ? "" : v.ToString(CultureInfo.InvariantCulture);
         public string ToString(string f, IFormatProvider c) => isNull ? "" : v.ToString(f, c ?? CultureInfo.InvariantCulture);
-        public override bool Equals(object o) => o is PBULong x && this == x;
+        public override bool Equals(object o) => o is PBULong x && (bool)(this == x);
+        public void AssignFrom(PBULong x) => this = x;
+        public void SetNull() => this = NullValue;
         public override int GetHashCode() => v.GetHashCode();
         public static implicit operator PBULong(uint x) => new PBULong(x);
         public static explicit operator PBULong(byte x) => new PBULong((uint)x);
@@ -302,12 +312,12 @@ namespace Sybase.PowerBuilder
         public static PBULong operator -(PBULong a) => a.isNull ? a : new PBULong((uint)(-a.v));
         public static PBULong operator ++(PBULong a) => a.isNull ? a : new PBULong((uint)(a.v + 1));
         public static PBULong operator --(PBULong a) => a.isNull ? a : new PBULong((uint)(a.v - 1));
-        public static bool operator ==(PBULong a, PBULong b) => !a.isNull && !b.isNull && a.v == b.v;
-        public static bool operator !=(PBULong a, PBULong b) => !a.isNull && !b.isNull && a.v != b.v;
-        public static bool operator <(PBULong a, PBULong b) => !a.isNull && !b.isNull && a.v < b.v;
-        public static bool operator >(PBULong a, PBULong b) => !a.isNull && !b.isNull && a.v > b.v;
-        public static bool operator <=(PBULong a, PBULong b) => !a.isNull && !b.isNull && a.v <= b.v;
-        public static bool operator >=(PBULong a, PBULong b) => !a.isNull && !b.isNull && a.v >= b.v;
+        public static PBBoolean operator ==(PBULong a, PBULong b) => PBBoolean.Compare(a.isNull || b.isNull, a.v == b.v);
+        public static PBBoolean operator !=(PBULong a, PBULong b) => PBBoolean.Compare(a.isNull || b.isNull, a.v != b.v);
+        public static PBBoolean operator <(PBULong a, PBULong b) => PBBoolean.Compare(a.isNull || b.isNull, a.v < b.v);
+        public static PBBoolean operator >(PBULong a, PBULong b) => PBBoolean.Compare(a.isNull || b.isNull, a.v > b.v);
+        public static PBBoolean operator <=(PBULong a, PBULong b) => PBBoolean.Compare(a.isNull || b.isNull, a.v <= b.v);
+        public static PBBoolean operator >=(PBULong a, PBULong b) => PBBoolean.Compare(a.isNull || b.isNull, a.v >= b.v);
     }
 
     public struct PBLongLong : IPBValue, IComparable, IFormattable
@@ -324,7 +334,9 @@ namespace Sybase.PowerBuilder
         public int CompareTo(object o) => ((decimal)(double)PBNumber.Of(this)).CompareTo((decimal)(double)PBNumber.Of(o));
         public override string ToString() => isNull ? "" : v.ToString(CultureInfo.InvariantCulture);
         public string ToString(string f, IFormatProvider c) => isNull ? "" : v.ToString(f, c ?? CultureInfo.InvariantCulture);
-        public override bool Equals(object o) => o is PBLongLong x && this == x;
+        public override bool Equals(object o) => o is PBLongLong x && (bool)(this == x);
+        public void AssignFrom(PBLongLong x) => this = x;
+        public void SetNull() => this = NullValue;
         public override int GetHashCode() => v.GetHashCode();
         public static implicit operator PBLongLong(long x) => new PBLongLong(x);
         public static implicit operator PBLongLong(int x) => new PBLongLong(x);
@@ -363,12 +375,12 @@ namespace Sybase.PowerBuilder
         public static PBLongLong operator -(PBLongLong a) => a.isNull ? a : new PBLongLong((long)(-a.v));
         public static PBLongLong operator ++(PBLongLong a) => a.isNull ? a : new PBLongLong((long)(a.v + 1));
         public static PBLongLong operator --(PBLongLong a) => a.isNull ? a : new PBLongLong((long)(a.v - 1));
-        public static bool operator ==(PBLongLong a, PBLongLong b) => !a.isNull && !b.isNull && a.v == b.v;
-        public static bool operator !=(PBLongLong a, PBLongLong b) => !a.isNull && !b.isNull && a.v != b.v;
-        public static bool operator <(PBLongLong a, PBLongLong b) => !a.isNull && !b.isNull && a.v < b.v;
-        public static bool operator >(PBLongLong a, PBLongLong b) => !a.isNull && !b.isNull && a.v > b.v;
-        public static bool operator <=(PBLongLong a, PBLongLong b) => !a.isNull && !b.isNull && a.v <= b.v;
-        public static bool operator >=(PBLongLong a, PBLongLong b) => !a.isNull && !b.isNull && a.v >= b.v;
+        public static PBBoolean operator ==(PBLongLong a, PBLongLong b) => PBBoolean.Compare(a.isNull || b.isNull, a.v == b.v);
+        public static PBBoolean operator !=(PBLongLong a, PBLongLong b) => PBBoolean.Compare(a.isNull || b.isNull, a.v != b.v);
+        public static PBBoolean operator <(PBLongLong a, PBLongLong b) => PBBoolean.Compare(a.isNull || b.isNull, a.v < b.v);
+        public static PBBoolean operator >(PBLongLong a, PBLongLong b) => PBBoolean.Compare(a.isNull || b.isNull, a.v > b.v);
+        public static PBBoolean operator <=(PBLongLong a, PBLongLong b) => PBBoolean.Compare(a.isNull || b.isNull, a.v <= b.v);
+        public static PBBoolean operator >=(PBLongLong a, PBLongLong b) => PBBoolean.Compare(a.isNull || b.isNull, a.v >= b.v);
     }
 
     public struct PBReal : IPBValue, IComparable, IFormattable
@@ -385,7 +397,9 @@ namespace Sybase.PowerBuilder
         public int CompareTo(object o) => ((decimal)(double)PBNumber.Of(this)).CompareTo((decimal)(double)PBNumber.Of(o));
         public override string ToString() => isNull ? "" : v.ToString(CultureInfo.InvariantCulture);
         public string ToString(string f, IFormatProvider c) => isNull ? "" : v.ToString(f, c ?? CultureInfo.InvariantCulture);
-        public override bool Equals(object o) => o is PBReal x && this == x;
+        public override bool Equals(object o) => o is PBReal x && (bool)(this == x);
+        public void AssignFrom(PBReal x) => this = x;
+        public void SetNull() => this = NullValue;
         public override int GetHashCode() => v.GetHashCode();
         public static implicit operator PBReal(float x) => new PBReal(x);
         public static explicit operator PBReal(byte x) => new PBReal((float)x);
@@ -424,12 +438,12 @@ namespace Sybase.PowerBuilder
         public static PBReal operator -(PBReal a) => a.isNull ? a : new PBReal((float)(-a.v));
         public static PBReal operator ++(PBReal a) => a.isNull ? a : new PBReal((float)(a.v + 1));
         public static PBReal operator --(PBReal a) => a.isNull ? a : new PBReal((float)(a.v - 1));
-        public static bool operator ==(PBReal a, PBReal b) => !a.isNull && !b.isNull && a.v == b.v;
-        public static bool operator !=(PBReal a, PBReal b) => !a.isNull && !b.isNull && a.v != b.v;
-        public static bool operator <(PBReal a, PBReal b) => !a.isNull && !b.isNull && a.v < b.v;
-        public static bool operator >(PBReal a, PBReal b) => !a.isNull && !b.isNull && a.v > b.v;
-        public static bool operator <=(PBReal a, PBReal b) => !a.isNull && !b.isNull && a.v <= b.v;
-        public static bool operator >=(PBReal a, PBReal b) => !a.isNull && !b.isNull && a.v >= b.v;
+        public static PBBoolean operator ==(PBReal a, PBReal b) => PBBoolean.Compare(a.isNull || b.isNull, a.v == b.v);
+        public static PBBoolean operator !=(PBReal a, PBReal b) => PBBoolean.Compare(a.isNull || b.isNull, a.v != b.v);
+        public static PBBoolean operator <(PBReal a, PBReal b) => PBBoolean.Compare(a.isNull || b.isNull, a.v < b.v);
+        public static PBBoolean operator >(PBReal a, PBReal b) => PBBoolean.Compare(a.isNull || b.isNull, a.v > b.v);
+        public static PBBoolean operator <=(PBReal a, PBReal b) => PBBoolean.Compare(a.isNull || b.isNull, a.v <= b.v);
+        public static PBBoolean operator >=(PBReal a, PBReal b) => PBBoolean.Compare(a.isNull || b.isNull, a.v >= b.v);
     }
 
     public struct PBDecimal : IPBValue, IComparable, IFormattable
@@ -446,7 +460,9 @@ namespace Sybase.PowerBuilder
         public int CompareTo(object o) => ((decimal)(double)PBNumber.Of(this)).CompareTo((decimal)(double)PBNumber.Of(o));
         public override string ToString() => isNull ? "" : v.ToString(CultureInfo.InvariantCulture);
         public string ToString(string f, IFormatProvider c) => isNull ? "" : v.ToString(f, c ?? CultureInfo.InvariantCulture);
-        public override bool Equals(object o) => o is PBDecimal x && this == x;
+        public override bool Equals(object o) => o is PBDecimal x && (bool)(this == x);
+        public void AssignFrom(PBDecimal x) => this = x;
+        public void SetNull() => this = NullValue;
         public override int GetHashCode() => v.GetHashCode();
         public static implicit operator PBDecimal(decimal x) => new PBDecimal(x);
         public static implicit operator PBDecimal(int x) => new PBDecimal(x);
@@ -485,12 +501,12 @@ namespace Sybase.PowerBuilder
         public static PBDecimal operator -(PBDecimal a) => a.isNull ? a : new PBDecimal((decimal)(-a.v));
         public static PBDecimal operator ++(PBDecimal a) => a.isNull ? a : new PBDecimal((decimal)(a.v + 1));
         public static PBDecimal operator --(PBDecimal a) => a.isNull ? a : new PBDecimal((decimal)(a.v - 1));
-        public static bool operator ==(PBDecimal a, PBDecimal b) => !a.isNull && !b.isNull && a.v == b.v;
-        public static bool operator !=(PBDecimal a, PBDecimal b) => !a.isNull && !b.isNull && a.v != b.v;
-        public static bool operator <(PBDecimal a, PBDecimal b) => !a.isNull && !b.isNull && a.v < b.v;
-        public static bool operator >(PBDecimal a, PBDecimal b) => !a.isNull && !b.isNull && a.v > b.v;
-        public static bool operator <=(PBDecimal a, PBDecimal b) => !a.isNull && !b.isNull && a.v <= b.v;
-        public static bool operator >=(PBDecimal a, PBDecimal b) => !a.isNull && !b.isNull && a.v >= b.v;
+        public static PBBoolean operator ==(PBDecimal a, PBDecimal b) => PBBoolean.Compare(a.isNull || b.isNull, a.v == b.v);
+        public static PBBoolean operator !=(PBDecimal a, PBDecimal b) => PBBoolean.Compare(a.isNull || b.isNull, a.v != b.v);
+        public static PBBoolean operator <(PBDecimal a, PBDecimal b) => PBBoolean.Compare(a.isNull || b.isNull, a.v < b.v);
+        public static PBBoolean operator >(PBDecimal a, PBDecimal b) => PBBoolean.Compare(a.isNull || b.isNull, a.v > b.v);
+        public static PBBoolean operator <=(PBDecimal a, PBDecimal b) => PBBoolean.Compare(a.isNull || b.isNull, a.v <= b.v);
+        public static PBBoolean operator >=(PBDecimal a, PBDecimal b) => PBBoolean.Compare(a.isNull || b.isNull, a.v >= b.v);
     }
 
     public struct PBDouble : IPBValue, IComparable, IFormattable
@@ -507,7 +523,9 @@ namespace Sybase.PowerBuilder
         public int CompareTo(object o) => ((decimal)(double)PBNumber.Of(this)).CompareTo((decimal)(double)PBNumber.Of(o));
         public override string ToString() => isNull ? "" : v.ToString(CultureInfo.InvariantCulture);
         public string ToString(string f, IFormatProvider c) => isNull ? "" : v.ToString(f, c ?? CultureInfo.InvariantCulture);
-        public override bool Equals(object o) => o is PBDouble x && this == x;
+        public override bool Equals(object o) => o is PBDouble x && (bool)(this == x);
+        public void AssignFrom(PBDouble x) => this = x;
+        public void SetNull() => this = NullValue;
         public override int GetHashCode() => v.GetHashCode();
         public static implicit operator PBDouble(double x) => new PBDouble(x);
         public static implicit operator PBDouble(int x) => new PBDouble(x);
@@ -546,12 +564,12 @@ namespace Sybase.PowerBuilder
         public static PBDouble operator -(PBDouble a) => a.isNull ? a : new PBDouble((double)(-a.v));
         public static PBDouble operator ++(PBDouble a) => a.isNull ? a : new PBDouble((double)(a.v + 1));
         public static PBDouble operator --(PBDouble a) => a.isNull ? a : new PBDouble((double)(a.v - 1));
-        public static bool operator ==(PBDouble a, PBDouble b) => !a.isNull && !b.isNull && a.v == b.v;
-        public static bool operator !=(PBDouble a, PBDouble b) => !a.isNull && !b.isNull && a.v != b.v;
-        public static bool operator <(PBDouble a, PBDouble b) => !a.isNull && !b.isNull && a.v < b.v;
-        public static bool operator >(PBDouble a, PBDouble b) => !a.isNull && !b.isNull && a.v > b.v;
-        public static bool operator <=(PBDouble a, PBDouble b) => !a.isNull && !b.isNull && a.v <= b.v;
-        public static bool operator >=(PBDouble a, PBDouble b) => !a.isNull && !b.isNull && a.v >= b.v;
+        public static PBBoolean operator ==(PBDouble a, PBDouble b) => PBBoolean.Compare(a.isNull || b.isNull, a.v == b.v);
+        public static PBBoolean operator !=(PBDouble a, PBDouble b) => PBBoolean.Compare(a.isNull || b.isNull, a.v != b.v);
+        public static PBBoolean operator <(PBDouble a, PBDouble b) => PBBoolean.Compare(a.isNull || b.isNull, a.v < b.v);
+        public static PBBoolean operator >(PBDouble a, PBDouble b) => PBBoolean.Compare(a.isNull || b.isNull, a.v > b.v);
+        public static PBBoolean operator <=(PBDouble a, PBDouble b) => PBBoolean.Compare(a.isNull || b.isNull, a.v <= b.v);
+        public static PBBoolean operator >=(PBDouble a, PBDouble b) => PBBoolean.Compare(a.isNull || b.isNull, a.v >= b.v);
     }
 
     static class PBNumber

@@ -36,8 +36,20 @@ namespace Sybase.PowerBuilder
     {
         public RuntimeErrorCode Code { get; }
         public PBRuntimeError(RuntimeErrorCode code, string text) : base(code + (string.IsNullOrEmpty(text) ? "" : ": " + text)) { Code = code; }
-        public static void Throw(RuntimeErrorCode code, params object[] args) =>
-            throw new PBRuntimeError(code, string.Join(", ", (args ?? new object[0]).SelectMany(a => a is object[] o ? o : new[] { a })));
+        /// <summary>Raises the error. An external function whose library or entry point can't be loaded is the
+        /// exception: the error goes to the trace and the call gives its type's empty value, as its wrapper says.</summary>
+        public static void Throw(RuntimeErrorCode code, params object[] args)
+        {
+            var e = new PBRuntimeError(code, string.Join(", ", (args ?? new object[0]).SelectMany(a => a is object[] o ? o : new[] { a })));
+            switch (code)
+            {
+                case RuntimeErrorCode.NoLoadLibrary: case RuntimeErrorCode.DLLNotFound:
+                case RuntimeErrorCode.ExtFuncEntryNotFound: case RuntimeErrorCode.FunctionE_xx_NotFoundInDLL_yy:
+                    System.Diagnostics.Trace.WriteLine(e.Message);
+                    return;
+                default: throw e;
+            }
+        }
     }
 
     [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
@@ -124,7 +136,7 @@ namespace Sybase.PowerBuilder
 
     public interface IPBSession
     {
-        object CreateInstance(Type t, bool autoInstantiate);
+        object CreateInstance(Type t, bool autoInstantiate = false);
         void DestroyObject(object o);
     }
 
@@ -158,4 +170,16 @@ namespace Sybase.PowerBuilder.Web
         public static string SLibraryList;
         public static PBSession CurrentSession => (PBSession)GetCurrentSession();
     }
+}
+
+namespace Sybase.PowerBuilder.Interop
+{
+    // The runtime's interop namespace: the project imports it and calls nothing in it.
+    static class NamespaceMarker { }
+}
+
+namespace Sybase.PowerBuilder.Common
+{
+    // Imported by the project, nothing in it called.
+    static class NamespaceMarker { }
 }

@@ -9,8 +9,9 @@ using System.Text.RegularExpressions;
 
 namespace Sybase.PowerBuilder
 {
-    public static partial class PBSystemFunctions
+    public partial class PBSystemFunctions
     {
+        protected PBSystemFunctions() { }
         static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 
         public static PBBoolean IsNull(PBAny v) => new PBBoolean(v.Null);
@@ -18,6 +19,7 @@ namespace Sybase.PowerBuilder
 
         // ---- strings
         public static PBString Trim(PBString s) => s.Null ? s : new PBString(s.ToString().Trim(' '));
+        public static PBString Trim(PBAny s) => Trim((PBString)s);
         public static PBString Trim(PBString s, PBBoolean all) => s.Null ? s : new PBString(all ? s.ToString().Trim() : s.ToString().Trim(' '));
         public static PBString Upper(PBString s) => s.Null ? s : new PBString(s.ToString().ToUpperInvariant());
         public static PBString Lower(PBString s) => s.Null ? s : new PBString(s.ToString().ToLowerInvariant());
@@ -212,7 +214,7 @@ namespace Sybase.PowerBuilder
             : Encoding == PBEncoding.UTF16LE ? System.Text.Encoding.Unicode : System.Text.Encoding.GetEncoding(1252);
     }
 
-    public static partial class PBSystemFunctions
+    public partial class PBSystemFunctions
     {
         public static PBString String(PBBlob b, PBEncodingValue e) => b.Null ? PBString.NullValue : new PBString(e.Text.GetString(b.Value));
         public static PBBlob Blob(PBAny v)

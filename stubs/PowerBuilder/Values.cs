@@ -21,6 +21,8 @@ namespace Sybase.PowerBuilder
         public static readonly PBString DefaultValue = new PBString("");
         public static PBString NullValue => new PBString((string)null);
         public bool Null => isNull;
+        public void SetNull() => this = NullValue;
+        public void AssignFrom(PBString x) => this = x;
         public bool IsNull => isNull;
         object IPBValue.Value => isNull ? null : Value;
         public string Value => isNull ? null : (v ?? "");
@@ -42,12 +44,12 @@ namespace Sybase.PowerBuilder
         public static explicit operator PBString(System.Text.StringBuilder b) => new PBString(b?.ToString());
         public static explicit operator PBString(PBUnboundedCharArray a) => a.ToPBString();
         public static PBString operator +(PBString a, PBString b) => a.isNull || b.isNull ? NullValue : new PBString(a.ToString() + b.ToString());
-        public static bool operator ==(PBString a, PBString b) => !a.isNull && !b.isNull && a.ToString() == b.ToString();
-        public static bool operator !=(PBString a, PBString b) => !a.isNull && !b.isNull && a.ToString() != b.ToString();
-        public static bool operator <(PBString a, PBString b) => !a.isNull && !b.isNull && string.CompareOrdinal(a.v, b.v) < 0;
-        public static bool operator >(PBString a, PBString b) => !a.isNull && !b.isNull && string.CompareOrdinal(a.v, b.v) > 0;
-        public static bool operator <=(PBString a, PBString b) => !a.isNull && !b.isNull && string.CompareOrdinal(a.v, b.v) <= 0;
-        public static bool operator >=(PBString a, PBString b) => !a.isNull && !b.isNull && string.CompareOrdinal(a.v, b.v) >= 0;
+        public static PBBoolean operator ==(PBString a, PBString b) => PBBoolean.Compare(a.isNull || b.isNull, a.ToString() == b.ToString());
+        public static PBBoolean operator !=(PBString a, PBString b) => PBBoolean.Compare(a.isNull || b.isNull, a.ToString() != b.ToString());
+        public static PBBoolean operator <(PBString a, PBString b) => PBBoolean.Compare(a.isNull || b.isNull, string.CompareOrdinal(a.v, b.v) < 0);
+        public static PBBoolean operator >(PBString a, PBString b) => PBBoolean.Compare(a.isNull || b.isNull, string.CompareOrdinal(a.v, b.v) > 0);
+        public static PBBoolean operator <=(PBString a, PBString b) => PBBoolean.Compare(a.isNull || b.isNull, string.CompareOrdinal(a.v, b.v) <= 0);
+        public static PBBoolean operator >=(PBString a, PBString b) => PBBoolean.Compare(a.isNull || b.isNull, string.CompareOrdinal(a.v, b.v) >= 0);
         public string Replace(string a, string b) => ToString().Replace(a, b);
         public string Trim() => ToString().Trim();
     }
@@ -56,14 +58,18 @@ namespace Sybase.PowerBuilder
     {
         public readonly char Value; readonly bool isNull;
         public PBChar(char c) { Value = c; isNull = false; }
+        PBChar(bool n) { Value = '\0'; isNull = n; }
+        public static PBChar NullValue => new PBChar(true);
         public bool Null => isNull;
+        public void SetNull() => this = NullValue;
+        public void AssignFrom(PBChar x) => this = x;
         object IPBValue.Value => isNull ? (object)null : Value;
         public static implicit operator PBChar(char c) => new PBChar(c);
         public static explicit operator PBChar(PBString s) => new PBChar(s.Length > 0 ? s.ToString()[0] : '\0');
         public static explicit operator PBChar(PBAny a) => a.Value is PBChar c ? c : (PBChar)new PBString(PBAny.Text(a.Value));
         public static explicit operator char(PBChar c) => c.Value;
-        public static bool operator ==(PBChar a, PBChar b) => !a.isNull && !b.isNull && a.Value == b.Value;
-        public static bool operator !=(PBChar a, PBChar b) => !a.isNull && !b.isNull && a.Value != b.Value;
+        public static PBBoolean operator ==(PBChar a, PBChar b) => PBBoolean.Compare(a.isNull || b.isNull, a.Value == b.Value);
+        public static PBBoolean operator !=(PBChar a, PBChar b) => PBBoolean.Compare(a.isNull || b.isNull, a.Value != b.Value);
         public override string ToString() => Value.ToString();
     }
 
@@ -76,12 +82,25 @@ namespace Sybase.PowerBuilder
         public static readonly PBBoolean DefaultValue = False;
         public static PBBoolean NullValue => new PBBoolean(false, true);
         public bool Null => isNull;
+        public void SetNull() => this = NullValue;
+        public void AssignFrom(PBBoolean x) => this = x;
         public bool Value => v && !isNull;
         object IPBValue.Value => isNull ? (object)null : v;
         public static implicit operator PBBoolean(bool b) => new PBBoolean(b);
         public static implicit operator bool(PBBoolean b) => b.Value;
-        public static explicit operator PBBoolean(PBAny a) => a.Value is PBBoolean b ? b : a.Value is bool x ? new PBBoolean(x) : NullValue;
+        public static explicit operator PBBoolean(PBAny a) { switch (a.Value) { case PBBoolean b: return b; case bool x: return new PBBoolean(x); default: return NullValue; } }
         public static PBBoolean operator !(PBBoolean b) => b.isNull ? b : new PBBoolean(!b.v);
+        /// <summary>A comparison: NULL when an operand is NULL.</summary>
+        public static PBBoolean Compare(bool anyNull, bool result) => anyNull ? NullValue : new PBBoolean(result);
+        // AND and OR in three-valued logic: FALSE AND NULL is FALSE, TRUE OR NULL is TRUE, else NULL wins.
+        public static PBBoolean operator &(PBBoolean a, PBBoolean b) => (!a.isNull && !a.v) || (!b.isNull && !b.v) ? False : a.isNull || b.isNull ? NullValue : True;
+        public static PBBoolean operator |(PBBoolean a, PBBoolean b) => (!a.isNull && a.v) || (!b.isNull && b.v) ? True : a.isNull || b.isNull ? NullValue : False;
+        public static bool operator true(PBBoolean b) => !b.isNull && b.v;
+        public static bool operator false(PBBoolean b) => !b.isNull && !b.v;
+        public static PBBoolean operator ==(PBBoolean a, PBBoolean b) => Compare(a.isNull || b.isNull, a.v == b.v);
+        public static PBBoolean operator !=(PBBoolean a, PBBoolean b) => Compare(a.isNull || b.isNull, a.v != b.v);
+        public override bool Equals(object o) => o is PBBoolean other && (bool)(this == other);
+        public override int GetHashCode() => v.GetHashCode();
         public override string ToString() => isNull ? "" : v ? "true" : "false";
     }
 
@@ -94,17 +113,19 @@ namespace Sybase.PowerBuilder
         public static readonly PBDate DefaultValue = new PBDate(new DateTime(1900, 1, 1));
         public static PBDate NullValue => new PBDate(true);
         public bool Null => isNull;
+        public void SetNull() => this = NullValue;
+        public void AssignFrom(PBDate x) => this = x;
         public DateTime Value => v == default ? new DateTime(1900, 1, 1) : v;
         object IPBValue.Value => isNull ? (object)null : Value;
         public int CompareTo(object o) => Value.CompareTo(((PBDate)o).Value);
         public static explicit operator PBDate(PBAny a) => PBSystemFunctions.Date(a);
         public static explicit operator DateTime(PBDate d) => d.Value;
-        public static bool operator ==(PBDate a, PBDate b) => !a.isNull && !b.isNull && a.Value == b.Value;
-        public static bool operator !=(PBDate a, PBDate b) => !a.isNull && !b.isNull && a.Value != b.Value;
-        public static bool operator <(PBDate a, PBDate b) => !a.isNull && !b.isNull && a.Value < b.Value;
-        public static bool operator >(PBDate a, PBDate b) => !a.isNull && !b.isNull && a.Value > b.Value;
-        public static bool operator <=(PBDate a, PBDate b) => !a.isNull && !b.isNull && a.Value <= b.Value;
-        public static bool operator >=(PBDate a, PBDate b) => !a.isNull && !b.isNull && a.Value >= b.Value;
+        public static PBBoolean operator ==(PBDate a, PBDate b) => PBBoolean.Compare(a.isNull || b.isNull, a.Value == b.Value);
+        public static PBBoolean operator !=(PBDate a, PBDate b) => PBBoolean.Compare(a.isNull || b.isNull, a.Value != b.Value);
+        public static PBBoolean operator <(PBDate a, PBDate b) => PBBoolean.Compare(a.isNull || b.isNull, a.Value < b.Value);
+        public static PBBoolean operator >(PBDate a, PBDate b) => PBBoolean.Compare(a.isNull || b.isNull, a.Value > b.Value);
+        public static PBBoolean operator <=(PBDate a, PBDate b) => PBBoolean.Compare(a.isNull || b.isNull, a.Value <= b.Value);
+        public static PBBoolean operator >=(PBDate a, PBDate b) => PBBoolean.Compare(a.isNull || b.isNull, a.Value >= b.Value);
         public override string ToString() => Value.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
     }
 
@@ -118,16 +139,18 @@ namespace Sybase.PowerBuilder
         public static readonly PBTime DefaultValue = new PBTime(TimeSpan.Zero);
         public static PBTime NullValue => new PBTime(true);
         public bool Null => isNull;
+        public void SetNull() => this = NullValue;
+        public void AssignFrom(PBTime x) => this = x;
         public TimeSpan Value => v;
         object IPBValue.Value => isNull ? (object)null : v;
         public int CompareTo(object o) => v.CompareTo(((PBTime)o).v);
         public static explicit operator PBTime(PBAny a) => PBSystemFunctions.Time(a);
-        public static bool operator ==(PBTime a, PBTime b) => !a.isNull && !b.isNull && a.v == b.v;
-        public static bool operator !=(PBTime a, PBTime b) => !a.isNull && !b.isNull && a.v != b.v;
-        public static bool operator <(PBTime a, PBTime b) => !a.isNull && !b.isNull && a.v < b.v;
-        public static bool operator >(PBTime a, PBTime b) => !a.isNull && !b.isNull && a.v > b.v;
-        public static bool operator <=(PBTime a, PBTime b) => !a.isNull && !b.isNull && a.v <= b.v;
-        public static bool operator >=(PBTime a, PBTime b) => !a.isNull && !b.isNull && a.v >= b.v;
+        public static PBBoolean operator ==(PBTime a, PBTime b) => PBBoolean.Compare(a.isNull || b.isNull, a.v == b.v);
+        public static PBBoolean operator !=(PBTime a, PBTime b) => PBBoolean.Compare(a.isNull || b.isNull, a.v != b.v);
+        public static PBBoolean operator <(PBTime a, PBTime b) => PBBoolean.Compare(a.isNull || b.isNull, a.v < b.v);
+        public static PBBoolean operator >(PBTime a, PBTime b) => PBBoolean.Compare(a.isNull || b.isNull, a.v > b.v);
+        public static PBBoolean operator <=(PBTime a, PBTime b) => PBBoolean.Compare(a.isNull || b.isNull, a.v <= b.v);
+        public static PBBoolean operator >=(PBTime a, PBTime b) => PBBoolean.Compare(a.isNull || b.isNull, a.v >= b.v);
         public override string ToString() => new DateTime(v.Ticks).ToString("HH:mm:ss", CultureInfo.InvariantCulture);
     }
 
@@ -140,18 +163,20 @@ namespace Sybase.PowerBuilder
         public static readonly PBDateTime DefaultValue = new PBDateTime(new DateTime(1900, 1, 1));
         public static PBDateTime NullValue => new PBDateTime(true);
         public bool Null => isNull;
+        public void SetNull() => this = NullValue;
+        public void AssignFrom(PBDateTime x) => this = x;
         public DateTime Value => v == default ? new DateTime(1900, 1, 1) : v;
         object IPBValue.Value => isNull ? (object)null : Value;
         public int CompareTo(object o) => Value.CompareTo(((PBDateTime)o).Value);
         public static implicit operator PBDateTime(DateTime d) => new PBDateTime(d);
         public static explicit operator DateTime(PBDateTime d) => d.Value;
         public static explicit operator PBDateTime(PBAny a) => a.Value is PBDateTime d ? d : a.Value is DateTime x ? new PBDateTime(x) : PBSystemFunctions.DateTime(a);
-        public static bool operator ==(PBDateTime a, PBDateTime b) => !a.isNull && !b.isNull && a.Value == b.Value;
-        public static bool operator !=(PBDateTime a, PBDateTime b) => !a.isNull && !b.isNull && a.Value != b.Value;
-        public static bool operator <(PBDateTime a, PBDateTime b) => !a.isNull && !b.isNull && a.Value < b.Value;
-        public static bool operator >(PBDateTime a, PBDateTime b) => !a.isNull && !b.isNull && a.Value > b.Value;
-        public static bool operator <=(PBDateTime a, PBDateTime b) => !a.isNull && !b.isNull && a.Value <= b.Value;
-        public static bool operator >=(PBDateTime a, PBDateTime b) => !a.isNull && !b.isNull && a.Value >= b.Value;
+        public static PBBoolean operator ==(PBDateTime a, PBDateTime b) => PBBoolean.Compare(a.isNull || b.isNull, a.Value == b.Value);
+        public static PBBoolean operator !=(PBDateTime a, PBDateTime b) => PBBoolean.Compare(a.isNull || b.isNull, a.Value != b.Value);
+        public static PBBoolean operator <(PBDateTime a, PBDateTime b) => PBBoolean.Compare(a.isNull || b.isNull, a.Value < b.Value);
+        public static PBBoolean operator >(PBDateTime a, PBDateTime b) => PBBoolean.Compare(a.isNull || b.isNull, a.Value > b.Value);
+        public static PBBoolean operator <=(PBDateTime a, PBDateTime b) => PBBoolean.Compare(a.isNull || b.isNull, a.Value <= b.Value);
+        public static PBBoolean operator >=(PBDateTime a, PBDateTime b) => PBBoolean.Compare(a.isNull || b.isNull, a.Value >= b.Value);
         public override string ToString() => Value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
     }
 
@@ -162,6 +187,7 @@ namespace Sybase.PowerBuilder
         public static readonly PBBlob DefaultValue = new PBBlob(new byte[0]);
         public static PBBlob NullValue => new PBBlob(null);
         public bool Null => isNull;
+        public void SetNull() => this = NullValue;
         public byte[] Value => isNull ? null : (v ?? new byte[0]);
         object IPBValue.Value => Value;
         public int Length => (v ?? new byte[0]).Length;
@@ -169,6 +195,7 @@ namespace Sybase.PowerBuilder
         public static explicit operator byte[](PBBlob b) => b.Value;
         public static explicit operator PBBlob(PBAny a) => a.Value is PBBlob b ? b : new PBBlob(a.Value as byte[]);
         public PBBlob ToPBBlob() => this;
+        public PBBlob ToPBBlob(int length) => this;
         public void AssignFrom(PBBlob b) => this = b;
         public static PBBlob operator +(PBBlob a, PBBlob b)
         {
