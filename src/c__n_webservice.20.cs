@@ -234,12 +234,4 @@ public partial class c__n_webservice : PBNonVisualObject
 		return ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis;
 	}
 
-	private static PBString EscapeQuotes(PBString value, string replacement)
-	{
-		if (PBSystemFunctions.IsNull(value))
-		{
-			return value;
-		}
-		return ((string)value).Replace("'", replacement);
-	}
 }

@@ -2,6 +2,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.WinWebDataWindowCommon;
 using Sybase.PowerBuilder.Web;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
 public partial class c__n_webservice : PBNonVisualObject {
     [PBFunction("zenvedorcheckmodifyversion", new[] { "string", "string", "string", "string", "string"}, PBModifier.None, PBFunctionType.FunctionCustom)]

@@ -5,6 +5,7 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.WinWebDataWindowCommon;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
 public partial class c__n_webservice : PBNonVisualObject
 {

@@ -5,6 +5,7 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.WinWebDataWindowCommon;
 using System.ComponentModel;
 using Sybase.PowerBuilder.Threading;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
 public partial class c__n_webservice : PBNonVisualObject
 {

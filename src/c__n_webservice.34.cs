@@ -2,6 +2,7 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
 public partial class c__n_webservice : PBNonVisualObject
 {
@@ -422,16 +423,4 @@ public partial class c__n_webservice : PBNonVisualObject
 		}
 	}
 
-	/// <summary>
-	/// Doubles single quotes so that a value can sit inside a quoted SQL string literal. For
-	/// example, O'Neil becomes O''Neil. A null value is returned unchanged.
-	/// </summary>
-	private static PBString sqlquote(PBString value)
-	{
-		if ((bool)(PBSystemFunctions.IsNull(value))) {
-			return value;
-		}
-
-		return new PBString(value.Value.Replace("'", "''"));
-	}
 }

@@ -2,6 +2,7 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
 public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 {
@@ -58,9 +59,9 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
         }
         todatetime = PBSystemFunctions.DateTime((PBAny)deliverydate);
         strsplit.SetNull();
-        this.f_parse(str, new PBString("|"), ref strsplit);
+        f_parse__ARRAY_string_3_f_pars1136105964(str, new PBString("|"), ref strsplit);
         performancedate = PBSystemFunctions.DateTime(PBSystemFunctions.Date((PBAny)PBSystemFunctions.Today()), PBSystemFunctions.Time((PBAny)PBSystemFunctions.Now()));
-        connectstatus = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
+        connectstatus = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
         if ((bool)(PBSystemFunctions.Upper(PBSystemFunctions.Trim(comp)) == new PBString("YST")))
         {
             type01 = (PBLong)new PBInt(1);

@@ -49,7 +49,7 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 		}
 		// The shared application transaction is connected using d before any query runs. Every
 		// statement below uses that same sqlca.
-		this.newconnectdb_2_1528663888<global::Sybase.PowerBuilder.PBTransaction>(ref global::c__webservice.GetCurrentApplication().sqlca, d);
+		this.newconnectdb_2_1528663888<global::Sybase.PowerBuilder.PBTransaction>(ref global::webservice.c__webservice.GetCurrentApplication().sqlca, d);
 		// The timestamp is built from today's date and the current time once. Every history row
 		// written in this call carries the same value.
 		createdatetime = global::Sybase.PowerBuilder.PBSystemFunctions.DateTime(global::Sybase.PowerBuilder.PBSystemFunctions.Date((global::Sybase.PowerBuilder.PBAny)global::Sybase.PowerBuilder.PBSystemFunctions.Today()), global::Sybase.PowerBuilder.PBSystemFunctions.Time((global::Sybase.PowerBuilder.PBAny)global::Sybase.PowerBuilder.PBSystemFunctions.Now()));
@@ -85,7 +85,7 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 			global::Sybase.PowerBuilder.PBDataType.String,
 			global::Sybase.PowerBuilder.PBDataType.String,
 			global::Sybase.PowerBuilder.PBDataType.String,
-			global::Sybase.PowerBuilder.PBDataType.String}, global::c__webservice.GetCurrentApplication().sqlca);
+			global::Sybase.PowerBuilder.PBDataType.String}, global::webservice.c__webservice.GetCurrentApplication().sqlca);
 		tb_orderno = (global::Sybase.PowerBuilder.PBString)headerValues[0];
 		cus_code = (global::Sybase.PowerBuilder.PBString)headerValues[1];
 		cus_name = (global::Sybase.PowerBuilder.PBString)headerValues[2];
@@ -93,7 +93,7 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 		agent_name = (global::Sybase.PowerBuilder.PBString)headerValues[4];
 		agent_orderno = (global::Sybase.PowerBuilder.PBString)headerValues[5];
 		// The commit after the read closes the read's transaction before any updates begin.
-		global::Sybase.PowerBuilder.DB.PBSQL.Commit(((global::Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, global::c__webservice.GetCurrentApplication().sqlca);
+		global::Sybase.PowerBuilder.DB.PBSQL.Commit(((global::Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, global::webservice.c__webservice.GetCurrentApplication().sqlca);
 		// When nothing was found by agent order number, the same lookup runs again against
 		// order_no. This way a barcode can carry either number. The fallback runs only when
 		// cus_code is null or blank, because cus_code is the value used to tell whether a row was
@@ -129,14 +129,14 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 				global::Sybase.PowerBuilder.PBDataType.String,
 				global::Sybase.PowerBuilder.PBDataType.String,
 				global::Sybase.PowerBuilder.PBDataType.String,
-				global::Sybase.PowerBuilder.PBDataType.String}, global::c__webservice.GetCurrentApplication().sqlca);
+				global::Sybase.PowerBuilder.PBDataType.String}, global::webservice.c__webservice.GetCurrentApplication().sqlca);
 			tb_orderno = (global::Sybase.PowerBuilder.PBString)orderHeaderValues[0];
 			cus_code = (global::Sybase.PowerBuilder.PBString)orderHeaderValues[1];
 			cus_name = (global::Sybase.PowerBuilder.PBString)orderHeaderValues[2];
 			courierno = (global::Sybase.PowerBuilder.PBString)orderHeaderValues[3];
 			agent_name = (global::Sybase.PowerBuilder.PBString)orderHeaderValues[4];
 			agent_orderno = (global::Sybase.PowerBuilder.PBString)orderHeaderValues[5];
-			global::Sybase.PowerBuilder.DB.PBSQL.Commit(((global::Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, global::c__webservice.GetCurrentApplication().sqlca);
+			global::Sybase.PowerBuilder.DB.PBSQL.Commit(((global::Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, global::webservice.c__webservice.GetCurrentApplication().sqlca);
 		}
 		// Splitting happens only while df_ref_no has text. If it had none, ax_orderno would stay
 		// empty and the "Y" loop would do nothing.
@@ -159,7 +159,7 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 			}
 			// The cleaned list is split on commas into ax_orderno, and the loop below walks this
 			// array starting at index 1.
-			this.f_parse__ARRAY_string_3_f_pars1136105964(df_ref_no, new global::Sybase.PowerBuilder.PBString(","), ref ax_orderno);
+			f_parse__ARRAY_string_3_f_pars1136105964(df_ref_no, new global::Sybase.PowerBuilder.PBString(","), ref ax_orderno);
 		}
 		// With the flag "Y", each parsed entry is marked done and gets a history row. The return
 		// skips the reset statements at the end of the method.
@@ -186,7 +186,7 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 					" and agent_orderno = ",
 					" "}, new global::Sybase.PowerBuilder.IPBValue[] {
 					c,
-					tb_orderno}), agentUpdateKeys, global::c__webservice.GetCurrentApplication().sqlca);
+					tb_orderno}), agentUpdateKeys, global::webservice.c__webservice.GetCurrentApplication().sqlca);
 				global::Sybase.PowerBuilder.IPBValue[] orderUpdateKeys = new global::Sybase.PowerBuilder.IPBValue[] {
 					c,
 					tb_orderno};
@@ -195,7 +195,7 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 					" and order_no = ",
 					" "}, new global::Sybase.PowerBuilder.IPBValue[] {
 					c,
-					tb_orderno}), orderUpdateKeys, global::c__webservice.GetCurrentApplication().sqlca);
+					tb_orderno}), orderUpdateKeys, global::webservice.c__webservice.GetCurrentApplication().sqlca);
 				// The history row takes its customer, agent and courier fields from the one header
 				// read before the loop. Every entry in the list is logged with that header's
 				// details, and courierno fills both the courier and the create-user columns. The
@@ -232,10 +232,10 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 					agent_name,
 					agent_orderno,
 					courierno,
-					createdatetime}), historyValues, global::c__webservice.GetCurrentApplication().sqlca);
+					createdatetime}), historyValues, global::webservice.c__webservice.GetCurrentApplication().sqlca);
 				// Each entry is committed on its own. If a later entry fails, the entries already
 				// processed stay collected and logged.
-				global::Sybase.PowerBuilder.DB.PBSQL.Commit(((global::Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, global::c__webservice.GetCurrentApplication().sqlca);
+				global::Sybase.PowerBuilder.DB.PBSQL.Commit(((global::Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, global::webservice.c__webservice.GetCurrentApplication().sqlca);
 			}
 			// The reply echoes df_ref_no after the line feeds are replaced and the trailing comma
 			// is trimmed, not the raw input.
@@ -251,7 +251,7 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 			" and agent_orderno = ",
 			" "}, new global::Sybase.PowerBuilder.IPBValue[] {
 			c,
-			df_ref_no}), agentUnlockKeys, global::c__webservice.GetCurrentApplication().sqlca);
+			df_ref_no}), agentUnlockKeys, global::webservice.c__webservice.GetCurrentApplication().sqlca);
 		global::Sybase.PowerBuilder.IPBValue[] orderUnlockKeys = new global::Sybase.PowerBuilder.IPBValue[] {
 			c,
 			df_ref_no};
@@ -260,7 +260,7 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 			" and order_no = ",
 			" "}, new global::Sybase.PowerBuilder.IPBValue[] {
 			c,
-			df_ref_no}), orderUnlockKeys, global::c__webservice.GetCurrentApplication().sqlca);
+			df_ref_no}), orderUnlockKeys, global::webservice.c__webservice.GetCurrentApplication().sqlca);
 		// No commit follows these updates in this method, so whether they are kept depends on how
 		// the shared transaction is committed later.
 		return new global::Sybase.PowerBuilder.PBString("OK --- Collect Capture Unlock OK");

@@ -1,6 +1,7 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 using System;
 
 [PBGroup("n_webservice", PBGroupType.ANVO, "", @"c:\data\syvizo_project\projects\stockmanager\webservice.pbl", null, "webservice")]

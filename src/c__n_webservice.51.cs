@@ -3,6 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.WinWebDataWindowCommon;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
 [PBGroup("n_webservice", PBGroupType.n_service, "", @"c:\data\syvizo_project\projects\stockmanager\webservice.pbl", null, "webservice")]
 public partial class c__n_webservice : PBNonVisualObject
@@ -58,7 +59,7 @@ public partial class c__n_webservice : PBNonVisualObject
 			{
 				orderno = new PBString("");
 			}
-			rc = newconnectdb(ref c__webservice.GetCurrentApplication().sqlca,d) ;
+			rc = newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca,d) ;
 			if (PBSystemFunctions.IsNull(dept) ||
 				PBSystemFunctions.Trim(dept) == new PBString(""))
 			{

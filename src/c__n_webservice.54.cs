@@ -6,6 +6,7 @@ using System.Runtime.CompilerServices;
 using System.ComponentModel;
 using System.Resources;
 using Sybase.PowerBuilder.WinWebDataWindowCommon;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
 [Sybase.PowerBuilder.PBGroup("n_webservice", Sybase.PowerBuilder.PBGroupType.PBNonVisualObject, "", "c:\\data\\syvizo_project\\projects\\stockmanager\\webservice.pbl", null, "webservice")]
 public partial class c__n_webservice: Sybase.PowerBuilder.PBNonVisualObject

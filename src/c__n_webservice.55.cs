@@ -2,6 +2,7 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
 [Sybase.PowerBuilder.PBGroup("n_webservice", Sybase.PowerBuilder.PBGroupType.Object, "", @"c:\data\syvizo_project\projects\stockmanager\webservice.pbl", null, "webservice")]
 public partial class c__n_webservice:Sybase.PowerBuilder.PBNonVisualObject

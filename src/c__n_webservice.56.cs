@@ -2,6 +2,7 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 using System.Xml.Serialization;
 
 [PBGroupAttribute("n_webservice", PBGroupType.PBNVO, "", @"c:\data\syvizo_project\projects\stockmanager\webservice.pbl", null, "webservice")]

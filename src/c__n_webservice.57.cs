@@ -2,6 +2,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.WinWebDataWindowCommon;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 using System;
 
 public partial class c__n_webservice : PBNonVisualObject

@@ -2,6 +2,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.WinWebDataWindowCommon;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
 
 [PBGroup("n_webservice", PBGroupType.vdata, "", @"c:\data\syvizo_project\projects\stockmanager\webservice.pbl", null, "webservice")]
@@ -278,4 +279,12 @@ public partial class c__n_webservice : PBNonVisualObject
 		return retstr;
 	}
 
+	private PBString sqlquote(PBString value)
+	{
+		if (PBSystemFunctions.IsNull(value))
+		{
+			return value;
+		}
+		return new PBString(value.ToString().Replace("'", "''"));
+	}
 }

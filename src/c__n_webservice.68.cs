@@ -2,7 +2,7 @@ using System;
 using Sybase.PowerBuilder;
 
 [PBGroup("n_webservice", PBGroupType.NonVisualObject, "", @"c:\data\syvizo_project\projects\stockmanager\webservice.pbl", null, "webservice")]
-public class c__n_webservice : PBNonVisualObject
+public partial class c__n_webservice : PBNonVisualObject
 {
 	/// <summary>
 	/// Returns epoch milliseconds followed by "+0800"; the d parameter is never read.

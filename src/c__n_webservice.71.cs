@@ -9,6 +9,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.WinWebDataWindowCommon;
 using Sybase.PowerBuilder.DB;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 using PBData = Sybase.PowerBuilder.WinWebDataWindowCommon.PBData;
 public partial class c__n_webservice : PBNonVisualObject {
 	private PBString sql_literal(PBString value) {

@@ -2,6 +2,7 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
 public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 {
@@ -61,7 +62,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 
 		// Connects the shared application transaction using the d argument. Every statement below
 		// relies on this transaction.
-		ls_sqlconnect = this.newconnectdb_2_1528663888<Sybase.PowerBuilder.DB.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		ls_sqlconnect = this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 
 		// With an empty picture string, a placeholder row is written with the marker text as its
 		// name and an empty blob.
@@ -77,15 +78,15 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 
 				wf_move_file(comp, ls_sourcefile);
 
-				PBSQL.Insert(PBSession.CurrentSession.RTThis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "insert INTO MsZenveDorTakePic (Comp_Code,emp_name,CreateDateTime,PicName,Pic,SourceFile,TargetFile,picstring,bigstring)   VALUES (" , "," , "," , "," , "," , "," , "," , "," , "," , ")" }, new IPBValue[] { comp , emp , ldt_datetime , ls_sourcefile , blob_temp , sourcefile , targetfile , picstr , picstr} ), new IPBValue[] { comp , emp , ldt_datetime , ls_sourcefile , blob_temp , sourcefile , targetfile , picstr , picstr}, (Sybase.PowerBuilder.DB.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
+				PBSQL.Insert(PBSession.CurrentSession.RTThis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "insert INTO MsZenveDorTakePic (Comp_Code,emp_name,CreateDateTime,PicName,Pic,SourceFile,TargetFile,picstring,bigstring)   VALUES (" , "," , "," , "," , "," , "," , "," , "," , "," , ")" }, new IPBValue[] { comp , emp , ldt_datetime , ls_sourcefile , blob_temp , sourcefile , targetfile , picstr , picstr} ), new IPBValue[] { comp , emp , ldt_datetime , ls_sourcefile , blob_temp , sourcefile , targetfile , picstr , picstr}, (Sybase.PowerBuilder.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
 
-				PBSQL.Commit(PBSession.CurrentSession.RTThis, (Sybase.PowerBuilder.DB.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
+				PBSQL.Commit(PBSession.CurrentSession.RTThis, (Sybase.PowerBuilder.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
 
 				// Besides the blob, this sets ref_no to "type". No field has been parsed yet, so
 				// "type" still holds its initial value.
-				PBSQL.UpdateBlob(PBSession.CurrentSession.RTThis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "updateblob MsZenveDorTakePic SET Pic = " , ",ref_no = " , " WHERE PicName = " , " and comp_code = " , " " }, new IPBValue[] { blob_temp , type , ls_sourcefile , comp } ), new IPBValue[] { blob_temp , type , ls_sourcefile , comp }, blob_temp, (Sybase.PowerBuilder.DB.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
+				PBSQL.UpdateBlob(PBSession.CurrentSession.RTThis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "updateblob MsZenveDorTakePic SET Pic = " , ",ref_no = " , " WHERE PicName = " , " and comp_code = " , " " }, new IPBValue[] { blob_temp , type , ls_sourcefile , comp } ), new IPBValue[] { blob_temp , type , ls_sourcefile , comp }, blob_temp, (Sybase.PowerBuilder.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
 
-				PBSQL.Commit(PBSession.CurrentSession.RTThis, (Sybase.PowerBuilder.DB.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
+				PBSQL.Commit(PBSession.CurrentSession.RTThis, (Sybase.PowerBuilder.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
 
 				return new PBBoolean(true);
 			}
@@ -247,32 +248,32 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 					// also attached to sales order "type" in AttachFiles.
 					if (PBSystemFunctions.IsNull(type) || PBSystemFunctions.Trim(type) == new PBString(""))
 					{
-						PBSQL.Insert(PBSession.CurrentSession.RTThis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "insert INTO MsZenveDorTakePic (Comp_Code,emp_name,CreateDateTime,PicName,Pic,SourceFile,TargetFile,picstring,ref_no,bigstring)   VALUES (" , "," , "," , "," , "," , "," , "," , "," , "," , "," , ")" }, new IPBValue[] { comp , emp , ldt_datetime , ls_sourcefile , blob_temp , sourcefile , targetfile , ls_compcode , type , result} ), new IPBValue[] { comp , emp , ldt_datetime , ls_sourcefile , blob_temp , sourcefile , targetfile , ls_compcode , type , result}, (Sybase.PowerBuilder.DB.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
+						PBSQL.Insert(PBSession.CurrentSession.RTThis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "insert INTO MsZenveDorTakePic (Comp_Code,emp_name,CreateDateTime,PicName,Pic,SourceFile,TargetFile,picstring,ref_no,bigstring)   VALUES (" , "," , "," , "," , "," , "," , "," , "," , "," , "," , ")" }, new IPBValue[] { comp , emp , ldt_datetime , ls_sourcefile , blob_temp , sourcefile , targetfile , ls_compcode , type , result} ), new IPBValue[] { comp , emp , ldt_datetime , ls_sourcefile , blob_temp , sourcefile , targetfile , ls_compcode , type , result}, (Sybase.PowerBuilder.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
 
-						PBSQL.Commit(PBSession.CurrentSession.RTThis, (Sybase.PowerBuilder.DB.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
+						PBSQL.Commit(PBSession.CurrentSession.RTThis, (Sybase.PowerBuilder.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
 					}
 					else
 					{
-						PBSQL.Insert(PBSession.CurrentSession.RTThis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "insert INTO MsZenveDorTakePic (Comp_Code,emp_name,CreateDateTime,PicName,Pic,SourceFile,TargetFile,picstring,ref_no,bigstring)   VALUES (" , "," , "," , "," , "," , "," , "," , "," , "," , "," , ")" }, new IPBValue[] { comp , emp , ldt_datetime , ls_sourcefile , blob_temp , sourcefile , targetfile , ls_compcode , type , result} ), new IPBValue[] { comp , emp , ldt_datetime , ls_sourcefile , blob_temp , sourcefile , targetfile , ls_compcode , type , result}, (Sybase.PowerBuilder.DB.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
+						PBSQL.Insert(PBSession.CurrentSession.RTThis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "insert INTO MsZenveDorTakePic (Comp_Code,emp_name,CreateDateTime,PicName,Pic,SourceFile,TargetFile,picstring,ref_no,bigstring)   VALUES (" , "," , "," , "," , "," , "," , "," , "," , "," , "," , ")" }, new IPBValue[] { comp , emp , ldt_datetime , ls_sourcefile , blob_temp , sourcefile , targetfile , ls_compcode , type , result} ), new IPBValue[] { comp , emp , ldt_datetime , ls_sourcefile , blob_temp , sourcefile , targetfile , ls_compcode , type , result}, (Sybase.PowerBuilder.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
 
-						PBSQL.Commit(PBSession.CurrentSession.RTThis, (Sybase.PowerBuilder.DB.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
+						PBSQL.Commit(PBSession.CurrentSession.RTThis, (Sybase.PowerBuilder.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
 
 						// The attachment row is keyed by company, order number and file path. The
 						// following updateblob finds it by that same key to fill BlobData.
-						PBSQL.Insert(PBSession.CurrentSession.RTThis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "insert INTO AttachFiles (Comp_Code,Order_Type,Order_NO,VerNo,FilePath,Remark,Crt_Date,Lst_Date,UserBy,Remark2)   VALUES (" , ",'SO'," , ",1," , ",'Driver upload photo'," , "," , "," , ",'APP UPLOAD PHOTO')" }, new IPBValue[] { comp , type , targetfile , ldt_datetime , ldt_datetime , emp} ), new IPBValue[] { comp , type , targetfile , ldt_datetime , ldt_datetime , emp}, (Sybase.PowerBuilder.DB.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
+						PBSQL.Insert(PBSession.CurrentSession.RTThis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "insert INTO AttachFiles (Comp_Code,Order_Type,Order_NO,VerNo,FilePath,Remark,Crt_Date,Lst_Date,UserBy,Remark2)   VALUES (" , ",'SO'," , ",1," , ",'Driver upload photo'," , "," , "," , ",'APP UPLOAD PHOTO')" }, new IPBValue[] { comp , type , targetfile , ldt_datetime , ldt_datetime , emp} ), new IPBValue[] { comp , type , targetfile , ldt_datetime , ldt_datetime , emp}, (Sybase.PowerBuilder.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
 
-						PBSQL.Commit(PBSession.CurrentSession.RTThis, (Sybase.PowerBuilder.DB.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
+						PBSQL.Commit(PBSession.CurrentSession.RTThis, (Sybase.PowerBuilder.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
 
-						PBSQL.UpdateBlob(PBSession.CurrentSession.RTThis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "updateblob AttachFiles SET BlobData = " , " WHERE FilePath = " , " and order_no = " , " and comp_code = " , " " }, new IPBValue[] { blob_temp , targetfile , type , comp } ), new IPBValue[] { blob_temp , targetfile , type , comp }, blob_temp, (Sybase.PowerBuilder.DB.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
+						PBSQL.UpdateBlob(PBSession.CurrentSession.RTThis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "updateblob AttachFiles SET BlobData = " , " WHERE FilePath = " , " and order_no = " , " and comp_code = " , " " }, new IPBValue[] { blob_temp , targetfile , type , comp } ), new IPBValue[] { blob_temp , targetfile , type , comp }, blob_temp, (Sybase.PowerBuilder.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
 
-						PBSQL.Commit(PBSession.CurrentSession.RTThis, (Sybase.PowerBuilder.DB.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
+						PBSQL.Commit(PBSession.CurrentSession.RTThis, (Sybase.PowerBuilder.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
 					}
 
 					// This runs for both branches and fills the Pic column of the row just
 					// inserted, matched by picture name and company.
-					PBSQL.UpdateBlob(PBSession.CurrentSession.RTThis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "updateblob MsZenveDorTakePic SET Pic = " , " WHERE PicName = " , " and comp_code = " , " " }, new IPBValue[] { blob_temp , ls_sourcefile , comp } ), new IPBValue[] { blob_temp , ls_sourcefile , comp }, blob_temp, (Sybase.PowerBuilder.DB.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
+					PBSQL.UpdateBlob(PBSession.CurrentSession.RTThis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "updateblob MsZenveDorTakePic SET Pic = " , " WHERE PicName = " , " and comp_code = " , " " }, new IPBValue[] { blob_temp , ls_sourcefile , comp } ), new IPBValue[] { blob_temp , ls_sourcefile , comp }, blob_temp, (Sybase.PowerBuilder.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
 
-					PBSQL.Commit(PBSession.CurrentSession.RTThis, (Sybase.PowerBuilder.DB.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
+					PBSQL.Commit(PBSession.CurrentSession.RTThis, (Sybase.PowerBuilder.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
 				}
 			}
 		}

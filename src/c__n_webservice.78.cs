@@ -8,6 +8,7 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
 
 using Sybase.PowerBuilder.WinWebDataWindowCommon;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
 
 public partial class c__n_webservice : PBNonVisualObject

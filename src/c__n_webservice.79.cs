@@ -4,6 +4,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.WinWebDataWindowCommon;
 using Sybase.PowerBuilder.DB;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
 [global::Sybase.PowerBuilder.PBGroup("n_webservice",global::Sybase.PowerBuilder.PBGroupType.NonVisualObject, @"", @"c:\data\syvizo_project\projects\stockmanager\webservice.pbl", (string)null, @"webservice")]
 public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualObject {

@@ -53,7 +53,7 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 		xpackds = (global::Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore) this.CreateInstance(typeof (global::Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore));
 
 		//connect db
-		ls_result = (global::Sybase.PowerBuilder.PBString) this.newconnectdb_2_1528663888<global::Sybase.PowerBuilder.PBTransaction>(ref global::c__webservice.GetCurrentApplication().sqlca, d);
+		ls_result = (global::Sybase.PowerBuilder.PBString) this.newconnectdb_2_1528663888<global::Sybase.PowerBuilder.PBTransaction>(ref global::webservice.c__webservice.GetCurrentApplication().sqlca, d);
 		
 		
 
@@ -73,7 +73,7 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 					(global::Sybase.PowerBuilder.IPBValue) dept
 				}, lr_args1, new global::Sybase.PowerBuilder.PBDataType[1] {
 					(global::Sybase.PowerBuilder.PBDataType) 10
-				}, global::c__webservice.GetCurrentApplication().sqlca);
+				}, global::webservice.c__webservice.GetCurrentApplication().sqlca);
 				ls_deptNO = (global::Sybase.PowerBuilder.PBString) lr_args1[0];		
 				
 				if ((bool) (global::Sybase.PowerBuilder.PBSystemFunctions.IsNull((global::Sybase.PowerBuilder.PBAny) ls_deptNO) | global::Sybase.PowerBuilder.PBSystemFunctions.Trim(ls_deptNO) == new global::Sybase.PowerBuilder.PBString(""))) {
@@ -98,7 +98,7 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 					(global::Sybase.PowerBuilder.IPBValue) cus
 				}, lr_args5, new global::Sybase.PowerBuilder.PBDataType[1] {
 					(global::Sybase.PowerBuilder.PBDataType) 10
-				}, global::c__webservice.GetCurrentApplication().sqlca);
+				}, global::webservice.c__webservice.GetCurrentApplication().sqlca);
 				ls_Cusno = (global::Sybase.PowerBuilder.PBString) lr_args5[0];
 				
 				if ((bool) (global::Sybase.PowerBuilder.PBSystemFunctions.IsNull((global::Sybase.PowerBuilder.PBAny) ls_Cusno) | global::Sybase.PowerBuilder.PBSystemFunctions.Trim(ls_Cusno) == new global::Sybase.PowerBuilder.PBString(""))) {
@@ -128,8 +128,8 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 
 				if ((bool) (ls_result == new global::Sybase.PowerBuilder.PBString("1"))) {
 					
-					xpackds.Create(global::c__webservice.GetCurrentApplication().sqlca.SyntaxFromSQL((global::Sybase.PowerBuilder.PBString) xpack_sql, new global::Sybase.PowerBuilder.PBString("style(type=grid),column(font.facename='arial',font.size=60))"), ref ls_error_create));
-	                xpackds.SetTransObject(global::c__webservice.GetCurrentApplication().sqlca);
+					xpackds.Create(global::webservice.c__webservice.GetCurrentApplication().sqlca.SyntaxFromSQL((global::Sybase.PowerBuilder.PBString) xpack_sql, new global::Sybase.PowerBuilder.PBString("style(type=grid),column(font.facename='arial',font.size=60))"), ref ls_error_create));
+	                xpackds.SetTransObject(global::webservice.c__webservice.GetCurrentApplication().sqlca);
 	                li_row = xpackds.Retrieve();                
 
 					if ((bool) (li_row > (global::Sybase.PowerBuilder.PBLong) new global::Sybase.PowerBuilder.PBInt(0))) {
@@ -190,7 +190,7 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 		xpackds = (global::Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore) this.CreateInstance(typeof (global::Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore));
 
 		//connect db
-		ls_result = (global::Sybase.PowerBuilder.PBString) this.newconnectdb_2_1528663888<global::Sybase.PowerBuilder.PBTransaction>(ref global::c__webservice.GetCurrentApplication().sqlca, d);
+		ls_result = (global::Sybase.PowerBuilder.PBString) this.newconnectdb_2_1528663888<global::Sybase.PowerBuilder.PBTransaction>(ref global::webservice.c__webservice.GetCurrentApplication().sqlca, d);
 		
 		
 				//get deptCode
@@ -209,7 +209,7 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 					(global::Sybase.PowerBuilder.IPBValue) dept
 				}, lr_args1, new global::Sybase.PowerBuilder.PBDataType[1] {
 					(global::Sybase.PowerBuilder.PBDataType) 10
-				}, global::c__webservice.GetCurrentApplication().sqlca);
+				}, global::webservice.c__webservice.GetCurrentApplication().sqlca);
 				ls_deptNO = (global::Sybase.PowerBuilder.PBString) lr_args1[0];		
 				
 				if ((bool) (global::Sybase.PowerBuilder.PBSystemFunctions.IsNull((global::Sybase.PowerBuilder.PBAny) ls_deptNO) | global::Sybase.PowerBuilder.PBSystemFunctions.Trim(ls_deptNO) == new global::Sybase.PowerBuilder.PBString(""))) {
@@ -233,8 +233,8 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 
 				if ((bool) (ls_result == new global::Sybase.PowerBuilder.PBString("1"))) {
 					
-					xpackds.Create(global::c__webservice.GetCurrentApplication().sqlca.SyntaxFromSQL((global::Sybase.PowerBuilder.PBString) xpack_sql, new global::Sybase.PowerBuilder.PBString("style(type=grid),column(font.facename='arial',font.size=60))"), ref ls_error_create));
-	                xpackds.SetTransObject(global::c__webservice.GetCurrentApplication().sqlca);
+					xpackds.Create(global::webservice.c__webservice.GetCurrentApplication().sqlca.SyntaxFromSQL((global::Sybase.PowerBuilder.PBString) xpack_sql, new global::Sybase.PowerBuilder.PBString("style(type=grid),column(font.facename='arial',font.size=60))"), ref ls_error_create));
+	                xpackds.SetTransObject(global::webservice.c__webservice.GetCurrentApplication().sqlca);
 	                li_row = xpackds.Retrieve();                
 
 					if ((bool) (li_row > (global::Sybase.PowerBuilder.PBLong) new global::Sybase.PowerBuilder.PBInt(0))) {
@@ -281,7 +281,7 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 		xpackds = (global::Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore) this.CreateInstance(typeof (global::Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore));
 
 		//connect db
-		ls_result = (global::Sybase.PowerBuilder.PBString) this.newconnectdb_2_1528663888<global::Sybase.PowerBuilder.PBTransaction>(ref global::c__webservice.GetCurrentApplication().sqlca, d);
+		ls_result = (global::Sybase.PowerBuilder.PBString) this.newconnectdb_2_1528663888<global::Sybase.PowerBuilder.PBTransaction>(ref global::webservice.c__webservice.GetCurrentApplication().sqlca, d);
 		
 		
 		if ((bool) (global::Sybase.PowerBuilder.PBSystemFunctions.Lower(u) == new global::Sybase.PowerBuilder.PBString("admin") | global::Sybase.PowerBuilder.PBSystemFunctions.Lower(u) == new global::Sybase.PowerBuilder.PBString("jsmith") | global::Sybase.PowerBuilder.PBSystemFunctions.Lower(u) == new global::Sybase.PowerBuilder.PBString("js"))) {
@@ -299,8 +299,8 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 		
 				if ((bool) (ls_result == new global::Sybase.PowerBuilder.PBString("1"))) {
 					
-					xpackds.Create(global::c__webservice.GetCurrentApplication().sqlca.SyntaxFromSQL((global::Sybase.PowerBuilder.PBString) xpack_sql, new global::Sybase.PowerBuilder.PBString("style(type=grid),column(font.facename='arial',font.size=60))"), ref ls_error_create));
-	                xpackds.SetTransObject(global::c__webservice.GetCurrentApplication().sqlca);
+					xpackds.Create(global::webservice.c__webservice.GetCurrentApplication().sqlca.SyntaxFromSQL((global::Sybase.PowerBuilder.PBString) xpack_sql, new global::Sybase.PowerBuilder.PBString("style(type=grid),column(font.facename='arial',font.size=60))"), ref ls_error_create));
+	                xpackds.SetTransObject(global::webservice.c__webservice.GetCurrentApplication().sqlca);
 	                li_row = xpackds.Retrieve();                
 
 					if ((bool) (li_row > (global::Sybase.PowerBuilder.PBLong) new global::Sybase.PowerBuilder.PBInt(0))) {

@@ -1,6 +1,7 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.WinWebDataWindowCommon;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 using System;
 using System.Runtime.CompilerServices;
 
@@ -36,7 +37,7 @@ public partial class c__n_webservice : PBNonVisualObject
 			dtype = "XML";
 		}
 		dataStore = (PBDataStore)CreateInstance(typeof(PBDataStore), new object[0]);
-		result = newconnectdb_2_1528663888(ref global::c__webservice.GetCurrentApplication().sqlca, d);
+		result = newconnectdb_2_1528663888(ref global::webservice.c__webservice.GetCurrentApplication().sqlca, d);
 		if ((bool)(PBSystemFunctions.Lower(u) == "admin" | PBSystemFunctions.Lower(u) == "morgan" | PBSystemFunctions.Lower(u) == "mg"))
 		{
 			sqlText = " SELECT  distinct  cus_code,cus_name " + " FROM         ViewAppPackingListVELVEVIO  " + " where isnull(Packingtype,'--') <> '--' and comp_code='" + of_sqlquote(comp) + "'  " + " and convert(date,orderdate) between '" + of_sqlquote(df) + "' and '" + of_sqlquote(dt) + "' " + " order by cus_code,cus_name ";
@@ -47,8 +48,8 @@ public partial class c__n_webservice : PBNonVisualObject
 		}
 		if ((bool)(result == "1"))
 		{
-			dataStore.Create(global::c__webservice.GetCurrentApplication().sqlca.SyntaxFromSQL(sqlText, "style(type=grid),column(font.facename='arial',font.size=60))", ref syntaxError));
-			dataStore.SetTransObject(global::c__webservice.GetCurrentApplication().sqlca);
+			dataStore.Create(global::webservice.c__webservice.GetCurrentApplication().sqlca.SyntaxFromSQL(sqlText, "style(type=grid),column(font.facename='arial',font.size=60))", ref syntaxError));
+			dataStore.SetTransObject(global::webservice.c__webservice.GetCurrentApplication().sqlca);
 			rowCount = dataStore.Retrieve();
 			if ((bool)(rowCount > 0))
 			{
@@ -112,7 +113,7 @@ public partial class c__n_webservice : PBNonVisualObject
 			ptype = "--";
 		}
 		dataStore = (PBDataStore)CreateInstance(typeof(PBDataStore), new object[0]);
-		result = newconnectdb_2_1528663888(ref global::c__webservice.GetCurrentApplication().sqlca, d);
+		result = newconnectdb_2_1528663888(ref global::webservice.c__webservice.GetCurrentApplication().sqlca, d);
 		if ((bool)(PBSystemFunctions.Lower(u) == "admin" | PBSystemFunctions.Lower(u) == "morgan" | PBSystemFunctions.Lower(u) == "mg"))
 		{
 			sqlText = " SELECT    distinct  count(gen_id) as totalrowcount,sum(case when isnull(packitemdonestatus,'N')='Y' then 1 else 0 end ) as packingdonecount " + " FROM         ViewAppPackingListVELVEVIO " + " where comp_code='" + of_sqlquote(comp) + "' and isnull(packingtype,'--')='" + of_sqlquote(ptype) + "' and cus_name='" + of_sqlquote(cus) + "' " + " and convert(date,orderdate) between '" + of_sqlquote(df) + "' and '" + of_sqlquote(dt) + "' ";
@@ -123,8 +124,8 @@ public partial class c__n_webservice : PBNonVisualObject
 		}
 		if ((bool)(result == "1"))
 		{
-			dataStore.Create(global::c__webservice.GetCurrentApplication().sqlca.SyntaxFromSQL(sqlText, "style(type=grid),column(font.facename='arial',font.size=60))", ref syntaxError));
-			dataStore.SetTransObject(global::c__webservice.GetCurrentApplication().sqlca);
+			dataStore.Create(global::webservice.c__webservice.GetCurrentApplication().sqlca.SyntaxFromSQL(sqlText, "style(type=grid),column(font.facename='arial',font.size=60))", ref syntaxError));
+			dataStore.SetTransObject(global::webservice.c__webservice.GetCurrentApplication().sqlca);
 			rowCount = dataStore.Retrieve();
 			if ((bool)(rowCount > 0))
 			{
@@ -175,7 +176,7 @@ public partial class c__n_webservice : PBNonVisualObject
 			dtype = "XML";
 		}
 		dataStore = (PBDataStore)CreateInstance(typeof(PBDataStore), new object[0]);
-		result = newconnectdb_2_1528663888(ref global::c__webservice.GetCurrentApplication().sqlca, d);
+		result = newconnectdb_2_1528663888(ref global::webservice.c__webservice.GetCurrentApplication().sqlca, d);
 		if ((bool)(PBSystemFunctions.Lower(u) == "admin" | PBSystemFunctions.Lower(u) == "morgan" | PBSystemFunctions.Lower(u) == "mg"))
 		{
 			sqlText = " select COUNT(productcode) as packtotal from ViewAppPackingListVELVEVIO with (nolock) " + " where comp_code='" + of_sqlquote(comp) + "' and packingtype='" + of_sqlquote(dept) + "' " + " and convert(date,orderdate) between '" + of_sqlquote(df) + "' and '" + of_sqlquote(dt) + "' ";
@@ -186,8 +187,8 @@ public partial class c__n_webservice : PBNonVisualObject
 		}
 		if ((bool)(result == "1"))
 		{
-			dataStore.Create(global::c__webservice.GetCurrentApplication().sqlca.SyntaxFromSQL(sqlText, "style(type=grid),column(font.facename='arial',font.size=60))", ref syntaxError));
-			dataStore.SetTransObject(global::c__webservice.GetCurrentApplication().sqlca);
+			dataStore.Create(global::webservice.c__webservice.GetCurrentApplication().sqlca.SyntaxFromSQL(sqlText, "style(type=grid),column(font.facename='arial',font.size=60))", ref syntaxError));
+			dataStore.SetTransObject(global::webservice.c__webservice.GetCurrentApplication().sqlca);
 			rowCount = dataStore.Retrieve();
 			if ((bool)(rowCount > 0))
 			{

@@ -4,6 +4,7 @@ using Sybase.PowerBuilder.WinWebDataWindowCommon;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.TypeSupport;
 using Sybase.PowerBuilder.DB;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
 [Sybase.PowerBuilder.PBGroupAttribute("n_webservice",PBGroupType.UserObject,"","c:\\data\\syvizo_project\\projects\\stockmanager\\webservice.pbl",null,"webservice")]
 public partial class c__n_webservice : PBNonVisualObject

@@ -2,6 +2,7 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.WinWebDataWindowCommon;
 using Sybase.PowerBuilder.Web;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 using System.ComponentModel;
 
 public partial class c__n_webservice: PBNonVisualObject 

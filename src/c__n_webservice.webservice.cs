@@ -3,6 +3,7 @@ using System.ComponentModel;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Web;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
 public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 {

@@ -101,4 +101,33 @@ public class JobTests
         Assert.Equal("please capture bin and barcode", ws.wmscpature2("JALVEVAN", "C", "u", "", "g"));
         Assert.Equal("ERROR --- Can not found this barcode", ws.wmscpature2("JALVEVAN", "C", "u", "b", "g"));
     }
+
+    [Fact]
+    public void Ems_capture_checks_company_login_and_barcode()
+    {
+        Assert.Equal("please select company first", ws.emscapturecollect("JALVEVAN", "", "u", "b", "r", "n"));
+        Assert.Equal("please login first", ws.emscapturecollect("JALVEVAN", "C", "", "b", "r", "n"));
+        Assert.Equal("please capture barcode", ws.emscapturecollect("JALVEVAN", "C", "u", "", "r", "n"));
+    }
+
+    [Fact]
+    public void Logistics_order_is_refused_by_the_expiry_date()
+    {
+        Assert.Equal("error: error: ", ws.logisticorder("JALVEVAN", "C", "u", "10", "1", "10", "S", ""));
+    }
+
+    [Fact]
+    public void Packing_order_status_is_refused_by_the_expiry_date()
+    {
+        Assert.Equal("db connect error: error: ", ws.json_getorderinfo("JALVEVAN", "C", "u", "o"));
+    }
+
+    [Fact]
+    public void Upload_turns_datastore_rows_into_json()
+    {
+        var xml = "<?xml version=\"1.0\"?><data><data_row><code>A1</code><name>Tea \"green\"</name></data_row><data_row><code>B2</code><name>Ice</name></data_row></data>";
+        Assert.Equal("{\r\n\t\"data\": [\r\n\t\t{\r\n\t\t\t\"code\": \"A1\",\r\n\t\t\t\"name\": \"Tea \\\"green\\\"\"\r\n\t\t},\r\n\t\t{\r\n\t\t\t\"code\": \"B2\",\r\n\t\t\t\"name\": \"Ice\"\r\n\t\t}\r\n\t]\r\n}",
+            ws.add_jsondata(xml));
+        Assert.False(ws.json_webexceljson("JALVEVAN", "C", "u", ""));
+    }
 }

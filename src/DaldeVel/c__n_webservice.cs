@@ -2,8 +2,7 @@ using Sybase.PowerBuilder;
 using System;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
-namespace DaldeVel
-{
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 {
 	#region defined function turboicetransfer
@@ -180,5 +179,4 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 	}
 
 	#endregion
-}
 }

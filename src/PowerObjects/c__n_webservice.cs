@@ -3,8 +3,8 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.WinWebDataWindowCommon;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
-namespace PowerObjects{
 
 	public partial class c__n_webservice: Sybase.PowerBuilder.PBNonVisualObject{
 		// Functions;
@@ -180,4 +180,3 @@ namespace PowerObjects{
 		}
 		#endregion
 	}
-}

@@ -1,9 +1,9 @@
-namespace ns_webservice;
 
 using global::System;
 using global::Sybase.PowerBuilder;
 using global::Sybase.PowerBuilder.DB;
 using global::Sybase.PowerBuilder.Web;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
 public partial class c__n_webservice : PBNonVisualObject
 {

@@ -1,5 +1,3 @@
-namespace service1
-{
     public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
     {
         #region zenvedorinsertinvoice
@@ -62,7 +60,7 @@ namespace service1
             // invoice. Any existing invoice number makes the call return empty, so repeating the
             // call for the same sono writes nothing twice.
             if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull(invoiceNo) | (Sybase.PowerBuilder.PBSystemFunctions.Trim(invoiceNo) == ""))) {
-                lastInvoiceNo = c__f_get_globalenv.f_get_globalenv("AppLastInvoiceNo", 2);
+                lastInvoiceNo = (Sybase.PowerBuilder.PBString)c__f_get_globalenv.f_get_globalenv("AppLastInvoiceNo", 2);
                 if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull(lastInvoiceNo) | (Sybase.PowerBuilder.PBSystemFunctions.Trim(lastInvoiceNo) == ""))) {
                     lastInvoiceNo = "";
                 }
@@ -201,4 +199,3 @@ namespace service1
         }
         #endregion
     }
-}

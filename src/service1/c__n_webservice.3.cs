@@ -7,7 +7,7 @@ using global::System.Threading.Tasks;
 using global::Sybase.PowerBuilder;
 using global::Sybase.PowerBuilder.DB;
 using global::Sybase.PowerBuilder.Web;
-namespace service1;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
 public partial class c__n_webservice : PBNonVisualObject
 {

@@ -3,8 +3,6 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
-namespace service1
-{
     public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
     {
         
@@ -447,5 +445,4 @@ namespace service1
             return true;
         }
     }
-}
 #pragma warning restore 1591

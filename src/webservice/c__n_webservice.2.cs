@@ -3,9 +3,8 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.WinWebDataWindowCommon;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
-namespace webservice
-{
 	public partial class c__n_webservice : PBNonVisualObject 
 	{
 
@@ -217,4 +216,3 @@ namespace webservice
 #endregion 
 
 	}
-}

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Security.Permissions;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
-namespace webservice{
 public partial class c__n_webservice:PBNonVisualObject
 {
 #region function
@@ -148,5 +147,4 @@ public partial class c__n_webservice:PBNonVisualObject
 		return PBBoolean.DefaultValue;
 	}
 #endregion
-}
 }

@@ -20,6 +20,7 @@ namespace Sybase.PowerBuilder
         static void Check(int i) { if (i < 1) PBRuntimeError.Throw(RuntimeErrorCode.ArrayBoundsExceeded, i); }
         /// <summary>Grows the array to hold index i and gives i back.</summary>
         public int Extend(int i) { while (items.Count < i) items.Add(Default()); return i; }
+        public int Extend(PBLong i) => Extend((int)i);
         public void AssignFrom(PBArray other) { items.Clear(); items.AddRange(other.items); }
         /// <summary>A string assigned to a char array fills it with the string's characters.</summary>
         public void AssignFrom(PBString s) { items.Clear(); foreach (var c in s.ToString()) items.Add(new PBChar(c)); }

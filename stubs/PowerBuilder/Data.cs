@@ -105,7 +105,7 @@ namespace Sybase.PowerBuilder.DB
     {
         internal readonly string[] Parts;
         public DBStatement(string[] parts, IPBValue[] args) { Parts = parts; }
-        public DBStatement(DBStatement inner, DBOutputVarInfo[] outputs) { Parts = inner.Parts; }
+        public DBStatement(DBStatement inner, params DBOutputVarInfo[] outputs) { Parts = inner.Parts; }
         /// <summary>The SQL with @p0, @p1 ... where the host variables stand.</summary>
         internal string Sql()
         {
@@ -118,7 +118,7 @@ namespace Sybase.PowerBuilder.DB
     public static class PBSQL
     {
         /// <summary>CONNECT: opens the transaction's database through System.Data.SqlClient.</summary>
-        public static void Start(object context, PBTransaction t, PBBoolean freeDBLibraries)
+        public static void Start<T>(object context, T t, PBBoolean freeDBLibraries) where T : PBTransaction
         {
             if (t.Connection != null) { t.SQLCode = -1; t.SQLErrText = "Transaction already connected"; return; }
             try
@@ -133,7 +133,7 @@ namespace Sybase.PowerBuilder.DB
             catch (Exception e) { t.Fail(e); }
         }
 
-        public static void Select(object context, DBStatement s, IPBValue[] args, IPBValue[] outputs, PBDataType[] types, PBTransaction t)
+        public static void Select<T>(object context, DBStatement s, IPBValue[] args, IPBValue[] outputs, PBDataType[] types, T t) where T : PBTransaction
         {
             if (!t.Ready()) return;
             try
@@ -160,21 +160,21 @@ namespace Sybase.PowerBuilder.DB
             catch (Exception e) { t.Fail(e); }
         }
 
-        public static void Insert(object context, DBStatement s, IPBValue[] args, PBTransaction t) => Execute(s, args, t);
-        public static void Update(object context, DBStatement s, IPBValue[] args, PBTransaction t) => Execute(s, args, t);
-        public static void Delete(object context, DBStatement s, IPBValue[] args, PBTransaction t) => Execute(s, args, t);
+        public static void Insert<T>(object context, DBStatement s, IPBValue[] args, T t) where T : PBTransaction => Execute(s, args, t);
+        public static void Update<T>(object context, DBStatement s, IPBValue[] args, T t) where T : PBTransaction => Execute(s, args, t);
+        public static void Delete<T>(object context, DBStatement s, IPBValue[] args, T t) where T : PBTransaction => Execute(s, args, t);
 
         /// <summary>UPDATEBLOB table SET column = :blob WHERE ...</summary>
-        public static void UpdateBlob(object context, DBStatement s, IPBValue[] args, PBBlob blob, PBTransaction t)
+        public static void UpdateBlob<T>(object context, DBStatement s, IPBValue[] args, PBBlob blob, T t) where T : PBTransaction
         {
             var sql = s.Sql();
             if (sql.TrimStart().StartsWith("updateblob", StringComparison.OrdinalIgnoreCase)) sql = "update" + sql.TrimStart().Substring(10);
             Execute(new DBStatement(new[] { sql }, null), args, t);
         }
 
-        public static void ExecuteDynamically1(object context, string sql, PBTransaction t) => Execute(new DBStatement(new[] { sql }, null), null, t);
+        public static void ExecuteDynamically1<T>(object context, string sql, T t) where T : PBTransaction => Execute(new DBStatement(new[] { sql }, null), null, t);
 
-        public static void Commit(object context, PBTransaction t)
+        public static void Commit<T>(object context, T t) where T : PBTransaction
         {
             if (!t.Ready()) return;
             try { t.Open?.Commit(); t.Open = null; t.SQLCode = 0; t.SQLErrText = ""; }

@@ -30,6 +30,7 @@ namespace Sybase.PowerBuilder.WinWebDataWindowCommon
         string sql;
         PBTransaction trans;
         readonly List<string> columns = new List<string>();
+        readonly List<Type> types = new List<Type>();
         readonly List<object[]> rows = new List<object[]>();
 
         /// <summary>Column data by name: dw.Object.column[row].</summary>
@@ -86,8 +87,8 @@ namespace Sybase.PowerBuilder.WinWebDataWindowCommon
             {
                 using (var r = trans.Command(sql, args).ExecuteReader())
                 {
-                    columns.Clear(); rows.Clear();
-                    for (int i = 0; i < r.FieldCount; i++) columns.Add(r.GetName(i).ToLowerInvariant());
+                    columns.Clear(); types.Clear(); rows.Clear();
+                    for (int i = 0; i < r.FieldCount; i++) { columns.Add(r.GetName(i).ToLowerInvariant()); types.Add(r.GetFieldType(i)); }
                     while (r.Read())
                     {
                         var row = new object[r.FieldCount];
@@ -103,10 +104,40 @@ namespace Sybase.PowerBuilder.WinWebDataWindowCommon
 
         public PBLong RowCount() => new PBLong(rows.Count);
 
-        /// <summary>Only "datawindow.data.XML" (the rows as XML) is described.</summary>
+        /// <summary>Loads rows from DataWindow XML (&lt;data_row&gt; elements, one child a column), as Describe
+        /// gives them; the columns are the first row's. The number of rows, or -1 for text that isn't XML.</summary>
+        public PBLong ImportString(PBString xml)
+        {
+            System.Xml.Linq.XDocument doc;
+            try { doc = System.Xml.Linq.XDocument.Parse(xml.ToString()); }
+            catch (System.Xml.XmlException) { return new PBLong(-1); }
+            var data = doc.Descendants("data_row").ToList();
+            if (columns.Count == 0 && data.Count > 0)
+                foreach (var e in data[0].Elements()) { columns.Add(e.Name.LocalName.ToLowerInvariant()); types.Add(typeof(string)); }
+            foreach (var r in data)
+                rows.Add(columns.Select(c => (object)r.Elements().FirstOrDefault(e => e.Name.LocalName.ToLowerInvariant() == c)?.Value).ToArray());
+            return new PBLong(data.Count);
+        }
+
+        public PBString GetItemString(PBLong row, PBString column) => (PBString)GetItem(column, (int)row);
+        public PBDecimal GetItemDecimal(PBLong row, PBString column) => (PBDecimal)GetItem(column, (int)row);
+
+        /// <summary>The rows as XML ("datawindow.data.XML"), the column list ("DataWindow.Objects", tab separated),
+        /// "datawindow.column.count", and a column's type, name and coltype; "!" for anything else.</summary>
         public PBString Describe(PBString what)
         {
-            if (!string.Equals(what.ToString().Trim(), "datawindow.data.XML", StringComparison.OrdinalIgnoreCase)) return new PBString("!");
+            var w = what.ToString().Trim().ToLowerInvariant();
+            if (w == "datawindow.objects") return new PBString(string.Join("\t", columns));
+            if (w == "datawindow.column.count") return new PBString(columns.Count.ToString());
+            int dot = w.LastIndexOf('.'), c = dot < 0 ? -1 : columns.IndexOf(w.Substring(0, dot));
+            if (c >= 0)
+                switch (w.Substring(dot + 1))
+                {
+                    case "type": return new PBString("column");
+                    case "name": return new PBString(columns[c]);
+                    case "coltype": return new PBString(ColType(types[c]));
+                }
+            if (w != "datawindow.data.xml") return new PBString("!");
             var sb = new StringBuilder("<?xml version=\"1.0\" encoding=\"UTF-16LE\" standalone=\"no\"?>\r\n<data>");
             foreach (var row in rows)
             {
@@ -117,6 +148,11 @@ namespace Sybase.PowerBuilder.WinWebDataWindowCommon
             }
             return new PBString(sb.Append("</data>").ToString());
         }
+
+        static string ColType(Type t) =>
+            t == typeof(string) ? "char(255)" : t == typeof(decimal) ? "decimal(4)" : t == typeof(int) || t == typeof(short) || t == typeof(byte) ? "long"
+            : t == typeof(long) ? "longlong" : t == typeof(double) || t == typeof(float) ? "number" : t == typeof(DateTime) ? "datetime"
+            : t == typeof(TimeSpan) ? "time" : t == typeof(byte[]) ? "blob" : "char(255)";
 
         static string Text(object v) => v == null || v is DBNull ? "" : v is DateTime d ? d.ToString("yyyy-MM-ddTHH:mm:ss") : Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture);
     }

@@ -6,7 +6,8 @@ using System.Reflection;
 
 namespace Sybase.PowerBuilder
 {
-    public enum PBModifier { None, NONE, NO, NoModifier, Empty, Unspecified, Local, Public, PUBLIC, pbmPublic, Protected, PROTECTED, Private }
+    public enum PBModifier { @public, None, NONE, NO, NoModifier, Empty, Unspecified, Local, Public, PUBLIC, pbmPublic, Protected, PROTECTED, Private }
+    public enum Modifier { Public, Protected, Private }
     public enum PBFunctionType
     {
         Event, External, FUNCTION, FuncType, Function, FunctionAttribute, FunctionCustom, FunctionReturn, FunctionReturnString, FunctionStructure,
@@ -55,7 +56,14 @@ namespace Sybase.PowerBuilder
     [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
     public class PBAttribute : Attribute { public PBAttribute(params object[] args) { } }
     public class PBGroupAttribute : PBAttribute { public PBGroupAttribute(params object[] a) { } }
-    public class PBFunctionAttribute : PBAttribute { public PBFunctionAttribute(params object[] a) { } }
+    public class PBFunctionAttribute : PBAttribute
+    {
+        public PBFunctionAttribute(params object[] a) { }
+        public string Name { get; set; }
+        public PBFunctionType PBType { get; set; }
+        public string[] PBArgumentDataTypes { get; set; }
+        public PBModifier PBModifier { get; set; }
+    }
     public class PBVariableAttribute : PBAttribute { public PBVariableAttribute(params object[] a) { } }
     public class PBConstantAttribute : PBAttribute { public PBConstantAttribute(params object[] a) { } }
     public class PBReadOnlyAttribute : PBAttribute { public PBReadOnlyAttribute(params object[] a) { } }
@@ -178,8 +186,9 @@ namespace Sybase.PowerBuilder.Interop
     static class NamespaceMarker { }
 }
 
-namespace Sybase.PowerBuilder.Common
-{
-    // Imported by the project, nothing in it called.
-    static class NamespaceMarker { }
-}
+// Namespaces of the runtime that the project imports and calls nothing in.
+namespace Sybase.PowerBuilder.Common { static class NamespaceMarker { } }
+namespace Sybase.PowerBuilder.Threading { static class NamespaceMarker { } }
+namespace Sybase.PowerBuilder.PBRuntime { static class NamespaceMarker { } }
+namespace Sybase.PowerBuilder.TypeSupport { static class NamespaceMarker { } }
+namespace Sybase.PowerBuilder.WebDataWindow { static class NamespaceMarker { } }

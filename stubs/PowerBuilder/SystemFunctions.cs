@@ -50,6 +50,35 @@ namespace Sybase.PowerBuilder
             int st = Clamp((int)start - 1, t.Length);
             return new PBString(t.Substring(0, st) + with + t.Substring(st + Clamp((int)n, t.Length - st)));
         }
+        // The A functions count bytes of the text's encoding, not characters.
+        static readonly Encoding Bytes = Encoding.UTF8;
+        public static PBLong LenA(PBString s) => s.Null ? PBLong.NullValue : new PBLong(Bytes.GetByteCount(s.ToString()));
+        public static PBLong PosA(PBString s, PBString find) => PosA(s, find, new PBLong(1));
+        public static PBLong PosA(PBString s, PBString find, PBLong start)
+        {
+            if (s.Null || find.Null || start.Null) return PBLong.NullValue;
+            var b = Bytes.GetBytes(s.ToString()); var f = Bytes.GetBytes(find.ToString());
+            for (int i = Math.Max((int)start, 1) - 1; i + f.Length <= b.Length; i++)
+                if (b.Skip(i).Take(f.Length).SequenceEqual(f)) return new PBLong(i + 1);
+            return new PBLong(0);
+        }
+        public static PBString LeftA(PBString s, PBLong n) => MidA(s, new PBLong(1), n);
+        public static PBString RightA(PBString s, PBLong n) => s.Null || n.Null ? PBString.NullValue : MidA(s, new PBLong(Math.Max(1, Bytes.GetByteCount(s.ToString()) - (int)n + 1)), n);
+        public static PBString MidA(PBString s, PBLong start) => MidA(s, start, new PBLong(int.MaxValue));
+        public static PBString MidA(PBString s, PBLong start, PBLong n)
+        {
+            if (s.Null || start.Null || n.Null) return PBString.NullValue;
+            var b = Bytes.GetBytes(s.ToString());
+            int st = (int)start - 1;
+            if (st < 0 || st >= b.Length) return PBString.DefaultValue;
+            return new PBString(Bytes.GetString(b, st, Clamp((int)n, b.Length - st)));
+        }
+        /// <summary>The object itself; a null object reference is a runtime error.</summary>
+        public static T PBCheckNull<T>(T o) where T : class
+        {
+            if (o == null) PBRuntimeError.Throw(RuntimeErrorCode.NullObjectReference);
+            return o;
+        }
         static int Clamp(int n, int max) => Math.Max(0, Math.Min(n, max));
         public static PBString Space(PBLong n) => new PBString(new string(' ', Math.Max(0, (int)n)));
         public static PBString Fill(PBString s, PBLong n) => s.Null || s.Length == 0 ? PBString.DefaultValue : new PBString(string.Concat(Enumerable.Repeat(s.ToString(), (int)n / s.Length + 1)).Substring(0, Math.Max(0, (int)n)));
@@ -178,6 +207,7 @@ namespace Sybase.PowerBuilder
 
         // ---- numbers
         public static PBDecimal Round(PBDecimal x, PBInt n) => x.Null || n.Null ? PBDecimal.NullValue : new PBDecimal(Math.Round(x.Value, (int)n, MidpointRounding.AwayFromZero));
+        public static PBDouble Round(PBDouble x, PBInt n) => x.Null || n.Null ? PBDouble.NullValue : new PBDouble(Math.Round(x.Value, (int)n, MidpointRounding.AwayFromZero));
         public static PBDecimal Truncate(PBDecimal x, PBInt n) { if (x.Null || n.Null) return PBDecimal.NullValue; var p = (decimal)Math.Pow(10, (int)n); return new PBDecimal(Math.Truncate(x.Value * p) / p); }
         public static PBLong Mod(PBLong a, PBLong b) => a % b;
         public static PBDecimal Mod(PBDecimal a, PBDecimal b) => a % b;

@@ -35,7 +35,7 @@ namespace Sybase.PowerBuilder
         public static implicit operator string(PBString s) => s.Value;
         public static implicit operator PBString(char c) => new PBString(c.ToString());
         public static explicit operator PBString(PBAny a) => a.Value == null ? NullValue : a.Value is IPBValue p && p.Null ? NullValue : new PBString(PBAny.Text(a.Value));
-        public static explicit operator PBString(PBChar c) => c.Null ? NullValue : new PBString(c.Value.ToString());
+        public static implicit operator PBString(PBChar c) => c.Null ? NullValue : new PBString(c.Value.ToString());
         public static explicit operator PBString(PBBlob b) => PBSystemFunctions.String(b);
         public static explicit operator PBString(PBLong l) => l.Null ? NullValue : new PBString(l.Value.ToString());
         public static explicit operator PBString(PBInt l) => l.Null ? NullValue : new PBString(l.Value.ToString());
@@ -76,7 +76,7 @@ namespace Sybase.PowerBuilder
     public struct PBBoolean : IPBValue
     {
         readonly bool v; readonly bool isNull;
-        public PBBoolean(bool b) { v = b; isNull = false; }
+        public PBBoolean(bool value) { v = value; isNull = false; }
         PBBoolean(bool b, bool n) { v = b; isNull = n; }
         public static readonly PBBoolean True = new PBBoolean(true), False = new PBBoolean(false);
         public static readonly PBBoolean DefaultValue = False;
@@ -102,6 +102,17 @@ namespace Sybase.PowerBuilder
         public override bool Equals(object o) => o is PBBoolean other && (bool)(this == other);
         public override int GetHashCode() => v.GetHashCode();
         public override string ToString() => isNull ? "" : v ? "true" : "false";
+    }
+
+    /// <summary>The boolean as some generated code names it.</summary>
+    public struct PBBool
+    {
+        readonly PBBoolean b;
+        PBBool(PBBoolean x) { b = x; }
+        public static implicit operator PBBool(PBBoolean x) => new PBBool(x);
+        public static implicit operator PBBool(bool x) => new PBBool(new PBBoolean(x));
+        public static implicit operator PBBoolean(PBBool x) => x.b;
+        public static implicit operator bool(PBBool x) => x.b.Value;
     }
 
     public struct PBDate : IPBValue, IComparable
@@ -135,6 +146,7 @@ namespace Sybase.PowerBuilder
         public PBTime(TimeSpan t) { v = t; isNull = false; }
         public PBTime(DateTime t) : this(t.TimeOfDay) { }
         public PBTime(int h, int m, int s) : this(new TimeSpan(h, m, s)) { }
+        public PBTime(PBString s) { this = PBSystemFunctions.Time(s); }
         PBTime(bool n) { v = TimeSpan.Zero; isNull = n; }
         public static readonly PBTime DefaultValue = new PBTime(TimeSpan.Zero);
         public static PBTime NullValue => new PBTime(true);
@@ -233,6 +245,17 @@ namespace Sybase.PowerBuilder
         public static implicit operator PBAny(PBArray v) => new PBAny(v);
         public static implicit operator PBAny(PBPowerObject v) => new PBAny(v);
         public static implicit operator PBAny(string v) => new PBAny(new PBString(v));
+        /// <summary>Numbers compare as numbers, anything else as its text; NULL when either is NULL.</summary>
+        public static PBBoolean operator ==(PBAny a, PBAny b) => PBBoolean.Compare(a.Null || b.Null, Same(a, b));
+        public static PBBoolean operator !=(PBAny a, PBAny b) => PBBoolean.Compare(a.Null || b.Null, !Same(a, b));
+        static bool Same(PBAny a, PBAny b)
+        {
+            object x = ((IPBValue)a).Value, y = ((IPBValue)b).Value;
+            return x is IConvertible && !(x is string) && y is IConvertible && !(y is string) && !(x is DateTime) && !(y is DateTime)
+                ? PBNumber.Of(x) == PBNumber.Of(y) : Text(x) == Text(y);
+        }
+        public override bool Equals(object o) => o is PBAny a && (bool)(this == a);
+        public override int GetHashCode() => Text(Value)?.GetHashCode() ?? 0;
         /// <summary>The text of a value as String() gives it without a format.</summary>
         internal static string Text(object o)
         {

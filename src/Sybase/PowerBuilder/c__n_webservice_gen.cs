@@ -2,8 +2,8 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Web;
 using Sybase.PowerBuilder.DB;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
-namespace Sybase.PowerBuilder {
     public partial class c__n_webservice : PBNonVisualObject {
         [PBFunction("logisticmarkgps", new String[] {"string", "string", "string", "string", "string", "string", "string", "string", "string", "string", "string"}, PBModifier.Public, PBFunctionType.Function)]
         public virtual PBBoolean logisticmarkgps(PBString d, PBString comp, PBString u, PBString sono, PBString s, PBString remark, PBString action, PBString lat, PBString lng, PBString addrname, PBString imei) {
@@ -78,7 +78,7 @@ namespace Sybase.PowerBuilder {
             Sybase.PowerBuilder.IPBValue[] lv_coords = new IPBValue[2];
             lv_coords[0] = (IPBValue)(object)(lds_cus_latitude);
             lv_coords[1] = (IPBValue)(object)(lds_cus_longitude);
-            PBSQL.Select(((PBSessionBase)Web.PBSession.CurrentSession).RTThis, new DBStatement(new DBStatement(new System.String[]{"select top (1)b.col01,b.col02  from stksalesorderd a with (nolock)left join    mscustmaddr b with (nolock)on a.comp_code = b.comp_code and a.cus_code = b.cust_code    where a.order_no = ", " and b.cus_type ='C' "}, new IPBValue[]{(IPBValue)(sono)}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(sono)}, lv_coords, new PBDataType[]{PBDataType.Double, PBDataType.Double}, (c__webservice.GetCurrentApplication()).sqlca);
+            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).RTThis, new DBStatement(new DBStatement(new System.String[]{"select top (1)b.col01,b.col02  from stksalesorderd a with (nolock)left join    mscustmaddr b with (nolock)on a.comp_code = b.comp_code and a.cus_code = b.cust_code    where a.order_no = ", " and b.cus_type ='C' "}, new IPBValue[]{(IPBValue)(sono)}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(sono)}, lv_coords, new PBDataType[]{PBDataType.Double, PBDataType.Double}, (c__webservice.GetCurrentApplication()).sqlca);
             lds_cus_latitude = (PBDouble)(object)(lv_coords[0]);
             lds_cus_longitude = (PBDouble)(object)(lv_coords[1]);
             if((bool)(PBSystemFunctions.IsNull(lds_cus_latitude))) {
@@ -100,7 +100,7 @@ namespace Sybase.PowerBuilder {
                 Sybase.PowerBuilder.IPBValue[] lv_order = new IPBValue[2];
                 lv_order[0] = (IPBValue)(ls_sender);
                 lv_order[1] = (IPBValue)(ls_sonos);
-                PBSQL.Select(((PBSessionBase)Web.PBSession.CurrentSession).RTThis, new DBStatement(new DBStatement(new System.String[]{"select top (1)cus_code,ref_no  from StkSalesOrderH with (nolock)where comp_code = ", " and order_no = ", " "}, new IPBValue[]{(IPBValue)(comp), (IPBValue)(sono)}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(comp), (IPBValue)(sono)}, lv_order, new PBDataType[]{PBDataType.String, PBDataType.String}, (c__webservice.GetCurrentApplication()).sqlca);
+                PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).RTThis, new DBStatement(new DBStatement(new System.String[]{"select top (1)cus_code,ref_no  from StkSalesOrderH with (nolock)where comp_code = ", " and order_no = ", " "}, new IPBValue[]{(IPBValue)(comp), (IPBValue)(sono)}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(comp), (IPBValue)(sono)}, lv_order, new PBDataType[]{PBDataType.String, PBDataType.String}, (c__webservice.GetCurrentApplication()).sqlca);
                 ls_sender = (PBString)(object)(lv_order[0]);
                 ls_sonos = (PBString)(object)(lv_order[1]);
 
@@ -114,7 +114,7 @@ namespace Sybase.PowerBuilder {
                     Sybase.PowerBuilder.IPBValue[] lv_cust = new IPBValue[2];
                     lv_cust[0] = (IPBValue)(ls_receiver);
                     lv_cust[1] = (IPBValue)(ls_sendernickname);
-                    PBSQL.Select(((PBSessionBase)Web.PBSession.CurrentSession).RTThis, new DBStatement(new DBStatement(new System.String[]{"select top (1)Description,cus_namee  from mscust with (nolock)where comp_code = ", " and cus_type ='C' and cus_code = ", " "}, new IPBValue[]{(IPBValue)(comp), (IPBValue)(ls_sender)}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(comp), (IPBValue)(ls_sender)}, lv_cust, new PBDataType[]{PBDataType.String, PBDataType.String}, (c__webservice.GetCurrentApplication()).sqlca);
+                    PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).RTThis, new DBStatement(new DBStatement(new System.String[]{"select top (1)Description,cus_namee  from mscust with (nolock)where comp_code = ", " and cus_type ='C' and cus_code = ", " "}, new IPBValue[]{(IPBValue)(comp), (IPBValue)(ls_sender)}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(comp), (IPBValue)(ls_sender)}, lv_cust, new PBDataType[]{PBDataType.String, PBDataType.String}, (c__webservice.GetCurrentApplication()).sqlca);
                     ls_receiver = (PBString)(object)(lv_cust[0]);
                     ls_sendernickname = (PBString)(object)(lv_cust[1]);
                     if((bool)(PBSystemFunctions.IsNull(ls_sendernickname) | PBSystemFunctions.Trim(ls_sendernickname) == new PBString(""))) {
@@ -126,12 +126,12 @@ namespace Sybase.PowerBuilder {
                     } else {
                         Sybase.PowerBuilder.IPBValue[] lv_group = new IPBValue[1];
                         lv_group[0] = (IPBValue)(ls_groupcuscode);
-                        PBSQL.Select(((PBSessionBase)Web.PBSession.CurrentSession).RTThis, new DBStatement(new DBStatement(new System.String[]{"select top (1)group_cus_code  from MsCustSub with (nolock)where comp_code = ", " and cus_code = ", " "}, new IPBValue[]{(IPBValue)(comp), (IPBValue)(ls_sender)}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(comp), (IPBValue)(ls_sender)}, lv_group, new PBDataType[]{PBDataType.String}, (c__webservice.GetCurrentApplication()).sqlca);
+                        PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).RTThis, new DBStatement(new DBStatement(new System.String[]{"select top (1)group_cus_code  from MsCustSub with (nolock)where comp_code = ", " and cus_code = ", " "}, new IPBValue[]{(IPBValue)(comp), (IPBValue)(ls_sender)}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(comp), (IPBValue)(ls_sender)}, lv_group, new PBDataType[]{PBDataType.String}, (c__webservice.GetCurrentApplication()).sqlca);
                         ls_groupcuscode = (PBString)(object)(lv_group[0]);
                         if((bool)(!(bool)(PBSystemFunctions.IsNull(ls_groupcuscode) | PBSystemFunctions.Trim(ls_groupcuscode) == new PBString("")))) {
                             Sybase.PowerBuilder.IPBValue[] lv_groupname = new IPBValue[1];
                             lv_groupname[0] = (IPBValue)(ls_groupcusname);
-                            PBSQL.Select(((PBSessionBase)Web.PBSession.CurrentSession).RTThis, new DBStatement(new DBStatement(new System.String[]{"select top (1)Description  from mscust with (nolock)where comp_code = ", " and cus_type ='C' and cus_code = ", " "}, new IPBValue[]{(IPBValue)(comp), (IPBValue)(ls_groupcuscode)}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(comp), (IPBValue)(ls_groupcuscode)}, lv_groupname, new PBDataType[]{PBDataType.String}, (c__webservice.GetCurrentApplication()).sqlca);
+                            PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).RTThis, new DBStatement(new DBStatement(new System.String[]{"select top (1)Description  from mscust with (nolock)where comp_code = ", " and cus_type ='C' and cus_code = ", " "}, new IPBValue[]{(IPBValue)(comp), (IPBValue)(ls_groupcuscode)}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{(IPBValue)(comp), (IPBValue)(ls_groupcuscode)}, lv_groupname, new PBDataType[]{PBDataType.String}, (c__webservice.GetCurrentApplication()).sqlca);
                             ls_groupcusname = (PBString)(object)(lv_groupname[0]);
                             if((bool)(PBSystemFunctions.IsNull(ls_groupcusname) | PBSystemFunctions.Trim(ls_groupcusname) == new PBString(""))) {
                                 ls_receiver = PBSystemFunctions.Trim(ls_receiver);
@@ -176,18 +176,17 @@ namespace Sybase.PowerBuilder {
                 }
 
                 ls_subject = new PBString("[") + (ls_sonos + (new PBString("] ") + (ls_sendernickname + (new PBString(" (") + (ls_status_lw_chin + (new PBString(") ")))))));
-                PBSQL.Insert(((PBSessionBase)Web.PBSession.CurrentSession).RTThis, new DBStatement(new System.String[]{"insert INTO SyCheckPointList (Comp_Code,Type01,Order_No,DriverName,CheckPointId,CheckPointName,   remark,Latitude,Longitude,AddressName,CreateUser,CreateDateTime,Type02,Imei,Type03)   VALUES (", ",'SO',", ",", ",", ",", ",   ", ",", ",", ",", ",", ",", ",", ",", ",", ")"}, new IPBValue[]{(IPBValue)(comp), (IPBValue)(sono), (IPBValue)(u), (IPBValue)(s), (IPBValue)(ls_status_lw_chin), (IPBValue)(ls_content), (IPBValue)(lat), (IPBValue)(lng), (IPBValue)(addrname), (IPBValue)(u), (IPBValue)(object)(ldt_create_date), (IPBValue)(action), (IPBValue)(imei), (IPBValue)(ls_sender)}), new IPBValue[]{(IPBValue)(comp), (IPBValue)(sono), (IPBValue)(u), (IPBValue)(s), (IPBValue)(ls_status_lw_chin), (IPBValue)(ls_content), (IPBValue)(lat), (IPBValue)(lng), (IPBValue)(addrname), (IPBValue)(u), (IPBValue)(object)(ldt_create_date), (IPBValue)(action), (IPBValue)(imei), (IPBValue)(ls_sender)}, (c__webservice.GetCurrentApplication()).sqlca);
+                PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).RTThis, new DBStatement(new System.String[]{"insert INTO SyCheckPointList (Comp_Code,Type01,Order_No,DriverName,CheckPointId,CheckPointName,   remark,Latitude,Longitude,AddressName,CreateUser,CreateDateTime,Type02,Imei,Type03)   VALUES (", ",'SO',", ",", ",", ",", ",   ", ",", ",", ",", ",", ",", ",", ",", ",", ")"}, new IPBValue[]{(IPBValue)(comp), (IPBValue)(sono), (IPBValue)(u), (IPBValue)(s), (IPBValue)(ls_status_lw_chin), (IPBValue)(ls_content), (IPBValue)(lat), (IPBValue)(lng), (IPBValue)(addrname), (IPBValue)(u), (IPBValue)(object)(ldt_create_date), (IPBValue)(action), (IPBValue)(imei), (IPBValue)(ls_sender)}), new IPBValue[]{(IPBValue)(comp), (IPBValue)(sono), (IPBValue)(u), (IPBValue)(s), (IPBValue)(ls_status_lw_chin), (IPBValue)(ls_content), (IPBValue)(lat), (IPBValue)(lng), (IPBValue)(addrname), (IPBValue)(u), (IPBValue)(object)(ldt_create_date), (IPBValue)(action), (IPBValue)(imei), (IPBValue)(ls_sender)}, (c__webservice.GetCurrentApplication()).sqlca);
                 if((bool)(PBSystemFunctions.Long(s) >= new PBLong(6))) {
                     c__f_send_email.f_send_email(new PBString("dispatch@mailhost.example") + ls_receiver, ls_subject, ls_content);
                 } else {
                     c__f_send_email.f_send_email(new PBString("dispatch@mailhost.example"), ls_subject, ls_content);
                 }
 
-                PBSQL.Commit(((PBSessionBase)Web.PBSession.CurrentSession).RTThis, (c__webservice.GetCurrentApplication()).sqlca);
+                PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).RTThis, (c__webservice.GetCurrentApplication()).sqlca);
                 return new PBBoolean(true);
             }
 
             return new PBBoolean(false);
         }
     }
-}
