@@ -1,16 +1,18 @@
 #!/usr/bin/env bash
-# Starts the web service (n_webservice.asmx) on 127.0.0.1:${PORT:-8080}: fastcgi-mono-server4 behind nginx.
+# Starts the web service (n_webservice.asmx) on 127.0.0.1:${PORT:-8080}: fastcgi-mono-server4 behind nginx,
+# and the stand-in for the outside web (stubs/tracking-site) on ${TRACKING_PORT:-8089}, web.config's proxy.
 #   ./start.sh        build if needed, start, wait until it answers
 #   ./start.sh stop   stop what a start left running
 set -euo pipefail
 cd "$(dirname "$0")"
 PORT=${PORT:-8080}
 FCGI_PORT=${FCGI_PORT:-9000}
+TRACKING_PORT=${TRACKING_PORT:-8089}
 RUN=${RUN_DIR:-/tmp/webservice-run}
 WEBROOT=$PWD/src/PBWebApp
 
 stop() {
-  for p in nginx fastcgi; do
+  for p in nginx fastcgi tracking; do
     [ -f "$RUN/$p.pid" ] && kill "$(cat "$RUN/$p.pid")" 2>/dev/null || true
     rm -f "$RUN/$p.pid"
   done
@@ -19,7 +21,9 @@ if [ "${1:-}" = stop ]; then stop; exit 0; fi
 
 stop
 mkdir -p "$RUN/tmp"
-[ -f "$WEBROOT/bin/webservice.dll" ] || dotnet build src/webservice.csproj -nologo -v q
+[ -f "$WEBROOT/bin/webservice.dll" ] && [ -f "$WEBROOT/bin/libcrypt32.so" ] || dotnet build src/webservice.csproj -nologo -v q
+TRACKING_PORT=$TRACKING_PORT nohup python3 stubs/tracking-site/server.py >"$RUN/tracking.log" 2>&1 &
+echo $! >"$RUN/tracking.pid"
 export MONO_IOMAP=all
 nohup fastcgi-mono-server4 /applications=/:"$WEBROOT" /socket=tcp:127.0.0.1:"$FCGI_PORT" >"$RUN/fastcgi.log" 2>&1 &
 echo $! >"$RUN/fastcgi.pid"
