@@ -30,6 +30,22 @@ public class JobTests
     }
 
     [Fact]
+    public void Helpers_base64_functions_give_the_text_back_and_agree()
+    {
+        var text = "Hello \u4e16\u754c, a line long enough to need more than one line of base64 output";
+        var utf16 = System.Text.Encoding.Unicode.GetBytes(text);
+        var encoded = ws.wf_encode_base64(text);
+        var b64 = Convert.ToBase64String(utf16);
+        Assert.Equal(b64.Substring(0, 64) + "\r\n" + b64.Substring(64, 64) + "\r\n" + b64.Substring(128), encoded);
+        Assert.Equal(utf16, ws.wf_decode_base64(encoded));
+        Assert.Equal(b64, System.Text.Encoding.ASCII.GetString(ws.wf_base64_encode(text)));
+        Assert.Equal(utf16, ws.wf_base64_decode(b64));
+        string crypt = new string(' ', 300); uint length = 300;
+        Assert.True(ws.cryptbinarytostring(utf16, (uint)utf16.Length, 1, ref crypt, ref length));
+        Assert.Equal(encoded + "\r\n", crypt);
+    }
+
+    [Fact]
     public void Cargo_checks_its_input_then_is_refused()
     {
         Assert.False(ws.insertcargoinfo("", "1"));
