@@ -3,6 +3,7 @@
 # and the stand-in for the outside web (stubs/tracking-site) on ${TRACKING_PORT:-8089}, web.config's proxy.
 #   ./start.sh        build if needed, start, wait until it answers
 #   ./start.sh stop   stop what a start left running
+# The server runs in RUN_DIR, so files the code writes to relative paths (pictures) land there.
 set -euo pipefail
 cd "$(dirname "$0")"
 PORT=${PORT:-8080}
@@ -25,7 +26,7 @@ mkdir -p "$RUN/tmp"
 TRACKING_PORT=$TRACKING_PORT nohup python3 stubs/tracking-site/server.py >"$RUN/tracking.log" 2>&1 &
 echo $! >"$RUN/tracking.pid"
 export MONO_IOMAP=all
-nohup fastcgi-mono-server4 /applications=/:"$WEBROOT" /socket=tcp:127.0.0.1:"$FCGI_PORT" >"$RUN/fastcgi.log" 2>&1 &
+(cd "$RUN" && exec nohup fastcgi-mono-server4 /applications=/:"$WEBROOT" /socket=tcp:127.0.0.1:"$FCGI_PORT" >"$RUN/fastcgi.log" 2>&1) &
 echo $! >"$RUN/fastcgi.pid"
 cat >"$RUN/nginx.conf" <<CONF
 pid $RUN/nginx.pid;

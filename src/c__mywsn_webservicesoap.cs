@@ -1183,7 +1183,7 @@ public class c__mywsn_webservicesoap : Sybase.PowerBuilder.PBNonVisualObject , I
 		ls_args[1]= (IPBValue)ls_col;
 		// Null falls back to a PBLong type, mirroring the PBString fallback used for the string
 		// arguments.
-		ls_argTypes[1] = (ls_col == null)?new PBLong().GetType() : ((PBLong)ls_col).GetType();
+		ls_argTypes[1] = ((object)ls_col == null)?new PBLong().GetType() : ((PBLong)ls_col).GetType();
 		ls_isRef[1] = false;
 		IPBValue ls_retVal = (IPBValue)new PBString();
 		_proxy.Invoke(@"wf_data([in] s:string ls_data, [in] s:int ls_col) return s:string wf_dataResult@http://tempuri.org/@http://tempuri.org/wf_data*wf_data*http://tempuri.org/", ls_args, ls_argTypes, ls_isRef, ref ls_retVal, typeof (PBString));

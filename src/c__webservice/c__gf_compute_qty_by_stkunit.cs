@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using Sybase.PowerBuilder;
-namespace c__webservice {
+namespace webservice {
 /// <summary>
 /// Converts a stock quantity between two units using the conversion factors stored for the company
 /// and product. It returns the converted quantity. It returns 0 when the product, its default unit

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using Sybase.PowerBuilder;
-namespace c__webservice {
+namespace webservice {
 /// <summary>
 /// Returns a product's price for one unit of the given unit type. Without a unit it returns the
 /// product's default price. Any missing, null or non-positive price comes back as 0.

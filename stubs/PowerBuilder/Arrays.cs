@@ -11,6 +11,7 @@ namespace Sybase.PowerBuilder
         protected readonly List<IPBValue> items = new List<IPBValue>();
         protected abstract IPBValue Default();
         public int Count => items.Count;
+        public static explicit operator PBArray(PBAny a) => (PBArray)a.Value;
         public IPBValue this[int i]
         {
             get { Check(i); if (i > items.Count) Extend(i); return items[i - 1]; }

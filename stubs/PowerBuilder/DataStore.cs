@@ -10,10 +10,15 @@ using System.Text;
 namespace Sybase.PowerBuilder
 {
     /// <summary>The columns of a DataStore by name: [column, buffer, rows, current].</summary>
-    class PBDataStoreColumns : PBExtObject
+    public class PBDWObject : PBExtObject
     {
         readonly WinWebDataWindowCommon.PBDataStore ds;
-        internal PBDataStoreColumns(WinWebDataWindowCommon.PBDataStore d) { ds = d; }
+        internal PBDWObject(WinWebDataWindowCommon.PBDataStore d) { ds = d; }
+        public PBAny this[PBString column, PBUInt buffer, PBLong[] rows, PBBoolean current]
+        {
+            get => ds.GetItem(column, rows.Length == 0 ? 0 : (int)rows[0]);
+            set => ds.SetItem(column, rows.Length == 0 ? 0 : (int)rows[0], value);
+        }
         static int Row(PBArray rows) => rows.Count == 0 ? 0 : (int)PBNumber.Of(rows[1]);
         public override PBAny this[PBString column, PBUInt buffer, PBArray rows, PBBoolean current = default]
         {
@@ -34,7 +39,7 @@ namespace Sybase.PowerBuilder.WinWebDataWindowCommon
         readonly List<object[]> rows = new List<object[]>();
 
         /// <summary>Column data by name: dw.Object.column[row].</summary>
-        public PBExtObject Object => new PBDataStoreColumns(this);
+        public PBDWObject Object => new PBDWObject(this);
 
         internal PBAny GetItem(string column, int row)
         {
@@ -119,6 +124,21 @@ namespace Sybase.PowerBuilder.WinWebDataWindowCommon
             return new PBLong(data.Count);
         }
 
+        /// <summary>The DataWindow object whose syntax the store takes; a web target has no library to load it
+        /// from, so the store keeps only its name.</summary>
+        public PBString DataObject { get; set; } = PBString.DefaultValue;
+        /// <summary>The current row: the first, when the store has rows.</summary>
+        public PBLong GetRow() => new PBLong(rows.Count > 0 ? 1 : 0);
+        public PBInt AcceptText() => new PBInt(1);
+        public PBInt SetItem(PBLong row, PBString column, PBAny value)
+        {
+            if ((int)row < 1 || (int)row > rows.Count || !columns.Contains(column.ToString().ToLowerInvariant())) return new PBInt(-1);
+            SetItem(column, (int)row, value);
+            return new PBInt(1);
+        }
+        /// <summary>Writes the changes back through the transaction: -1 when it is not connected, or when there are
+        /// rows, as the store has no update table (its DataObject can't be loaded); 1 with nothing to write.</summary>
+        public PBInt Update(params object[] flags) => new PBInt((short)(trans == null || !trans.Ready() || rows.Count > 0 ? -1 : 1));
         public PBString GetItemString(PBLong row, PBString column) => (PBString)GetItem(column, (int)row);
         public PBDecimal GetItemDecimal(PBLong row, PBString column) => (PBDecimal)GetItem(column, (int)row);
 

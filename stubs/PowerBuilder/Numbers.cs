@@ -21,6 +21,9 @@ namespace Sybase.PowerBuilder
         public string ToString(string f, IFormatProvider c) => isNull ? "" : v.ToString(f, c ?? CultureInfo.InvariantCulture);
         public override bool Equals(object o) => o is PBByte x && (bool)(this == x);
         public void AssignFrom(PBByte x) => this = x;
+        public PBByte ToPBByte(int length = -1) => this;
+        public static PBByte Zero => new PBByte(0);
+        public static PBByte One => new PBByte(1);
         public void SetNull() => this = NullValue;
         public override int GetHashCode() => v.GetHashCode();
         public static implicit operator PBByte(byte x) => new PBByte(x);
@@ -84,6 +87,9 @@ namespace Sybase.PowerBuilder
         public string ToString(string f, IFormatProvider c) => isNull ? "" : v.ToString(f, c ?? CultureInfo.InvariantCulture);
         public override bool Equals(object o) => o is PBInt x && (bool)(this == x);
         public void AssignFrom(PBInt x) => this = x;
+        public PBInt ToPBInt(int length = -1) => this;
+        public static PBInt Zero => new PBInt(0);
+        public static PBInt One => new PBInt(1);
         public void SetNull() => this = NullValue;
         public override int GetHashCode() => v.GetHashCode();
         public static implicit operator PBInt(short x) => new PBInt(x);
@@ -93,7 +99,7 @@ namespace Sybase.PowerBuilder
         public static explicit operator PBInt(ushort x) => new PBInt((short)x);
         public static explicit operator ushort(PBInt x) => (ushort)x.v;
         public static explicit operator PBInt(int x) => new PBInt((short)x);
-        public static explicit operator int(PBInt x) => (int)x.v;
+        public static implicit operator int(PBInt x) => (int)x.v;
         public static explicit operator PBInt(uint x) => new PBInt((short)x);
         public static explicit operator uint(PBInt x) => (uint)x.v;
         public static explicit operator PBInt(long x) => new PBInt((short)x);
@@ -147,6 +153,9 @@ namespace Sybase.PowerBuilder
         public string ToString(string f, IFormatProvider c) => isNull ? "" : v.ToString(f, c ?? CultureInfo.InvariantCulture);
         public override bool Equals(object o) => o is PBUInt x && (bool)(this == x);
         public void AssignFrom(PBUInt x) => this = x;
+        public PBUInt ToPBUInt(int length = -1) => this;
+        public static PBUInt Zero => new PBUInt(0);
+        public static PBUInt One => new PBUInt(1);
         public void SetNull() => this = NullValue;
         public override int GetHashCode() => v.GetHashCode();
         public static implicit operator PBUInt(ushort x) => new PBUInt(x);
@@ -210,6 +219,9 @@ namespace Sybase.PowerBuilder
         public string ToString(string f, IFormatProvider c) => isNull ? "" : v.ToString(f, c ?? CultureInfo.InvariantCulture);
         public override bool Equals(object o) => o is PBLong x && (bool)(this == x);
         public void AssignFrom(PBLong x) => this = x;
+        public PBLong ToPBLong(int length = -1) => this;
+        public static PBLong Zero => new PBLong(0);
+        public static PBLong One => new PBLong(1);
         public void SetNull() => this = NullValue;
         public override int GetHashCode() => v.GetHashCode();
         public static implicit operator PBLong(int x) => new PBLong(x);
@@ -273,6 +285,9 @@ namespace Sybase.PowerBuilder
         public string ToString(string f, IFormatProvider c) => isNull ? "" : v.ToString(f, c ?? CultureInfo.InvariantCulture);
         public override bool Equals(object o) => o is PBULong x && (bool)(this == x);
         public void AssignFrom(PBULong x) => this = x;
+        public PBULong ToPBULong(int length = -1) => this;
+        public static PBULong Zero => new PBULong(0);
+        public static PBULong One => new PBULong(1);
         public void SetNull() => this = NullValue;
         public override int GetHashCode() => v.GetHashCode();
         public static implicit operator PBULong(uint x) => new PBULong(x);
@@ -336,6 +351,9 @@ namespace Sybase.PowerBuilder
         public string ToString(string f, IFormatProvider c) => isNull ? "" : v.ToString(f, c ?? CultureInfo.InvariantCulture);
         public override bool Equals(object o) => o is PBLongLong x && (bool)(this == x);
         public void AssignFrom(PBLongLong x) => this = x;
+        public PBLongLong ToPBLongLong(int length = -1) => this;
+        public static PBLongLong Zero => new PBLongLong(0);
+        public static PBLongLong One => new PBLongLong(1);
         public void SetNull() => this = NullValue;
         public override int GetHashCode() => v.GetHashCode();
         public static implicit operator PBLongLong(long x) => new PBLongLong(x);
@@ -399,6 +417,9 @@ namespace Sybase.PowerBuilder
         public string ToString(string f, IFormatProvider c) => isNull ? "" : v.ToString(f, c ?? CultureInfo.InvariantCulture);
         public override bool Equals(object o) => o is PBReal x && (bool)(this == x);
         public void AssignFrom(PBReal x) => this = x;
+        public PBReal ToPBReal(int length = -1) => this;
+        public static PBReal Zero => new PBReal(0);
+        public static PBReal One => new PBReal(1);
         public void SetNull() => this = NullValue;
         public override int GetHashCode() => v.GetHashCode();
         public static implicit operator PBReal(float x) => new PBReal(x);
@@ -462,6 +483,9 @@ namespace Sybase.PowerBuilder
         public string ToString(string f, IFormatProvider c) => isNull ? "" : v.ToString(f, c ?? CultureInfo.InvariantCulture);
         public override bool Equals(object o) => o is PBDecimal x && (bool)(this == x);
         public void AssignFrom(PBDecimal x) => this = x;
+        public PBDecimal ToPBDecimal(int length = -1) => this;
+        public static PBDecimal Zero => new PBDecimal(0);
+        public static PBDecimal One => new PBDecimal(1);
         public void SetNull() => this = NullValue;
         public override int GetHashCode() => v.GetHashCode();
         public static implicit operator PBDecimal(decimal x) => new PBDecimal(x);
@@ -525,6 +549,9 @@ namespace Sybase.PowerBuilder
         public string ToString(string f, IFormatProvider c) => isNull ? "" : v.ToString(f, c ?? CultureInfo.InvariantCulture);
         public override bool Equals(object o) => o is PBDouble x && (bool)(this == x);
         public void AssignFrom(PBDouble x) => this = x;
+        public PBDouble ToPBDouble(int length = -1) => this;
+        public static PBDouble Zero => new PBDouble(0);
+        public static PBDouble One => new PBDouble(1);
         public void SetNull() => this = NullValue;
         public override int GetHashCode() => v.GetHashCode();
         public static implicit operator PBDouble(double x) => new PBDouble(x);

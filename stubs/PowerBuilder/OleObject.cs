@@ -20,6 +20,20 @@ namespace Sybase.PowerBuilder
             set => PBRuntimeError.Throw(RuntimeErrorCode.NullObjectReference, column.ToString());
         }
 
+        /// <summary>A property of the outside object, by name.</summary>
+        public PBAny this[PBString name]
+        {
+            get => new PBAny(Property(name)?.GetValue(target));
+            set => Property(name)?.SetValue(target, ((IPBValue)value).Value);
+        }
+
+        PropertyInfo Property(PBString name)
+        {
+            var p = target?.GetType().GetProperties().FirstOrDefault(x => string.Equals(x.Name, name.ToString(), StringComparison.OrdinalIgnoreCase));
+            if (p == null) PBRuntimeError.Throw(target == null ? RuntimeErrorCode.NullObjectReference : RuntimeErrorCode.ExtFuncEntryNotFound, name.ToString());
+            return p;
+        }
+
         /// <summary>Calls the method of that name with the first count arguments; its result comes back as an Any
         /// (a .NET string as a string, bytes as a blob). A method that isn't there is a runtime error.</summary>
         public PBAny __invoke_method(PBString name, PBUInt count, PBArray args, PBBoolean isFunction)
@@ -29,7 +43,9 @@ namespace Sybase.PowerBuilder
                 .FirstOrDefault(x => string.Equals(x.Name, name.ToString(), StringComparison.OrdinalIgnoreCase) && x.GetParameters().Length == values.Length);
             if (m == null) PBRuntimeError.Throw(target == null ? RuntimeErrorCode.NullObjectReference : RuntimeErrorCode.ExtFuncEntryNotFound, name.ToString());
             var ps = m.GetParameters();
-            var r = m.Invoke(target, values.Select((v, i) => v == null || ps[i].ParameterType.IsInstanceOfType(v) ? v : Convert.ChangeType(v, ps[i].ParameterType)).ToArray());
+            object r = null;
+            try { r = m.Invoke(target, values.Select((v, i) => v == null || ps[i].ParameterType.IsInstanceOfType(v) ? v : Convert.ChangeType(v, ps[i].ParameterType)).ToArray()); }
+            catch (TargetInvocationException e) { PBRuntimeError.Throw(RuntimeErrorCode.ExtObjectFunctionFailed, name.ToString(), e.InnerException?.Message); }
             return r is string s ? new PBAny(new PBString(s)) : r is byte[] b ? new PBAny(new PBBlob(b)) : new PBAny(r);
         }
     }

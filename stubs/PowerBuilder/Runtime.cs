@@ -28,7 +28,7 @@ namespace Sybase.PowerBuilder
     }
     public enum RuntimeErrorCode
     {
-        ArrayBoundsExceeded, DLLNotFound, DivideByZero, ExtFuncEntryNotFound, FunctionE_xx_NotFoundInDLL_yy, NoLoadLibrary, NullObjectReference,
+        ArrayBoundsExceeded, ExtObjectFunctionFailed, DLLNotFound, DivideByZero, ExtFuncEntryNotFound, FunctionE_xx_NotFoundInDLL_yy, NoLoadLibrary, NullObjectReference,
         whoCE_DBZERO, whoCE_INDEX, whoCE_NULL
     }
 
@@ -81,8 +81,25 @@ namespace Sybase.PowerBuilder
         public PBEventAttribute(params object[] a) { Name = a.Length > 0 ? a[0] as string : null; }
     }
 
+    public class PBClass_Base { }
+
+    /// <summary>A PowerBuilder exception object.</summary>
+    public class PBThrowable : PBClass_Base
+    {
+        readonly string text;
+        public PBThrowable(string text) { this.text = text; }
+        public PBString GetMessage() => new PBString(text);
+    }
+
+    /// <summary>The .NET exception that carries a thrown PowerBuilder exception object.</summary>
+    public class PBThrowableE : Exception
+    {
+        public PBThrowable E { get; }
+        public PBThrowableE(PBThrowable e) : base(e.GetMessage()) { E = e; }
+    }
+
     /// <summary>The base of every PowerBuilder object.</summary>
-    public class PBPowerObject
+    public class PBPowerObject : PBClass_Base
     {
         protected void _init() { InitUnInitedVariables(); }
         public virtual void InitUnInitedVariables() { }
@@ -118,7 +135,18 @@ namespace Sybase.PowerBuilder
         }
         public PBString ClassName() => new PBString(GetType().Name.StartsWith("c__") ? GetType().Name.Substring(3) : GetType().Name);
     }
-    public class PBNonVisualObject : PBPowerObject { }
+    public class PBNonVisualObject : PBPowerObject, IDisposable
+    {
+        public void Dispose() { Dispose(true); GC.SuppressFinalize(this); }
+        public virtual void Dispose(bool disposing) { }
+    }
+
+    /// <summary>A structure: its fields in declaration order, as an Any array.</summary>
+    public abstract class PBStructure
+    {
+        public virtual object Clone() => MemberwiseClone();
+        public abstract PBUnboundedAnyArray ToUnboundedAnyArray();
+    }
     /// <summary>An OLE custom control (an ActiveX control on a visual target); a web target has none to load.</summary>
     public class PBOleCustomControl : PBPowerObject { protected string _clsid; }
     public class PBFunction_Object : PBNonVisualObject { }

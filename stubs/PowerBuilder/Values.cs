@@ -245,6 +245,22 @@ namespace Sybase.PowerBuilder
         public static implicit operator PBAny(PBArray v) => new PBAny(v);
         public static implicit operator PBAny(PBPowerObject v) => new PBAny(v);
         public static implicit operator PBAny(string v) => new PBAny(new PBString(v));
+        public static explicit operator PBAny(int v) => new PBAny(new PBLong(v));
+        // Arithmetic on Any values is on their numbers (decimal); NULL in gives NULL out.
+        static PBAny Calc(PBAny a, PBAny b, Func<decimal, decimal, decimal> f) =>
+            a.Null || b.Null ? new PBAny(PBDecimal.NullValue) : new PBAny(new PBDecimal(f((decimal)PBNumber.Of(a), (decimal)PBNumber.Of(b))));
+        public static PBAny operator +(PBAny a, PBAny b) => Calc(a, b, (x, y) => x + y);
+        public static PBAny operator -(PBAny a, PBAny b) => Calc(a, b, (x, y) => x - y);
+        public static PBAny operator *(PBAny a, PBAny b) => Calc(a, b, (x, y) => x * y);
+        public static PBAny operator /(PBAny a, PBAny b)
+        {
+            if (!b.Null && PBNumber.Of(b) == 0) PBRuntimeError.Throw(RuntimeErrorCode.DivideByZero);
+            return Calc(a, b, (x, y) => x / y);
+        }
+        public static PBBoolean operator <(PBAny a, PBAny b) => PBBoolean.Compare(a.Null || b.Null, PBNumber.Of(a) < PBNumber.Of(b));
+        public static PBBoolean operator >(PBAny a, PBAny b) => PBBoolean.Compare(a.Null || b.Null, PBNumber.Of(a) > PBNumber.Of(b));
+        public static PBBoolean operator <=(PBAny a, PBAny b) => PBBoolean.Compare(a.Null || b.Null, PBNumber.Of(a) <= PBNumber.Of(b));
+        public static PBBoolean operator >=(PBAny a, PBAny b) => PBBoolean.Compare(a.Null || b.Null, PBNumber.Of(a) >= PBNumber.Of(b));
         /// <summary>Numbers compare as numbers, anything else as its text; NULL when either is NULL.</summary>
         public static PBBoolean operator ==(PBAny a, PBAny b) => PBBoolean.Compare(a.Null || b.Null, Same(a, b));
         public static PBBoolean operator !=(PBAny a, PBAny b) => PBBoolean.Compare(a.Null || b.Null, !Same(a, b));
