@@ -25,6 +25,7 @@ public class JobTests
     public void Helpers_replace_every_match_and_read_datastore_xml()
     {
         Assert.Equal("aYYbYYc", ws.wf_replace_str("aXbXc", "X", "YY"));
+        Assert.Equal("xaaxaa", ws.wf_replace_str("xaxa", "a", "aa"));
         Assert.Equal("<string>1</string><string>two</string><string>3</string><string>four</string>",
             ws.wf_data("<?xml version=\"1.0\"?><data><data_row><a>1</a><b>two</b></data_row><data_row><a>3</a><b>four</b></data_row></data>", 2));
     }
@@ -43,6 +44,7 @@ public class JobTests
         string crypt = new string(' ', 300); uint length = 300;
         Assert.True(ws.cryptbinarytostring(utf16, (uint)utf16.Length, 1, ref crypt, ref length));
         Assert.Equal(encoded + "\r\n", crypt);
+        Assert.Throws<Sybase.PowerBuilder.PBRuntimeError>(() => ws.wf_base64_decode("not base64!"));
     }
 
     [Fact]
@@ -113,6 +115,7 @@ public class JobTests
     public void Warehouse_capture_checks_company_login_and_barcode()
     {
         Assert.Equal("please select company first", ws.wmscpature2("JALVEVAN", "", "u", "b", "g"));
+        Assert.Equal("please select company first", ws.wmscpature2("JALVEVAN", null, "u", "b", "g"));
         Assert.Equal("please login first", ws.wmscpature2("JALVEVAN", "C", " ", "b", "g"));
         Assert.Equal("please capture bin and barcode", ws.wmscpature2("JALVEVAN", "C", "u", "", "g"));
         Assert.Equal("ERROR --- Can not found this barcode", ws.wmscpature2("JALVEVAN", "C", "u", "b", "g"));
