@@ -1,4 +1,4 @@
-// Stand-in for the PowerBuilder .NET runtime: the transaction object, embedded SQL and the DataStore.
+// Stand-in for the PowerBuilder .NET runtime: the transaction object and embedded SQL.
 // A transaction connects through System.Data.SqlClient; on a transaction that is not connected every
 // statement sets SQLCode -1 and SQLErrText, leaves its output variables untouched, and Retrieve gives -1.
 using System;
