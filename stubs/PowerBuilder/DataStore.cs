@@ -54,9 +54,9 @@ namespace Sybase.PowerBuilder.WinWebDataWindowCommon
                 case decimal x: return new PBAny(new PBDecimal(x));
                 case int x: return new PBAny(new PBLong(x));
                 case short x: return new PBAny(new PBInt(x));
-                case long x: return new PBAny(new PBLongLong(x));
+                case long x: return new PBAny(new PBDecimal(x));
                 case double x: return new PBAny(new PBDouble(x));
-                case float x: return new PBAny(new PBReal(x));
+                case float x: return new PBAny(new PBDouble(x));
                 case bool x: return new PBAny(new PBBoolean(x));
                 case DateTime x: return new PBAny(new PBDateTime(x));
                 case byte[] x: return new PBAny(new PBBlob(x));

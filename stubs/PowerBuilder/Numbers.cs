@@ -48,8 +48,6 @@ namespace Sybase.PowerBuilder
         public static explicit operator PBByte(PBUInt x) => x.Null ? NullValue : new PBByte((byte)x.Value);
         public static explicit operator PBByte(PBLong x) => x.Null ? NullValue : new PBByte((byte)x.Value);
         public static explicit operator PBByte(PBULong x) => x.Null ? NullValue : new PBByte((byte)x.Value);
-        public static explicit operator PBByte(PBLongLong x) => x.Null ? NullValue : new PBByte((byte)x.Value);
-        public static explicit operator PBByte(PBReal x) => x.Null ? NullValue : new PBByte((byte)x.Value);
         public static explicit operator PBByte(PBDecimal x) => x.Null ? NullValue : new PBByte((byte)x.Value);
         public static explicit operator PBByte(PBDouble x) => x.Null ? NullValue : new PBByte((byte)x.Value);
         public static explicit operator PBByte(PBString x) => x.Null ? NullValue : new PBByte((byte)PBNumber.Parse(x.ToString()));
@@ -114,8 +112,6 @@ namespace Sybase.PowerBuilder
         public static explicit operator PBInt(PBUInt x) => x.Null ? NullValue : new PBInt((short)x.Value);
         public static explicit operator PBInt(PBLong x) => x.Null ? NullValue : new PBInt((short)x.Value);
         public static explicit operator PBInt(PBULong x) => x.Null ? NullValue : new PBInt((short)x.Value);
-        public static explicit operator PBInt(PBLongLong x) => x.Null ? NullValue : new PBInt((short)x.Value);
-        public static explicit operator PBInt(PBReal x) => x.Null ? NullValue : new PBInt((short)x.Value);
         public static explicit operator PBInt(PBDecimal x) => x.Null ? NullValue : new PBInt((short)x.Value);
         public static explicit operator PBInt(PBDouble x) => x.Null ? NullValue : new PBInt((short)x.Value);
         public static explicit operator PBInt(PBString x) => x.Null ? NullValue : new PBInt((short)PBNumber.Parse(x.ToString()));
@@ -180,8 +176,6 @@ namespace Sybase.PowerBuilder
         public static explicit operator PBUInt(PBInt x) => x.Null ? NullValue : new PBUInt((ushort)x.Value);
         public static explicit operator PBUInt(PBLong x) => x.Null ? NullValue : new PBUInt((ushort)x.Value);
         public static explicit operator PBUInt(PBULong x) => x.Null ? NullValue : new PBUInt((ushort)x.Value);
-        public static explicit operator PBUInt(PBLongLong x) => x.Null ? NullValue : new PBUInt((ushort)x.Value);
-        public static explicit operator PBUInt(PBReal x) => x.Null ? NullValue : new PBUInt((ushort)x.Value);
         public static explicit operator PBUInt(PBDecimal x) => x.Null ? NullValue : new PBUInt((ushort)x.Value);
         public static explicit operator PBUInt(PBDouble x) => x.Null ? NullValue : new PBUInt((ushort)x.Value);
         public static explicit operator PBUInt(PBString x) => x.Null ? NullValue : new PBUInt((ushort)PBNumber.Parse(x.ToString()));
@@ -246,8 +240,6 @@ namespace Sybase.PowerBuilder
         public static implicit operator PBLong(PBInt x) => x.Null ? NullValue : new PBLong((int)x.Value);
         public static implicit operator PBLong(PBUInt x) => x.Null ? NullValue : new PBLong((int)x.Value);
         public static explicit operator PBLong(PBULong x) => x.Null ? NullValue : new PBLong((int)x.Value);
-        public static explicit operator PBLong(PBLongLong x) => x.Null ? NullValue : new PBLong((int)x.Value);
-        public static explicit operator PBLong(PBReal x) => x.Null ? NullValue : new PBLong((int)x.Value);
         public static explicit operator PBLong(PBDecimal x) => x.Null ? NullValue : new PBLong((int)x.Value);
         public static explicit operator PBLong(PBDouble x) => x.Null ? NullValue : new PBLong((int)x.Value);
         public static explicit operator PBLong(PBString x) => x.Null ? NullValue : new PBLong((int)PBNumber.Parse(x.ToString()));
@@ -312,8 +304,6 @@ namespace Sybase.PowerBuilder
         public static explicit operator PBULong(PBInt x) => x.Null ? NullValue : new PBULong((uint)x.Value);
         public static implicit operator PBULong(PBUInt x) => x.Null ? NullValue : new PBULong((uint)x.Value);
         public static explicit operator PBULong(PBLong x) => x.Null ? NullValue : new PBULong((uint)x.Value);
-        public static explicit operator PBULong(PBLongLong x) => x.Null ? NullValue : new PBULong((uint)x.Value);
-        public static explicit operator PBULong(PBReal x) => x.Null ? NullValue : new PBULong((uint)x.Value);
         public static explicit operator PBULong(PBDecimal x) => x.Null ? NullValue : new PBULong((uint)x.Value);
         public static explicit operator PBULong(PBDouble x) => x.Null ? NullValue : new PBULong((uint)x.Value);
         public static explicit operator PBULong(PBString x) => x.Null ? NullValue : new PBULong((uint)PBNumber.Parse(x.ToString()));
@@ -333,138 +323,6 @@ namespace Sybase.PowerBuilder
         public static PBBoolean operator >(PBULong a, PBULong b) => PBBoolean.Compare(a.isNull || b.isNull, a.v > b.v);
         public static PBBoolean operator <=(PBULong a, PBULong b) => PBBoolean.Compare(a.isNull || b.isNull, a.v <= b.v);
         public static PBBoolean operator >=(PBULong a, PBULong b) => PBBoolean.Compare(a.isNull || b.isNull, a.v >= b.v);
-    }
-
-    public struct PBLongLong : IPBValue, IComparable, IFormattable
-    {
-        readonly long v; readonly bool isNull;
-        public PBLongLong(long x) { v = x; isNull = false; }
-        PBLongLong(long x, bool n) { v = x; isNull = n; }
-        public static readonly PBLongLong DefaultValue = new PBLongLong(0);
-        public static PBLongLong NullValue => new PBLongLong(0, true);
-        public bool Null => isNull;
-        public long Value => v;
-        public long value => v;
-        object IPBValue.Value => isNull ? (object)null : v;
-        public int CompareTo(object o) => ((decimal)(double)PBNumber.Of(this)).CompareTo((decimal)(double)PBNumber.Of(o));
-        public override string ToString() => isNull ? "" : v.ToString(CultureInfo.InvariantCulture);
-        public string ToString(string f, IFormatProvider c) => isNull ? "" : v.ToString(f, c ?? CultureInfo.InvariantCulture);
-        public override bool Equals(object o) => o is PBLongLong x && (bool)(this == x);
-        public void AssignFrom(PBLongLong x) => this = x;
-        public PBLongLong ToPBLongLong(int length = -1) => this;
-        public static PBLongLong Zero => new PBLongLong(0);
-        public static PBLongLong One => new PBLongLong(1);
-        public void SetNull() => this = NullValue;
-        public override int GetHashCode() => v.GetHashCode();
-        public static implicit operator PBLongLong(long x) => new PBLongLong(x);
-        public static implicit operator PBLongLong(int x) => new PBLongLong(x);
-        public static explicit operator PBLongLong(byte x) => new PBLongLong((long)x);
-        public static explicit operator byte(PBLongLong x) => (byte)x.v;
-        public static explicit operator PBLongLong(short x) => new PBLongLong((long)x);
-        public static explicit operator short(PBLongLong x) => (short)x.v;
-        public static explicit operator PBLongLong(ushort x) => new PBLongLong((long)x);
-        public static explicit operator ushort(PBLongLong x) => (ushort)x.v;
-        public static explicit operator int(PBLongLong x) => (int)x.v;
-        public static explicit operator PBLongLong(uint x) => new PBLongLong((long)x);
-        public static explicit operator uint(PBLongLong x) => (uint)x.v;
-        public static explicit operator long(PBLongLong x) => (long)x.v;
-        public static explicit operator PBLongLong(float x) => new PBLongLong((long)x);
-        public static explicit operator float(PBLongLong x) => (float)x.v;
-        public static explicit operator PBLongLong(double x) => new PBLongLong((long)x);
-        public static explicit operator double(PBLongLong x) => (double)x.v;
-        public static explicit operator PBLongLong(decimal x) => new PBLongLong((long)x);
-        public static explicit operator decimal(PBLongLong x) => (decimal)x.v;
-        public static implicit operator PBLongLong(PBByte x) => x.Null ? NullValue : new PBLongLong((long)x.Value);
-        public static implicit operator PBLongLong(PBInt x) => x.Null ? NullValue : new PBLongLong((long)x.Value);
-        public static implicit operator PBLongLong(PBUInt x) => x.Null ? NullValue : new PBLongLong((long)x.Value);
-        public static implicit operator PBLongLong(PBLong x) => x.Null ? NullValue : new PBLongLong((long)x.Value);
-        public static implicit operator PBLongLong(PBULong x) => x.Null ? NullValue : new PBLongLong((long)x.Value);
-        public static explicit operator PBLongLong(PBReal x) => x.Null ? NullValue : new PBLongLong((long)x.Value);
-        public static explicit operator PBLongLong(PBDecimal x) => x.Null ? NullValue : new PBLongLong((long)x.Value);
-        public static explicit operator PBLongLong(PBDouble x) => x.Null ? NullValue : new PBLongLong((long)x.Value);
-        public static explicit operator PBLongLong(PBString x) => x.Null ? NullValue : new PBLongLong((long)PBNumber.Parse(x.ToString()));
-        public static explicit operator PBLongLong(PBAny x) => x.Null ? NullValue : x.Value is PBLongLong y ? y : new PBLongLong((long)PBNumber.Of(x.Value));
-        public static explicit operator PBLongLong(PBBoolean x) => x.Null ? NullValue : new PBLongLong((long)(x.Value ? 1 : 0));
-        public static PBLongLong operator +(PBLongLong a, PBLongLong b) => a.isNull || b.isNull ? NullValue : new PBLongLong((long)(a.v + b.v));
-        public static PBLongLong operator -(PBLongLong a, PBLongLong b) => a.isNull || b.isNull ? NullValue : new PBLongLong((long)(a.v - b.v));
-        public static PBLongLong operator *(PBLongLong a, PBLongLong b) => a.isNull || b.isNull ? NullValue : new PBLongLong((long)(a.v * b.v));
-        public static PBLongLong operator /(PBLongLong a, PBLongLong b) { if (a.isNull || b.isNull) return NullValue; if (b.v == 0) PBRuntimeError.Throw(RuntimeErrorCode.DivideByZero); return new PBLongLong((long)(a.v / b.v)); }
-        public static PBLongLong operator %(PBLongLong a, PBLongLong b) => a.isNull || b.isNull || b.v == 0 ? NullValue : new PBLongLong((long)(a.v % b.v));
-        public static PBLongLong operator -(PBLongLong a) => a.isNull ? a : new PBLongLong((long)(-a.v));
-        public static PBLongLong operator ++(PBLongLong a) => a.isNull ? a : new PBLongLong((long)(a.v + 1));
-        public static PBLongLong operator --(PBLongLong a) => a.isNull ? a : new PBLongLong((long)(a.v - 1));
-        public static PBBoolean operator ==(PBLongLong a, PBLongLong b) => PBBoolean.Compare(a.isNull || b.isNull, a.v == b.v);
-        public static PBBoolean operator !=(PBLongLong a, PBLongLong b) => PBBoolean.Compare(a.isNull || b.isNull, a.v != b.v);
-        public static PBBoolean operator <(PBLongLong a, PBLongLong b) => PBBoolean.Compare(a.isNull || b.isNull, a.v < b.v);
-        public static PBBoolean operator >(PBLongLong a, PBLongLong b) => PBBoolean.Compare(a.isNull || b.isNull, a.v > b.v);
-        public static PBBoolean operator <=(PBLongLong a, PBLongLong b) => PBBoolean.Compare(a.isNull || b.isNull, a.v <= b.v);
-        public static PBBoolean operator >=(PBLongLong a, PBLongLong b) => PBBoolean.Compare(a.isNull || b.isNull, a.v >= b.v);
-    }
-
-    public struct PBReal : IPBValue, IComparable, IFormattable
-    {
-        readonly float v; readonly bool isNull;
-        public PBReal(float x) { v = x; isNull = false; }
-        PBReal(float x, bool n) { v = x; isNull = n; }
-        public static readonly PBReal DefaultValue = new PBReal(0);
-        public static PBReal NullValue => new PBReal(0, true);
-        public bool Null => isNull;
-        public float Value => v;
-        public float value => v;
-        object IPBValue.Value => isNull ? (object)null : v;
-        public int CompareTo(object o) => ((decimal)(double)PBNumber.Of(this)).CompareTo((decimal)(double)PBNumber.Of(o));
-        public override string ToString() => isNull ? "" : v.ToString(CultureInfo.InvariantCulture);
-        public string ToString(string f, IFormatProvider c) => isNull ? "" : v.ToString(f, c ?? CultureInfo.InvariantCulture);
-        public override bool Equals(object o) => o is PBReal x && (bool)(this == x);
-        public void AssignFrom(PBReal x) => this = x;
-        public PBReal ToPBReal(int length = -1) => this;
-        public static PBReal Zero => new PBReal(0);
-        public static PBReal One => new PBReal(1);
-        public void SetNull() => this = NullValue;
-        public override int GetHashCode() => v.GetHashCode();
-        public static implicit operator PBReal(float x) => new PBReal(x);
-        public static explicit operator PBReal(byte x) => new PBReal((float)x);
-        public static explicit operator byte(PBReal x) => (byte)x.v;
-        public static explicit operator PBReal(short x) => new PBReal((float)x);
-        public static explicit operator short(PBReal x) => (short)x.v;
-        public static explicit operator PBReal(ushort x) => new PBReal((float)x);
-        public static explicit operator ushort(PBReal x) => (ushort)x.v;
-        public static explicit operator PBReal(int x) => new PBReal((float)x);
-        public static explicit operator int(PBReal x) => (int)x.v;
-        public static explicit operator PBReal(uint x) => new PBReal((float)x);
-        public static explicit operator uint(PBReal x) => (uint)x.v;
-        public static explicit operator PBReal(long x) => new PBReal((float)x);
-        public static explicit operator long(PBReal x) => (long)x.v;
-        public static explicit operator float(PBReal x) => (float)x.v;
-        public static explicit operator PBReal(double x) => new PBReal((float)x);
-        public static explicit operator double(PBReal x) => (double)x.v;
-        public static explicit operator PBReal(decimal x) => new PBReal((float)x);
-        public static explicit operator decimal(PBReal x) => (decimal)x.v;
-        public static implicit operator PBReal(PBByte x) => x.Null ? NullValue : new PBReal((float)x.Value);
-        public static implicit operator PBReal(PBInt x) => x.Null ? NullValue : new PBReal((float)x.Value);
-        public static implicit operator PBReal(PBUInt x) => x.Null ? NullValue : new PBReal((float)x.Value);
-        public static explicit operator PBReal(PBLong x) => x.Null ? NullValue : new PBReal((float)x.Value);
-        public static explicit operator PBReal(PBULong x) => x.Null ? NullValue : new PBReal((float)x.Value);
-        public static explicit operator PBReal(PBLongLong x) => x.Null ? NullValue : new PBReal((float)x.Value);
-        public static explicit operator PBReal(PBDecimal x) => x.Null ? NullValue : new PBReal((float)x.Value);
-        public static explicit operator PBReal(PBDouble x) => x.Null ? NullValue : new PBReal((float)x.Value);
-        public static explicit operator PBReal(PBString x) => x.Null ? NullValue : new PBReal((float)PBNumber.Parse(x.ToString()));
-        public static explicit operator PBReal(PBAny x) => x.Null ? NullValue : x.Value is PBReal y ? y : new PBReal((float)PBNumber.Of(x.Value));
-        public static explicit operator PBReal(PBBoolean x) => x.Null ? NullValue : new PBReal((float)(x.Value ? 1 : 0));
-        public static PBReal operator +(PBReal a, PBReal b) => a.isNull || b.isNull ? NullValue : new PBReal((float)(a.v + b.v));
-        public static PBReal operator -(PBReal a, PBReal b) => a.isNull || b.isNull ? NullValue : new PBReal((float)(a.v - b.v));
-        public static PBReal operator *(PBReal a, PBReal b) => a.isNull || b.isNull ? NullValue : new PBReal((float)(a.v * b.v));
-        public static PBReal operator /(PBReal a, PBReal b) { if (a.isNull || b.isNull) return NullValue; if (b.v == 0) PBRuntimeError.Throw(RuntimeErrorCode.DivideByZero); return new PBReal((float)(a.v / b.v)); }
-        public static PBReal operator %(PBReal a, PBReal b) => a.isNull || b.isNull || b.v == 0 ? NullValue : new PBReal((float)(a.v % b.v));
-        public static PBReal operator -(PBReal a) => a.isNull ? a : new PBReal((float)(-a.v));
-        public static PBReal operator ++(PBReal a) => a.isNull ? a : new PBReal((float)(a.v + 1));
-        public static PBReal operator --(PBReal a) => a.isNull ? a : new PBReal((float)(a.v - 1));
-        public static PBBoolean operator ==(PBReal a, PBReal b) => PBBoolean.Compare(a.isNull || b.isNull, a.v == b.v);
-        public static PBBoolean operator !=(PBReal a, PBReal b) => PBBoolean.Compare(a.isNull || b.isNull, a.v != b.v);
-        public static PBBoolean operator <(PBReal a, PBReal b) => PBBoolean.Compare(a.isNull || b.isNull, a.v < b.v);
-        public static PBBoolean operator >(PBReal a, PBReal b) => PBBoolean.Compare(a.isNull || b.isNull, a.v > b.v);
-        public static PBBoolean operator <=(PBReal a, PBReal b) => PBBoolean.Compare(a.isNull || b.isNull, a.v <= b.v);
-        public static PBBoolean operator >=(PBReal a, PBReal b) => PBBoolean.Compare(a.isNull || b.isNull, a.v >= b.v);
     }
 
     public struct PBDecimal : IPBValue, IComparable, IFormattable
@@ -511,8 +369,6 @@ namespace Sybase.PowerBuilder
         public static implicit operator PBDecimal(PBUInt x) => x.Null ? NullValue : new PBDecimal((decimal)x.Value);
         public static implicit operator PBDecimal(PBLong x) => x.Null ? NullValue : new PBDecimal((decimal)x.Value);
         public static implicit operator PBDecimal(PBULong x) => x.Null ? NullValue : new PBDecimal((decimal)x.Value);
-        public static implicit operator PBDecimal(PBLongLong x) => x.Null ? NullValue : new PBDecimal((decimal)x.Value);
-        public static explicit operator PBDecimal(PBReal x) => x.Null ? NullValue : new PBDecimal((decimal)x.Value);
         public static explicit operator PBDecimal(PBDouble x) => x.Null ? NullValue : new PBDecimal((decimal)x.Value);
         public static explicit operator PBDecimal(PBString x) => x.Null ? NullValue : new PBDecimal((decimal)PBNumber.ParseDec(x.ToString()));
         public static explicit operator PBDecimal(PBAny x) => x.Null ? NullValue : x.Value is PBDecimal y ? y : new PBDecimal((decimal)PBNumber.Of(x.Value));
@@ -577,8 +433,6 @@ namespace Sybase.PowerBuilder
         public static implicit operator PBDouble(PBUInt x) => x.Null ? NullValue : new PBDouble((double)x.Value);
         public static implicit operator PBDouble(PBLong x) => x.Null ? NullValue : new PBDouble((double)x.Value);
         public static implicit operator PBDouble(PBULong x) => x.Null ? NullValue : new PBDouble((double)x.Value);
-        public static implicit operator PBDouble(PBLongLong x) => x.Null ? NullValue : new PBDouble((double)x.Value);
-        public static implicit operator PBDouble(PBReal x) => x.Null ? NullValue : new PBDouble((double)x.Value);
         public static implicit operator PBDouble(PBDecimal x) => x.Null ? NullValue : new PBDouble((double)x.Value);
         public static explicit operator PBDouble(PBString x) => x.Null ? NullValue : new PBDouble((double)PBNumber.Parse(x.ToString()));
         public static explicit operator PBDouble(PBAny x) => x.Null ? NullValue : x.Value is PBDouble y ? y : new PBDouble((double)PBNumber.Of(x.Value));

@@ -237,10 +237,8 @@ namespace Sybase.PowerBuilder
         public static implicit operator PBAny(PBUInt v) => new PBAny(v);
         public static implicit operator PBAny(PBLong v) => new PBAny(v);
         public static implicit operator PBAny(PBULong v) => new PBAny(v);
-        public static implicit operator PBAny(PBLongLong v) => new PBAny(v);
         public static implicit operator PBAny(PBDecimal v) => new PBAny(v);
         public static implicit operator PBAny(PBDouble v) => new PBAny(v);
-        public static implicit operator PBAny(PBReal v) => new PBAny(v);
         public static implicit operator PBAny(PBByte v) => new PBAny(v);
         public static implicit operator PBAny(PBArray v) => new PBAny(v);
         public static implicit operator PBAny(PBPowerObject v) => new PBAny(v);
