@@ -15,9 +15,9 @@ namespace Sybase.PowerBuilder
     {
         public PBString DBMS = PBString.DefaultValue, Database = PBString.DefaultValue, LogID = PBString.DefaultValue,
             LogPass = PBString.DefaultValue, ServerName = PBString.DefaultValue, DBParm = PBString.DefaultValue,
-            SQLErrText = PBString.DefaultValue, SQLReturnData = PBString.DefaultValue;
+            SQLErrText = PBString.DefaultValue;
         public PBBoolean AutoCommit = PBBoolean.False;
-        public PBLong SQLCode = PBLong.DefaultValue, SQLDBCode = PBLong.DefaultValue, SQLNRows = PBLong.DefaultValue;
+        public PBLong SQLCode = PBLong.DefaultValue;
         internal SqlConnection Connection;
         internal SqlTransaction Open;
 
@@ -31,14 +31,14 @@ namespace Sybase.PowerBuilder
         internal bool Ready()
         {
             if (Connection != null) return true;
-            SQLCode = -1; SQLDBCode = -1; SQLNRows = 0;
+            SQLCode = -1;
             SQLErrText = "Transaction not connected";
             return false;
         }
 
         internal void Fail(Exception e)
         {
-            SQLCode = -1; SQLDBCode = e is SqlException s ? s.Number : -1; SQLErrText = e.Message; SQLNRows = 0;
+            SQLCode = -1; SQLErrText = e.Message;
         }
 
         internal SqlCommand Command(string sql, IEnumerable<object> args)
@@ -128,7 +128,7 @@ namespace Sybase.PowerBuilder.DB
                 var c = new SqlConnection(b.ConnectionString);
                 c.Open();
                 t.Connection = c;
-                t.SQLCode = 0; t.SQLDBCode = 0; t.SQLErrText = "";
+                t.SQLCode = 0; t.SQLErrText = "";
             }
             catch (Exception e) { t.Fail(e); }
         }
@@ -140,10 +140,10 @@ namespace Sybase.PowerBuilder.DB
             {
                 using (var r = t.Command(s.Sql(), args).ExecuteReader())
                 {
-                    if (!r.Read()) { t.SQLCode = 100; t.SQLNRows = 0; t.SQLErrText = ""; return; }
+                    if (!r.Read()) { t.SQLCode = 100; t.SQLErrText = ""; return; }
                     for (int i = 0; i < outputs.Length && i < r.FieldCount; i++)
                         outputs[i] = PBSQLValue.FromDb(r.GetValue(i), types[i]);
-                    t.SQLCode = 0; t.SQLNRows = 1; t.SQLErrText = "";
+                    t.SQLCode = 0; t.SQLErrText = "";
                 }
             }
             catch (Exception e) { t.Fail(e); }
@@ -155,7 +155,7 @@ namespace Sybase.PowerBuilder.DB
             try
             {
                 int n = t.Command(s.Sql(), args).ExecuteNonQuery();
-                t.SQLNRows = n; t.SQLCode = n == 0 ? 100 : 0; t.SQLErrText = "";
+                t.SQLCode = n == 0 ? 100 : 0; t.SQLErrText = "";
             }
             catch (Exception e) { t.Fail(e); }
         }

@@ -208,7 +208,6 @@ namespace Sybase.PowerBuilder
         // ---- numbers
         public static PBDecimal Round(PBDecimal x, PBInt n) => x.Null || n.Null ? PBDecimal.NullValue : new PBDecimal(Math.Round(x.Value, (int)n, MidpointRounding.AwayFromZero));
         public static PBDouble Round(PBDouble x, PBInt n) => x.Null || n.Null ? PBDouble.NullValue : new PBDouble(Math.Round(x.Value, (int)n, MidpointRounding.AwayFromZero));
-        public static PBDecimal Truncate(PBDecimal x, PBInt n) { if (x.Null || n.Null) return PBDecimal.NullValue; var p = (decimal)Math.Pow(10, (int)n); return new PBDecimal(Math.Truncate(x.Value * p) / p); }
         public static PBLong Mod(PBLong a, PBLong b) => a % b;
         public static PBDecimal Mod(PBDecimal a, PBDecimal b) => a % b;
         public static PBDouble Sqrt(PBDouble x) => x.Null ? x : new PBDouble(Math.Sqrt(x.Value));
