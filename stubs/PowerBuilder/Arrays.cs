@@ -8,7 +8,7 @@ namespace Sybase.PowerBuilder
 {
     public abstract class PBArray
     {
-        protected readonly List<IPBValue> items = new List<IPBValue>();
+        protected List<IPBValue> items = new List<IPBValue>();
         protected abstract IPBValue Default();
         public int Count => items.Count;
         public static explicit operator PBArray(PBAny a) => (PBArray)a.Value;
@@ -28,7 +28,7 @@ namespace Sybase.PowerBuilder
         public void Add(IPBValue v) => items.Add(v);
         public void SetNull() => items.Clear();
         public IEnumerable<IPBValue> Items => items;
-        public object Clone() { var c = (PBArray)MemberwiseClone(); typeof(PBArray).GetField("items", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(c, new List<IPBValue>(items)); return c; }
+        public object Clone() { var c = (PBArray)MemberwiseClone(); c.items = new List<IPBValue>(items); return c; }
         public PBLong UpperBound() => new PBLong(items.Count);
     }
 

@@ -5,7 +5,7 @@ using System.Globalization;
 
 namespace Sybase.PowerBuilder
 {
-    public struct PBByte : IPBValue, IComparable, IFormattable
+    public struct PBByte : IPBValue, IFormattable
     {
         readonly byte v; readonly bool isNull;
         public PBByte(byte x) { v = x; isNull = false; }
@@ -16,7 +16,6 @@ namespace Sybase.PowerBuilder
         public byte Value => v;
         public byte value => v;
         object IPBValue.Value => isNull ? (object)null : v;
-        public int CompareTo(object o) => ((decimal)(double)PBNumber.Of(this)).CompareTo((decimal)(double)PBNumber.Of(o));
         public override string ToString() => isNull ? "" : v.ToString(CultureInfo.InvariantCulture);
         public string ToString(string f, IFormatProvider c) => isNull ? "" : v.ToString(f, c ?? CultureInfo.InvariantCulture);
         public override bool Equals(object o) => o is PBByte x && (bool)(this == x);
@@ -69,7 +68,7 @@ namespace Sybase.PowerBuilder
         public static PBBoolean operator >=(PBByte a, PBByte b) => PBBoolean.Compare(a.isNull || b.isNull, a.v >= b.v);
     }
 
-    public struct PBInt : IPBValue, IComparable, IFormattable
+    public struct PBInt : IPBValue, IFormattable
     {
         readonly short v; readonly bool isNull;
         public PBInt(short x) { v = x; isNull = false; }
@@ -80,7 +79,6 @@ namespace Sybase.PowerBuilder
         public short Value => v;
         public short value => v;
         object IPBValue.Value => isNull ? (object)null : v;
-        public int CompareTo(object o) => ((decimal)(double)PBNumber.Of(this)).CompareTo((decimal)(double)PBNumber.Of(o));
         public override string ToString() => isNull ? "" : v.ToString(CultureInfo.InvariantCulture);
         public string ToString(string f, IFormatProvider c) => isNull ? "" : v.ToString(f, c ?? CultureInfo.InvariantCulture);
         public override bool Equals(object o) => o is PBInt x && (bool)(this == x);
@@ -133,7 +131,7 @@ namespace Sybase.PowerBuilder
         public static PBBoolean operator >=(PBInt a, PBInt b) => PBBoolean.Compare(a.isNull || b.isNull, a.v >= b.v);
     }
 
-    public struct PBUInt : IPBValue, IComparable, IFormattable
+    public struct PBUInt : IPBValue, IFormattable
     {
         readonly ushort v; readonly bool isNull;
         public PBUInt(ushort x) { v = x; isNull = false; }
@@ -144,7 +142,6 @@ namespace Sybase.PowerBuilder
         public ushort Value => v;
         public ushort value => v;
         object IPBValue.Value => isNull ? (object)null : v;
-        public int CompareTo(object o) => ((decimal)(double)PBNumber.Of(this)).CompareTo((decimal)(double)PBNumber.Of(o));
         public override string ToString() => isNull ? "" : v.ToString(CultureInfo.InvariantCulture);
         public string ToString(string f, IFormatProvider c) => isNull ? "" : v.ToString(f, c ?? CultureInfo.InvariantCulture);
         public override bool Equals(object o) => o is PBUInt x && (bool)(this == x);
@@ -197,7 +194,7 @@ namespace Sybase.PowerBuilder
         public static PBBoolean operator >=(PBUInt a, PBUInt b) => PBBoolean.Compare(a.isNull || b.isNull, a.v >= b.v);
     }
 
-    public struct PBLong : IPBValue, IComparable, IFormattable
+    public struct PBLong : IPBValue, IFormattable
     {
         readonly int v; readonly bool isNull;
         public PBLong(int x) { v = x; isNull = false; }
@@ -208,7 +205,6 @@ namespace Sybase.PowerBuilder
         public int Value => v;
         public int value => v;
         object IPBValue.Value => isNull ? (object)null : v;
-        public int CompareTo(object o) => ((decimal)(double)PBNumber.Of(this)).CompareTo((decimal)(double)PBNumber.Of(o));
         public override string ToString() => isNull ? "" : v.ToString(CultureInfo.InvariantCulture);
         public string ToString(string f, IFormatProvider c) => isNull ? "" : v.ToString(f, c ?? CultureInfo.InvariantCulture);
         public override bool Equals(object o) => o is PBLong x && (bool)(this == x);
@@ -261,7 +257,7 @@ namespace Sybase.PowerBuilder
         public static PBBoolean operator >=(PBLong a, PBLong b) => PBBoolean.Compare(a.isNull || b.isNull, a.v >= b.v);
     }
 
-    public struct PBULong : IPBValue, IComparable, IFormattable
+    public struct PBULong : IPBValue, IFormattable
     {
         readonly uint v; readonly bool isNull;
         public PBULong(uint x) { v = x; isNull = false; }
@@ -272,7 +268,6 @@ namespace Sybase.PowerBuilder
         public uint Value => v;
         public uint value => v;
         object IPBValue.Value => isNull ? (object)null : v;
-        public int CompareTo(object o) => ((decimal)(double)PBNumber.Of(this)).CompareTo((decimal)(double)PBNumber.Of(o));
         public override string ToString() => isNull ? "" : v.ToString(CultureInfo.InvariantCulture);
         public string ToString(string f, IFormatProvider c) => isNull ? "" : v.ToString(f, c ?? CultureInfo.InvariantCulture);
         public override bool Equals(object o) => o is PBULong x && (bool)(this == x);
@@ -325,7 +320,7 @@ namespace Sybase.PowerBuilder
         public static PBBoolean operator >=(PBULong a, PBULong b) => PBBoolean.Compare(a.isNull || b.isNull, a.v >= b.v);
     }
 
-    public struct PBDecimal : IPBValue, IComparable, IFormattable
+    public struct PBDecimal : IPBValue, IFormattable
     {
         readonly decimal v; readonly bool isNull;
         public PBDecimal(decimal x) { v = x; isNull = false; }
@@ -336,7 +331,6 @@ namespace Sybase.PowerBuilder
         public decimal Value => v;
         public decimal value => v;
         object IPBValue.Value => isNull ? (object)null : v;
-        public int CompareTo(object o) => ((decimal)(double)PBNumber.Of(this)).CompareTo((decimal)(double)PBNumber.Of(o));
         public override string ToString() => isNull ? "" : v.ToString(CultureInfo.InvariantCulture);
         public string ToString(string f, IFormatProvider c) => isNull ? "" : v.ToString(f, c ?? CultureInfo.InvariantCulture);
         public override bool Equals(object o) => o is PBDecimal x && (bool)(this == x);
@@ -389,7 +383,7 @@ namespace Sybase.PowerBuilder
         public static PBBoolean operator >=(PBDecimal a, PBDecimal b) => PBBoolean.Compare(a.isNull || b.isNull, a.v >= b.v);
     }
 
-    public struct PBDouble : IPBValue, IComparable, IFormattable
+    public struct PBDouble : IPBValue, IFormattable
     {
         readonly double v; readonly bool isNull;
         public PBDouble(double x) { v = x; isNull = false; }
@@ -400,7 +394,6 @@ namespace Sybase.PowerBuilder
         public double Value => v;
         public double value => v;
         object IPBValue.Value => isNull ? (object)null : v;
-        public int CompareTo(object o) => ((decimal)(double)PBNumber.Of(this)).CompareTo((decimal)(double)PBNumber.Of(o));
         public override string ToString() => isNull ? "" : v.ToString(CultureInfo.InvariantCulture);
         public string ToString(string f, IFormatProvider c) => isNull ? "" : v.ToString(f, c ?? CultureInfo.InvariantCulture);
         public override bool Equals(object o) => o is PBDouble x && (bool)(this == x);

@@ -133,7 +133,6 @@ namespace Sybase.PowerBuilder
             var op = t.GetMethods(BindingFlags.Public | BindingFlags.Static).FirstOrDefault(m => (m.Name == "op_Explicit" || m.Name == "op_Implicit") && m.ReturnType == t && m.GetParameters()[0].ParameterType == typeof(PBAny));
             return op.Invoke(null, new object[] { new PBAny(v) });
         }
-        public PBString ClassName() => new PBString(GetType().Name.StartsWith("c__") ? GetType().Name.Substring(3) : GetType().Name);
     }
     public class PBNonVisualObject : PBPowerObject, IDisposable
     {
@@ -185,7 +184,6 @@ namespace Sybase.PowerBuilder
         public static Assembly MainAssembly;
         public PBSessionBase() { outer = current; current = this; }
         public static PBSessionBase GetCurrentSession() => current ?? throw new InvalidOperationException("no PowerBuilder session is active");
-        internal static PBSessionBase Current => current;
         /// <summary>The runtime context that embedded SQL is run in.</summary>
         public IntPtr RTThis => new IntPtr(GetHashCode());
         public object CreateInstance(Type t, bool autoInstantiate = false)

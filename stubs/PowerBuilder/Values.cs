@@ -12,7 +12,7 @@ namespace Sybase.PowerBuilder
         object Value { get; }
     }
 
-    public struct PBString : IPBValue, IComparable
+    public struct PBString : IPBValue
     {
         readonly string v;
         readonly bool isNull;
@@ -28,7 +28,6 @@ namespace Sybase.PowerBuilder
         public string Value => isNull ? null : (v ?? "");
         public int Length => (v ?? "").Length;
         public override string ToString() => v ?? "";
-        public int CompareTo(object o) => string.CompareOrdinal(ToString(), o?.ToString());
         public override bool Equals(object o) => o is PBString s && !isNull && !s.isNull && s.ToString() == ToString();
         public override int GetHashCode() => ToString().GetHashCode();
         public static implicit operator PBString(string s) => new PBString(s);
@@ -44,14 +43,13 @@ namespace Sybase.PowerBuilder
         public static explicit operator PBString(System.Text.StringBuilder b) => new PBString(b?.ToString());
         public static explicit operator PBString(PBUnboundedCharArray a) => a.ToPBString();
         public static PBString operator +(PBString a, PBString b) => a.isNull || b.isNull ? NullValue : new PBString(a.ToString() + b.ToString());
+        public string Trim() => ToString().Trim();
         public static PBBoolean operator ==(PBString a, PBString b) => PBBoolean.Compare(a.isNull || b.isNull, a.ToString() == b.ToString());
         public static PBBoolean operator !=(PBString a, PBString b) => PBBoolean.Compare(a.isNull || b.isNull, a.ToString() != b.ToString());
         public static PBBoolean operator <(PBString a, PBString b) => PBBoolean.Compare(a.isNull || b.isNull, string.CompareOrdinal(a.v, b.v) < 0);
         public static PBBoolean operator >(PBString a, PBString b) => PBBoolean.Compare(a.isNull || b.isNull, string.CompareOrdinal(a.v, b.v) > 0);
         public static PBBoolean operator <=(PBString a, PBString b) => PBBoolean.Compare(a.isNull || b.isNull, string.CompareOrdinal(a.v, b.v) <= 0);
         public static PBBoolean operator >=(PBString a, PBString b) => PBBoolean.Compare(a.isNull || b.isNull, string.CompareOrdinal(a.v, b.v) >= 0);
-        public string Replace(string a, string b) => ToString().Replace(a, b);
-        public string Trim() => ToString().Trim();
     }
 
     public struct PBChar : IPBValue
@@ -115,7 +113,7 @@ namespace Sybase.PowerBuilder
         public static implicit operator bool(PBBool x) => x.b.Value;
     }
 
-    public struct PBDate : IPBValue, IComparable
+    public struct PBDate : IPBValue
     {
         readonly DateTime v; readonly bool isNull;
         public PBDate(DateTime d) { v = d.Date; isNull = false; }
@@ -128,7 +126,6 @@ namespace Sybase.PowerBuilder
         public void AssignFrom(PBDate x) => this = x;
         public DateTime Value => v == default ? new DateTime(1900, 1, 1) : v;
         object IPBValue.Value => isNull ? (object)null : Value;
-        public int CompareTo(object o) => Value.CompareTo(((PBDate)o).Value);
         public static explicit operator PBDate(PBAny a) => PBSystemFunctions.Date(a);
         public static explicit operator DateTime(PBDate d) => d.Value;
         public static PBBoolean operator ==(PBDate a, PBDate b) => PBBoolean.Compare(a.isNull || b.isNull, a.Value == b.Value);
@@ -140,7 +137,7 @@ namespace Sybase.PowerBuilder
         public override string ToString() => Value.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
     }
 
-    public struct PBTime : IPBValue, IComparable
+    public struct PBTime : IPBValue
     {
         readonly TimeSpan v; readonly bool isNull;
         public PBTime(TimeSpan t) { v = t; isNull = false; }
@@ -155,7 +152,6 @@ namespace Sybase.PowerBuilder
         public void AssignFrom(PBTime x) => this = x;
         public TimeSpan Value => v;
         object IPBValue.Value => isNull ? (object)null : v;
-        public int CompareTo(object o) => v.CompareTo(((PBTime)o).v);
         public static explicit operator PBTime(PBAny a) => PBSystemFunctions.Time(a);
         public static PBBoolean operator ==(PBTime a, PBTime b) => PBBoolean.Compare(a.isNull || b.isNull, a.v == b.v);
         public static PBBoolean operator !=(PBTime a, PBTime b) => PBBoolean.Compare(a.isNull || b.isNull, a.v != b.v);
@@ -166,7 +162,7 @@ namespace Sybase.PowerBuilder
         public override string ToString() => new DateTime(v.Ticks).ToString("HH:mm:ss", CultureInfo.InvariantCulture);
     }
 
-    public struct PBDateTime : IPBValue, IComparable
+    public struct PBDateTime : IPBValue
     {
         readonly DateTime v; readonly bool isNull;
         public PBDateTime(DateTime d) { v = d; isNull = false; }
@@ -179,7 +175,6 @@ namespace Sybase.PowerBuilder
         public void AssignFrom(PBDateTime x) => this = x;
         public DateTime Value => v == default ? new DateTime(1900, 1, 1) : v;
         object IPBValue.Value => isNull ? (object)null : Value;
-        public int CompareTo(object o) => Value.CompareTo(((PBDateTime)o).Value);
         public static implicit operator PBDateTime(DateTime d) => new PBDateTime(d);
         public static explicit operator DateTime(PBDateTime d) => d.Value;
         public static explicit operator PBDateTime(PBAny a) => a.Value is PBDateTime d ? d : a.Value is DateTime x ? new PBDateTime(x) : PBSystemFunctions.DateTime(a);
