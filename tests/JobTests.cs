@@ -50,8 +50,8 @@ public class JobTests
     [Fact]
     public void Cargo_checks_its_input_then_is_refused()
     {
-        Assert.False(ws.insertcargoinfo("", "1"));
-        Assert.False(ws.insertcargoinfo("name", "1"));
+        Assert.False(ws.insertCargoInfo("", "1"));
+        Assert.False(ws.insertCargoInfo("name", "1"));
         Assert.Equal("error: error: ", ws.selectallcargoinfor());
     }
 

@@ -15,6 +15,7 @@ static class Program
             var proxy = new c__mywsn_webservicesoap { ProxyObject = new PBProxyObject(endpoint) };
             Console.WriteLine("gettoday: " + proxy.gettoday());
             Console.WriteLine("wf_data: " + proxy.wf_data("<data><data_row><code>A1</code><name>Tea</name></data_row></data>", 2));
+            Console.WriteLine("insertcargoinfo: " + proxy.insertcargoinfo("", "7"));
         }
     }
 }

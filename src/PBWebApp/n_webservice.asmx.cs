@@ -92,7 +92,7 @@ namespace PBWebApp
         [WebMethod]
         public string customerlistbysales(string d, string comp, string sales, string search, string page, string pagesize) => Run(nvo => nvo.customerlistbysales(d, comp, sales, search, page, pagesize).Value);
         [WebMethod]
-        public bool deletecargoinfo(string cno) => Run(nvo => nvo.deletecargoinfo(cno).Value);
+        public bool deleteCargoInfo(string cno) => Run(nvo => nvo.deletecargoinfo(cno).Value);
         [WebMethod]
         public bool deletependingorder(string d, string comp, string sales, string orderno) => Run(nvo => nvo.deletependingorder(d, comp, sales, orderno).Value);
         [WebMethod]
@@ -142,7 +142,7 @@ namespace PBWebApp
         [WebMethod]
         public bool insertcallcard(string d, string comp, string u, string c, string description, string remark) => Run(nvo => nvo.insertcallcard(d, comp, u, c, description, remark).Value);
         [WebMethod]
-        public bool insertcargoinfo(string cname, string cnum) => Run(nvo => nvo.insertcargoinfo(cname, cnum).Value);
+        public bool insertCargoInfo(string cname, string cnum) => Run(nvo => nvo.insertcargoinfo(cname, cnum).Value);
         [WebMethod]
         public bool insertinvoice(string d, string comp, string u, string code, string createby, string amount, string discount, string deliverydate, string delivery, string remark, string cc, string orderno, string str) => Run(nvo => nvo.insertinvoice(d, comp, u, code, createby, amount, discount, deliverydate, delivery, remark, cc, orderno, str).Value);
         [WebMethod]
