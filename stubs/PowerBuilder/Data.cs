@@ -180,5 +180,12 @@ namespace Sybase.PowerBuilder.DB
             try { t.Open?.Commit(); t.Open = null; t.SQLCode = 0; t.SQLErrText = ""; }
             catch (Exception e) { t.Fail(e); }
         }
+
+        public static void Rollback<T>(object context, T t) where T : PBTransaction
+        {
+            if (!t.Ready()) return;
+            try { t.Open?.Rollback(); t.Open = null; t.SQLCode = 0; t.SQLErrText = ""; }
+            catch (Exception e) { t.Fail(e); }
+        }
     }
 }
