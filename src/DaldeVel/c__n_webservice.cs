@@ -99,8 +99,8 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 			IPBValue[] selout = new IPBValue[]{	pdesc,	unit };
 			PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).RTThis, new DBStatement(new DBStatement(new string[] {"select DISTINCT PDesc,Unit     from StkPInf with (nolock)   WHERE (Comp_Code = ",")AND (ProductCode = ",")"},new IPBValue[]{	comp,	pcode }),new DBOutputVarInfo[]{	new DBOutputVarInfo(false),	new DBOutputVarInfo(false)}),new IPBValue[]{	comp,	pcode } , selout ,new PBDataType[]{	PBDataType.PBString,	PBDataType.PBString }  , c__webservice.GetCurrentApplication().sqlca);
 			pdesc = (PBString) selout[0];	unit = (PBString) selout[1];
-			// Commits after the lookup only; the header and detail inserts below are not committed
-			// in this method.
+			// Commits after the lookup; on pass 2 this also commits the pass 1 inserts, and the
+			// pass 2 inserts are committed before returning true.
 			PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
 
 			price = new PBDecimal(0m);
@@ -143,19 +143,40 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 				{
 					IPBValue[] hvals = new IPBValue[]{	comp,	ordno,	orderdate,	ref6,	sales,	warehouse,	cusname,	state,	orderdate,	u,	orderdate,	ccycode,	amount,	amount,	amount,	remark,	discount,	cusdeladdr,	cusaddr,	district };
 					PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).RTThis, new DBStatement(new string[] {"insert into StkInvoiceH (Comp_Code,Type01,YPerd,MPerd,Order_No,VerNo,OrderDate,Ref6,Department,Sales,Warehouse,Cus_Code,Cus_Name,State,Crt_By,Crt_date,Modify_By,Modify_Date,Ccy_Code,Amount,SubTotal,TotalAmt,PaymentTerms,Remark,Discount1,cusdeladdr1,cusAddr1,cusDistrict)values (",",'SINV',2014,1,",",0,",",'APPS',",",",",'HK',",",",",0,",",",",",",",",",",",",",",",",'COD',",",",",",",",",",")"},hvals), hvals, c__webservice.GetCurrentApplication().sqlca);
+					if(c__webservice.GetCurrentApplication().sqlca.SQLCode < new PBLong(0))
+					{
+						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
+						return new PBBoolean(false);
+					}
 					// cknull doubles as ItemNo, so the outgoing line is item 1 and the receiving
 					// line is item 2.
 					IPBValue[] dvals = new IPBValue[]{	comp,	ordno,	orderdate,	ref6,	sales,	warehouse,	cusname,	state,	orderdate,	u,	orderdate,	ccycode,	amount,	cknull,	pcode,	pcode,	pdesc,	qty,	price,	unit,	discount,	discount2,	remark };
 					// Only this first detail row carries the TRANSFERICE1 Ref5 marker; the second
 					// detail insert leaves Ref5 out.
 					PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).RTThis, new DBStatement(new string[] {"insert into StkInvoiceD (Comp_Code,Type01,YPerd,MPerd,Order_No,VerNo,OrderDate,Ref6,Department,Sales,Warehouse,Cus_Code,Cus_Name,State,Crt_By,Crt_date,Modify_By,Modify_Date,Ccy_Code,Amt,ItemNo,ProductID,ProductCode,PDesc,Qty,Price,Unit,Discount,Discount2,Remark,Ref5)values (",",'SINV',2014,1,",",0,",",'APPS',",",",",'HK',",",",",0,",",",",",",",",",",",",",",",",",",",",",",",",",",",",",",",",",",\"TRANSFERICE1\")"},dvals), dvals, c__webservice.GetCurrentApplication().sqlca);
+					if(c__webservice.GetCurrentApplication().sqlca.SQLCode < new PBLong(0))
+					{
+						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
+						return new PBBoolean(false);
+					}
 				}
 				else 
 				{
 					IPBValue[] hvals = new IPBValue[]{	comp,	ordno,	orderdate,	ref6,	sales,	warehouse,	cusname,	state,	orderdate,	u,	orderdate,	ccycode,	amount,	amount,	amount,	remark,	discount,	cusdeladdr,	cusaddr,	district2 };
 					PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).RTThis, new DBStatement(new string[] {"insert into StkInvoiceH (Comp_Code,Type01,YPerd,MPerd,Order_No,VerNo,OrderDate,Ref6,Department,Sales,Warehouse,Cus_Code,Cus_Name,State,Crt_By,Crt_date,Modify_By,Modify_Date,Ccy_Code,Amount,SubTotal,TotalAmt,PaymentTerms,Remark,Discount1,cusdeladdr1,cusAddr1,cusDistrict)values (",",'SINV',2014,1,",",0,",",'APPS',",",",",'HK',",",",",0,",",",",",",",",",",",",",",",",'COD',",",",",",",",",",")"},hvals), hvals, c__webservice.GetCurrentApplication().sqlca);
+					if(c__webservice.GetCurrentApplication().sqlca.SQLCode < new PBLong(0))
+					{
+						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
+						return new PBBoolean(false);
+					}
 					IPBValue[] dvals = new IPBValue[]{	comp,	ordno,	orderdate,	ref6,	sales,	warehouse,	cusname,	state,	orderdate,	u,	orderdate,	ccycode,	amount,	cknull,	pcode,	pcode,	pdesc,	qty2,	price,	unit,	discount,	discount2,	remark };
 					PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).RTThis, new DBStatement(new string[] {"insert into StkInvoiceD (Comp_Code,Type01,YPerd,MPerd,Order_No,VerNo,OrderDate,Ref6,Department,Sales,Warehouse,Cus_Code,Cus_Name,State,Crt_By,Crt_date,Modify_By,Modify_Date,Ccy_Code,Amt,ItemNo,ProductID,ProductCode,PDesc,Qty,Price,Unit,Discount,Discount2,Remark)values (",",'SINV',2014,1,",",0,",",'APPS',",",",",'HK',",",",",0,",",",",",",",",",",",",",",",",",",",",",",",",",",",",",",",",",")"},dvals), dvals, c__webservice.GetCurrentApplication().sqlca);
+					if(c__webservice.GetCurrentApplication().sqlca.SQLCode < new PBLong(0))
+					{
+						PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
+						return new PBBoolean(false);
+					}
+					PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
 					return new PBBoolean(true);
 
 				}
