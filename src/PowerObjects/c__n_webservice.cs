@@ -147,7 +147,7 @@ using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 		" ,(select top (1) pdesc from StkPInf with (nolock) where Comp_Code=a.Comp_Code)  from InfMobileMAC a where a.comp_code='" + 
 		 quotesqlvalue(comp) + "' ";
 		}
-		if (result == "1")
+		if (result == "1" | result == "Transaction already connected")
 		{
 			luds.Create(c__webservice.GetCurrentApplication().sqlca.SyntaxFromSQL(sqldes, "style(type=grid),column(font.facename='arial',font.size=60))", ref errtext));
 			luds.SetTransObject(c__webservice.GetCurrentApplication().sqlca);
