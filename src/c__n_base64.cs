@@ -178,6 +178,10 @@ public class c__n_base64 : PBNonVisualObject
 		// trailing partial group.
 		c.AssignFrom( cypher );
 		bytes = (PBULong)PBSystemFunctions.UpperBound( (PBAny)c );
+		if( (bool)(bytes == (PBULong)(new PBInt( 0 ))) )
+		{
+			return plain;
+		}
 		// Each '=' is replaced by 'A' (index 0) so the group decodes normally. modbytes records
 		// how many bytes the padding produced, so they can be trimmed afterwards.
 		if( (bool)((PBString)(PBChar)c[(PBLong)bytes] == new PBString( "=" )) )
