@@ -70,6 +70,7 @@ public partial class c__n_cst_rsa : PBNonVisualObject {
         PBDouble nextY = PBDouble.DefaultValue;
         PBDouble nextR = PBDouble.DefaultValue;
         PBDouble coefficient = PBDouble.DefaultValue;
+        PBDouble quotient = PBDouble.DefaultValue;
 
         prevX = (PBDouble)new PBInt(1);
         prevY = (PBDouble)new PBInt(0);
@@ -79,10 +80,10 @@ public partial class c__n_cst_rsa : PBNonVisualObject {
         curR = e1;
 
         while (curR != (PBDouble)new PBInt(0)) {
-            q = (PBDouble)PBSystemFunctions.Int(prevR / curR);
-            nextX = prevX - q * curX;
-            nextY = prevY - q * curY;
-            nextR = prevR - q * curR;
+            quotient = (PBDouble)PBSystemFunctions.Int(prevR / curR);
+            nextX = prevX - quotient * curX;
+            nextY = prevY - quotient * curY;
+            nextR = prevR - quotient * curR;
             prevX = curX;
             prevY = curY;
             prevR = curR;
