@@ -115,6 +115,9 @@ public partial class c__n_webservice : PB.PBNonVisualObject {
 		PB.DB.PBSQL.Update(rt_this,
 			new PB.DB.DBStatement(update_parts, new PB.IPBValue[] { c, ls_barcode, ls_bin }),
 			new PB.IPBValue[] { c, ls_barcode, ls_bin }, c__webservice.GetCurrentApplication().sqlca);
+		if ((c__webservice.GetCurrentApplication().sqlca.SQLCode != (PB.PBLong)new PB.PBInt(0))) {
+			return new PB.PBString("ERROR --- ") + c__webservice.GetCurrentApplication().sqlca.SQLErrText;
+		}
 		c__f_update_wms_history.f_update_wms_history(c, u, ls_warehouse, ls_ledgerbin, ls_grnid, new PB.PBString("DNO"), new PB.PBString("APP - CAPTURE"));
 		this.wf_lock_grnid(d, c, ls_grnid);
 		return new PB.PBString("OK --- Ready to delivery");
