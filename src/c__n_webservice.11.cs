@@ -431,7 +431,6 @@ public partial class c__n_webservice : PB.PBNonVisualObject
 		// configured last number.
 		if(PB.PBSystemFunctions.IsNull(ls_maxno) || ls_maxno == new PB.PBString(""))
 		{
-			PB.DB.PBSQL.Insert(((PB.PBSessionBase)PB.Web.PBSession.CurrentSession).RTThis,new PB.DB.DBStatement(new string[]{"insert into SyLastOrderNo (Comp_Code,Order_No,Type01,Crt_By,Crt_Date)VALUES (",",",",",",'admin',",")"},new PB.IPBValue[]{c,ls_newno,ls_module,d_dt}),new PB.IPBValue[]{c,ls_newno,ls_module,d_dt},c__webservice.GetCurrentApplication().sqlca);
 			ls_newno = ls_firstno;
 		}
 		else
@@ -529,7 +528,7 @@ public partial class c__n_webservice : PB.PBNonVisualObject
 		if(ls_type == new PB.PBString("PO"))
 		{
 			lv_out = new PB.IPBValue[]{ll_count};
-			PB.DB.PBSQL.Select(((PB.PBSessionBase)PB.Web.PBSession.CurrentSession).RTThis,new PB.DB.DBStatement(new PB.DB.DBStatement(new string[]{"select count (order_no) from StkPurcherOrderH with (nolock)where comp_code = "," and order_no = "," "},new PB.IPBValue[]{c,ls_newno}),new PB.DB.DBOutputVarInfo[]{new PB.DB.DBOutputVarInfo(false)}),new PB.IPBValue[]{c,ls_newno},lv_out,new PB.PBDataType[]{PB.PBDataType.Long},c__webservice.GetCurrentApplication().sqlca);
+			PB.DB.PBSQL.Select(((PB.PBSessionBase)PB.Web.PBSession.CurrentSession).RTThis,new PB.DB.DBStatement(new PB.DB.DBStatement(new string[]{"select count (order_no) from StkPurchersOrderH with (nolock)where comp_code = "," and order_no = "," "},new PB.IPBValue[]{c,ls_newno}),new PB.DB.DBOutputVarInfo[]{new PB.DB.DBOutputVarInfo(false)}),new PB.IPBValue[]{c,ls_newno},lv_out,new PB.PBDataType[]{PB.PBDataType.Long},c__webservice.GetCurrentApplication().sqlca);
 			ll_count = (PB.PBLong)lv_out[0];
 		}
 		else
@@ -557,6 +556,10 @@ public partial class c__n_webservice : PB.PBNonVisualObject
 		// makes the function return an empty string.
 		if(PB.PBSystemFunctions.IsNull(ll_count) || ll_count <= new PB.PBInt(0))
 		{
+			if(PB.PBSystemFunctions.IsNull(ls_maxno) || ls_maxno == new PB.PBString(""))
+			{
+				PB.DB.PBSQL.Insert(((PB.PBSessionBase)PB.Web.PBSession.CurrentSession).RTThis,new PB.DB.DBStatement(new string[]{"insert into SyLastOrderNo (Comp_Code,Order_No,Type01,Crt_By,Crt_Date)VALUES (",",",",",",'admin',",")"},new PB.IPBValue[]{c,ls_newno,ls_module,d_dt}),new PB.IPBValue[]{c,ls_newno,ls_module,d_dt},c__webservice.GetCurrentApplication().sqlca);
+			}
 			// Overwrites the stored last number for this company and type. Only rows with the same
 			// length and head pattern are changed.
 			PB.DB.PBSQL.Update(((PB.PBSessionBase)PB.Web.PBSession.CurrentSession).RTThis,new PB.DB.DBStatement(new string[]{"update SyLastOrderNo Set Order_NO = ","    where (comp_code = ",")AND (type01 = ",")AND (len (Order_no)= ",")   and (order_no like ",")"},new PB.IPBValue[]{ls_newno,c,as_key,ll_length,ls_like}),new PB.IPBValue[]{ls_newno,c,as_key,ll_length,ls_like},c__webservice.GetCurrentApplication().sqlca);
