@@ -390,10 +390,14 @@ public partial class c__n_webservice : PBNonVisualObject
         nint Conn = ((PBSessionBase)PBSession.CurrentSession).RTThis;
         DBStatement myDeleteStatement = new DBStatement(new string[] {"delete from TxJobWorkStep WHERE (StyleNo = ",")AND (JobNo = ",")AND (StepId = ",")AND (WorkerId = ",")"},new IPBValue[] {(IPBValue)s,(IPBValue)o,(IPBValue)stepid,(IPBValue)workerid});
         PBSQL.Delete(Conn, myDeleteStatement, new IPBValue[] {(IPBValue)s,(IPBValue)o,(IPBValue)stepid,(IPBValue)workerid}, c__webservice.GetCurrentApplication().sqlca);
+        if ((bool)(c__webservice.GetCurrentApplication().sqlca.SQLCode < (PBLong)new PBInt(0)))
+            return (PBBoolean)new PBBoolean(false);
         
         nint connIns = ((PBSessionBase)PBSession.CurrentSession).RTThis;
         DBStatement myInsertStatement = new DBStatement(new string[] {"insert into TxJobWorkStep (StyleNo,JobNo,StepId,WorkerId,ProcessDate)values (",",",",",",",",",")"},new IPBValue[] {(IPBValue)s,(IPBValue)o,(IPBValue)stepid,(IPBValue)workerid,(IPBValue)(object)dttime});
         PBSQL.Insert(connIns, myInsertStatement, new IPBValue[] {(IPBValue)s,(IPBValue)o,(IPBValue)stepid,(IPBValue)workerid,(IPBValue)(object)dttime}, c__webservice.GetCurrentApplication().sqlca);
+        if ((bool)(c__webservice.GetCurrentApplication().sqlca.SQLCode < (PBLong)new PBInt(0)))
+            return (PBBoolean)new PBBoolean(false);
         
         if ((bool)(ls_connect_ret == new PBString("1") | ls_connect_ret == new PBString("Transaction already connected")))
         {
