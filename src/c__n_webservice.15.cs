@@ -216,6 +216,13 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 			new string[] { "update StockIoD set qty = ", ",LockCaptureGRN ='Y',Lst_Date = ", ",UserBy = ", " where comp_code = ", " and grnid = ", " and order_no = ", " " },
 			lv_update);
 		Sybase.PowerBuilder.DB.PBSQL.Update(rtThis, lst_update, (Sybase.PowerBuilder.IPBValue[])lv_update.Clone(), c__webservice.GetCurrentApplication().sqlca);
+		if (c__webservice.GetCurrentApplication().sqlca.SQLCode < new Sybase.PowerBuilder.PBLong(0))
+		{
+			Sybase.PowerBuilder.PBString ls_err = c__webservice.GetCurrentApplication().sqlca.SQLErrText;
+			Sybase.PowerBuilder.DB.PBSQL.Rollback(rtThis, c__webservice.GetCurrentApplication().sqlca);
+			return new Sybase.PowerBuilder.PBString("ERROR --- ") + ls_err;
+		}
+		Sybase.PowerBuilder.DB.PBSQL.Commit(rtThis, c__webservice.GetCurrentApplication().sqlca);
 		return new Sybase.PowerBuilder.PBString("OK --- Update Qty OK");
 	}
 
