@@ -74,8 +74,11 @@ public partial class c__n_webservice : PBNonVisualObject
                     (IPBValue)writeoffqty, (IPBValue)returnqty, (IPBValue)(object)l_totalamount, (IPBValue)u
                 };
                 PBSQL.Insert(rtThis, statement, bindValues, c__webservice.GetCurrentApplication().sqlca);
-                // True is returned once the insert is issued; the outcome of the insert itself is
-                // not checked here.
+                // False is returned when the insert reports a database error; otherwise true.
+                if ((bool)(c__webservice.GetCurrentApplication().sqlca.SQLCode < new PBLong(0)))
+                {
+                    return new PBBoolean(false);
+                }
                 return new PBBoolean(true);
             }
             else
