@@ -205,7 +205,11 @@ public partial class c__n_webservice : PBNonVisualObject
 			email = @"";
 		}
 		loc_now = PBSystemFunctions.DateTime(PBSystemFunctions.Date((PBAny)PBSystemFunctions.Today()), PBSystemFunctions.Time((PBAny)PBSystemFunctions.Now()));
-		this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		PBString loc_connect = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		if (!(bool)(loc_connect == "1" | loc_connect == "Transaction already connected"))
+		{
+			return (PBBoolean)false;
+		}
 		IPBValue[] loc_into = new IPBValue[] { (IPBValue)(object)loc_count };
 		DBStatement loc_select = new DBStatement(
 			new DBStatement(new string[] { @"select distinct count (user_id) from syuser with (nolock)where comp_code = ", @" and user_id = ", @" " }, new IPBValue[] { (IPBValue)comp, (IPBValue)userid }),
@@ -218,10 +222,19 @@ public partial class c__n_webservice : PBNonVisualObject
 			IPBValue[] loc_uservalues = new IPBValue[] { (IPBValue)comp, (IPBValue)userid, (IPBValue)password, (IPBValue)fullname };
 			DBStatement loc_userinsert = new DBStatement(new string[] { @"insert into SyUser (comp_code,user_id,stop,compadmin,pwd,full_name,grp_name,warehouse,def_lang)   values (", @",", @",0,1,", @",", @",'Administrators','A','T')" }, loc_uservalues);
 			PBSQL.Insert(CurrentRuntime(), loc_userinsert, new IPBValue[] { (IPBValue)comp, (IPBValue)userid, (IPBValue)password, (IPBValue)fullname }, c__webservice.GetCurrentApplication().sqlca);
-			PBSQL.Commit(CurrentRuntime(), c__webservice.GetCurrentApplication().sqlca);
+			if (c__webservice.GetCurrentApplication().sqlca.SQLCode != (PBLong)0)
+			{
+				PBSQL.Rollback(CurrentRuntime(), c__webservice.GetCurrentApplication().sqlca);
+				return (PBBoolean)false;
+			}
 			IPBValue[] loc_custvalues = new IPBValue[] { (IPBValue)comp, (IPBValue)userid, (IPBValue)mobile, (IPBValue)email, (IPBValue)userid, (IPBValue)fullname, (IPBValue)fullname, (IPBValue)fullname, (IPBValue)(object)loc_now, (IPBValue)u, (IPBValue)(object)loc_now };
 			DBStatement loc_custinsert = new DBStatement(new string[] { @"insert into MsCust    (comp_code,cus_type,cus_code,type01,grouptype,lvl,stopuse,sales,ccy_code,tel01,email,contact,displang,cus_namee,   cus_names,cus_namet,paymentterm,crt_date,userby,openningdate)   values (", @",'C',", @",'APP','D',2,0,'admin','HKD',", @",", @",", @",'E',", @",", @",", @",'COD',", @",", @",", @")" }, loc_custvalues);
 			PBSQL.Insert(CurrentRuntime(), loc_custinsert, new IPBValue[] { (IPBValue)comp, (IPBValue)userid, (IPBValue)mobile, (IPBValue)email, (IPBValue)userid, (IPBValue)fullname, (IPBValue)fullname, (IPBValue)fullname, (IPBValue)(object)loc_now, (IPBValue)u, (IPBValue)(object)loc_now }, c__webservice.GetCurrentApplication().sqlca);
+			if (c__webservice.GetCurrentApplication().sqlca.SQLCode != (PBLong)0)
+			{
+				PBSQL.Rollback(CurrentRuntime(), c__webservice.GetCurrentApplication().sqlca);
+				return (PBBoolean)false;
+			}
 			PBSQL.Commit(CurrentRuntime(), c__webservice.GetCurrentApplication().sqlca);
 			c__f_send_email.f_send_email((PBString)"new_user_notice@mail.example", (PBString)"1", (PBString)"New user: " + u + @" register successful");
 			return (PBBoolean)true;
