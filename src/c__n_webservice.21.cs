@@ -75,6 +75,10 @@ public partial class c__n_webservice : PBNonVisualObject
 		f_parse__ARRAY_string_3_f_pars1136105964(str, new PBString("|"), ref _strarr);
 		_ldt_now = PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.Today()), PBSystemFunctions.Time(PBSystemFunctions.Now()));
 		_ls_err = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		if ((f_getcusinf(d, comp, code, ref _ls_SalesMan, ref _ls_DeliveryAddress, ref _ls_CusName, ref _ls_opharmclass) == new PBBoolean(false)).Value)
+		{
+			return new PBBoolean(false);
+		}
 		if ((PBSystemFunctions.Upper(PBSystemFunctions.Trim(comp)) == new PBString("YST")).Value)
 		{
 			_ll_pstype = (PBLong)new PBInt(1);
@@ -136,10 +140,6 @@ public partial class c__n_webservice : PBNonVisualObject
 			pBValues = new IPBValue[2] { comp, orderno };
 			PBSQL.Delete(rTThis6, new DBStatement(array, pBValues), pBValues, c__webservice.GetCurrentApplication().sqlca);
 			_ls_orderno = PBSystemFunctions.Trim(orderno);
-		}
-		if ((f_getcusinf(d, comp, code, ref _ls_SalesMan, ref _ls_DeliveryAddress, ref _ls_CusName, ref _ls_opharmclass) == new PBBoolean(false)).Value)
-		{
-			return new PBBoolean(false);
 		}
 		if ((PBSystemFunctions.IsNull(_ls_SalesMan) | PBSystemFunctions.Trim(_ls_SalesMan) == new PBString("")).Value)
 		{
@@ -335,7 +335,7 @@ public partial class c__n_webservice : PBNonVisualObject
 						pBValues2 = new IPBValue[1] { _ls_prices };
 						IntPtr rTThis11 = PBSession.CurrentSession.RTThis;
 						array = new string[3] { "select prices  from stkpinf with (nolock)where comp_code = ", " and productcode = ", " " };
-						pBValues = new IPBValue[2] { comp, code };
+						pBValues = new IPBValue[2] { comp, _ls_pdesc01 };
 						PBSQL.Select(rTThis11, new DBStatement(new DBStatement(array, pBValues), new DBOutputVarInfo[1] { new DBOutputVarInfo(false) }), pBValues, pBValues2, new PBDataType[1]
 						{
 							PBDataType.String
@@ -370,15 +370,15 @@ public partial class c__n_webservice : PBNonVisualObject
 						}
 						_ls_qty = PBSystemFunctions.String(_ido_amt2 + _ido_amt / (PBDecimal)_ll_cd3bintime);
 						_ls_amount = PBSystemFunctions.String(PBSystemFunctions.Dec(_ls_qty) * PBSystemFunctions.Dec(_ls_prices));
-						if ((PBSystemFunctions.IsNull(_ls_totalamt) | PBSystemFunctions.Trim(_ls_totalamt) == new PBString("") | PBSystemFunctions.Trim(_ls_totalamt) == new PBString("0")).Value)
-						{
-							_ls_totalamt = PBSystemFunctions.String(PBSystemFunctions.Dec(_ls_amount));
-						}
-						else
-						{
-							_ls_totalamt = PBSystemFunctions.String(PBSystemFunctions.Dec(_ls_totalamt) + PBSystemFunctions.Dec(_ls_amount));
-						}
 					}
+				}
+				if ((PBSystemFunctions.IsNull(_ls_totalamt) | PBSystemFunctions.Trim(_ls_totalamt) == new PBString("") | PBSystemFunctions.Trim(_ls_totalamt) == new PBString("0")).Value)
+				{
+					_ls_totalamt = PBSystemFunctions.String(PBSystemFunctions.Dec(_ls_amount));
+				}
+				else
+				{
+					_ls_totalamt = PBSystemFunctions.String(PBSystemFunctions.Dec(_ls_totalamt) + PBSystemFunctions.Dec(_ls_amount));
 				}
 				_ido_total.AssignFrom(PBSystemFunctions.Dec(_ls_totalamt));
 				if ((PBSystemFunctions.Upper(PBSystemFunctions.Trim(c__f_get_globalenv.f_get_globalenv(new PBString("SYVIZOAppGenOrderTo"), new PBInt(2)))) == new PBString("SO")).Value)
