@@ -53,9 +53,12 @@ public partial class c__n_webservice : PBNonVisualObject
 				pbValues2[5] = mac;
 				pbValues2[6] = u;
 				pbValues2[7] = ldt_currtime;
-				// The return value of the insert is not checked, so true means only that the
-				// connection step succeeded.
+				// The insert result is checked, so true means the record was saved.
 				PBSQL.Insert(rtThis, sQL, pbValues2, c__webservice.GetCurrentApplication().sqlca);
+				if ((bool)(c__webservice.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)))
+				{
+					return new PBBoolean(false);
+				}
 				return new PBBoolean(true);
 			}
 			else
