@@ -59,7 +59,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		l_l_amt.AssignFrom(new PBDecimal(0));
 		l_l_amt_last.AssignFrom(new PBDecimal(0));
 		var __binding1 = new IPBValue[] {l_ldc_qty_last} ;
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).RTThis, new DBStatement(new DBStatement(new string[] {"select top (1)qty  from stkinvoiced where comp_code = ", " and productcode = ", " and order_no = ", " "}, new IPBValue[] {(PBString) comp, (PBString) productcode, (PBString) invno}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) comp, (PBString) productcode, (PBString) invno} , __binding1 ,  new PBDataType[] {PBDataType.DecimalType}, c__webservice.GetCurrentApplication().sqlca);
+		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).RTThis, new DBStatement(new DBStatement(new string[] {"select top (1)qty  from stkinvoiced where comp_code = ", " and productcode = ", " and order_no = ", " "}, new IPBValue[] {(PBString) comp, (PBString) productcode, (PBString) l_s_order_no}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) comp, (PBString) productcode, (PBString) l_s_order_no} , __binding1 ,  new PBDataType[] {PBDataType.DecimalType}, c__webservice.GetCurrentApplication().sqlca);
 		l_ldc_qty_last = (PBDecimal) __binding1[0];
 		PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
 		if ((PBSystemFunctions.IsNull(l_ldc_qty_last)) || (l_ldc_qty_last <= new PBDecimal(0))) 
@@ -67,7 +67,7 @@ public partial class c__n_webservice : PBNonVisualObject
 			l_ldc_qty_last.AssignFrom(new PBDecimal(0));
 		}
 		var __binding2 = new IPBValue[] {l_ldc_amt_last} ;
-		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).RTThis, new DBStatement(new DBStatement(new string[] {"select Top (1)Amount  from stkinvoiceH with (nolock)where comp_code = ", " and order_no = ", " "}, new IPBValue[] {(PBString) comp, (PBString) invno}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) comp, (PBString) invno} , __binding2 ,  new PBDataType[] {PBDataType.DecimalType}, c__webservice.GetCurrentApplication().sqlca);
+		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).RTThis, new DBStatement(new DBStatement(new string[] {"select Top (1)Amount  from stkinvoiceH with (nolock)where comp_code = ", " and order_no = ", " "}, new IPBValue[] {(PBString) comp, (PBString) l_s_order_no}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {(PBString) comp, (PBString) l_s_order_no} , __binding2 ,  new PBDataType[] {PBDataType.DecimalType}, c__webservice.GetCurrentApplication().sqlca);
 		l_ldc_amt_last = (PBDecimal) __binding2[0];
 		PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
 		if ((PBSystemFunctions.IsNull(l_ldc_amt_last)) || (l_ldc_amt_last <= new PBDecimal(0))) 
