@@ -169,7 +169,7 @@ using Sybase.PowerBuilder.Interop;
                 ls_description = new PBString(" SELECT TOP (1) ( isnull(TotalDeliIce,0) + isnull(ChangeIce,0) ) AS TotalDeliIce, ( isnull(TotalSaleIce,0) +  isnull(TotalFeeIce,0) ) AS TotalSaleIce, TotalReturnIce  FROM TempTurboDayEnd WITH (NOLOCK) WHERE Comp_Code='") + of_sqlescape(comp) + new PBString("' and RouteNo='") + of_sqlescape(car) + new PBString("'  ORDER BY DayEndDateTime DESC ");
             }
 
-            if ((ls_err == new PBString("1")))
+            if ((ls_err == new PBString("1")) | (ls_err == new PBString("Transaction already connected")))
             {
                 ds_1.Create(c__webservice.GetCurrentApplication().sqlca.SyntaxFromSQL(ls_description, new PBString("style(type=grid),column(font.facename='arial',font.size=60))"), ref ls_errmsg1));
                 ds_1.SetTransObject(c__webservice.GetCurrentApplication().sqlca);
