@@ -177,7 +177,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 		{
 			Sybase.PowerBuilder.IPBValue[] bindVariables_6_0_1_ = new Sybase.PowerBuilder.IPBValue[] { timeperiod_20_};
 			nint thisreference_6_0_ = Sybase.PowerBuilder.Web.PBSession.CurrentSession.RTThis;
-			Sybase.PowerBuilder.DB.DBStatement dbStatement_6_ = new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select top (1)Timeperiod  from MsCust with (nolock)where comp_code = ", @" and Cus_Code = ", @" and TimePeriod = ", @" "}, new Sybase.PowerBuilder.IPBValue[] { comp, cusaddr_11_, sstime_19_ });
+			Sybase.PowerBuilder.DB.DBStatement dbStatement_6_ = new Sybase.PowerBuilder.DB.DBStatement(new string[] { @"select top (1)Timeperiod  from MsCustTimePeriod with (nolock)where comp_code = ", @" and Cus_Code = ", @" and TimePeriod = ", @" "}, new Sybase.PowerBuilder.IPBValue[] { comp, cusaddr_11_, sstime_19_ });
 			Sybase.PowerBuilder.DB.DBOutputVarInfo[] executeArgs_6_0_3_ = new Sybase.PowerBuilder.DB.DBOutputVarInfo[] { new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)};
 			Sybase.PowerBuilder.DB.DBStatement dbStatement_6_0_0_ = new Sybase.PowerBuilder.DB.DBStatement(dbStatement_6_, executeArgs_6_0_3_);
 			Sybase.PowerBuilder.IPBValue[] executeArgs_6_0_0_0_ = new Sybase.PowerBuilder.IPBValue[] { comp, cusaddr_11_, sstime_19_ };
