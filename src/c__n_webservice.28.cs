@@ -54,7 +54,7 @@ public partial class c__n_webservice : PBNonVisualObject {
             }
         } else {
             message = "error: " + message;
-            return true;
+            return false;
         }
 
 
@@ -184,6 +184,9 @@ public partial class c__n_webservice : PBNonVisualObject {
             srcArgs = new IPBValue[] { comp, trans_datetime, u, description, remark, c, cus_name }; destArgs = srcArgs;
             stm = new DBStatement(destSource, destArgs);
             PBSQL.Insert(thispointer, stm, srcArgs, c__webservice.GetCurrentApplication().sqlca);
+            if(c__webservice.GetCurrentApplication().sqlca.SQLCode != 0) {
+                return false;
+            }
 
             PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
             return true;
