@@ -124,6 +124,9 @@ public partial class c__n_webservice : PBNonVisualObject {
 	if ((bool)((ls_syntax == new PBString("1")) | (ls_syntax == new PBString("Transaction already connected")))) {
 		c__webservice.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		Sybase.PowerBuilder.DB.PBSQL.ExecuteDynamically1(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, ls_sql1.Value, c__webservice.GetCurrentApplication().sqlca);
+		if ((bool)(c__webservice.GetCurrentApplication().sqlca.SQLCode < (PBLong)new PBInt(0))) {
+			return new PBBoolean(false);
+		}
 		return new PBBoolean(true);
 	} else {
 		ls_syntax = new PBString("error: ") + ls_syntax;
