@@ -136,7 +136,10 @@ public virtual PBString selectbuyproductbypage(PBString d, PBString comp, PBStri
       new PBString(" ''")+wf_sqlquote(type02, "''''")+new PBString("'' ");
 
    }
-      p_filter = new PBString("v_apps_selectallproductbypage");
+      if(PBSystemFunctions.Lower(PBSystemFunctions.Trim(lang)) == new PBString("en"))
+         p_filter = new PBString("v_apps_selectallproductbypage_e");
+      else
+         p_filter = new PBString("v_apps_selectallproductbypage");
       p_cuscode = new PBString(" ProductID ");
    }
    
@@ -208,7 +211,7 @@ public virtual PBString selecttypeunitproductbypage(PBString d, PBString comp, P
       lang = new PBString("en");
    l_php = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
    p_procname = new PBString(" dbo.Pagination ");
-   p_args = new PBString(" ProductID,Description,StockQTY,PriceS,WebImagePath,Unit,Udf01,Udf02,U,Udf04 ");
+   p_args = new PBString(" ProductID,Description,StockQTY,PriceS,WebImagePath,Unit,Udf01,Udf02,Udf03,Udf04 ");
    if(PBSystemFunctions.IsNull(PBSystemFunctions.Upper(PBSystemFunctions.Trim((PBString)c__f_get_globalenv.f_get_globalenv(new PBString("AppSelectAllProductByPageSort"),new PBInt(2)))))
 	||PBSystemFunctions.Upper(PBSystemFunctions.Trim((PBString)c__f_get_globalenv.f_get_globalenv(new PBString("AppSelectAllProductByPageSort"),new PBInt(2)))) == new PBString(""))
    	  p_cuscode = new PBString(" ProductID ");
