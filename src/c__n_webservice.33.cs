@@ -206,11 +206,15 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject {
 			if(Sybase.PowerBuilder.PBSystemFunctions.IsNull(search)||
 				Sybase.PowerBuilder.PBSystemFunctions.Trim(search)==new Sybase.PowerBuilder.PBString("")) {
 				
-				ls_where = new Sybase.PowerBuilder.PBString(" StyleNo=")+
+				ls_where = new Sybase.PowerBuilder.PBString(" Comp_Code=''")+of_sqlquote(comp, "''''")+new Sybase.PowerBuilder.PBString("'' ")+
+							new Sybase.PowerBuilder.PBString(" AND Cus_Code=''")+of_sqlquote(c, "''''")+new Sybase.PowerBuilder.PBString("'' ")+
+							new Sybase.PowerBuilder.PBString(" AND StyleNo=")+
 							new Sybase.PowerBuilder.PBString(" ''")+of_sqlquote(s, "''''")+new Sybase.PowerBuilder.PBString("'' ");
 							
 			} else {
-				ls_where = new Sybase.PowerBuilder.PBString(" StyleNo=")+
+				ls_where = new Sybase.PowerBuilder.PBString(" Comp_Code=''")+of_sqlquote(comp, "''''")+new Sybase.PowerBuilder.PBString("'' ")+
+							new Sybase.PowerBuilder.PBString(" AND Cus_Code=''")+of_sqlquote(c, "''''")+new Sybase.PowerBuilder.PBString("'' ")+
+							new Sybase.PowerBuilder.PBString(" AND StyleNo=")+
 							new Sybase.PowerBuilder.PBString(" ''")+of_sqlquote(s, "''''")+new Sybase.PowerBuilder.PBString("'' ")+
 							new Sybase.PowerBuilder.PBString(" AND KeySearch Like ''%")+of_sqlquote(search, "''''")+new Sybase.PowerBuilder.PBString("%'' ");
 			}			
