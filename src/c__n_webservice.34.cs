@@ -302,7 +302,7 @@ public partial class c__n_webservice : PBNonVisualObject
 					if ((bool)(PBSystemFunctions.IsNull(price) | (PBSystemFunctions.Trim(price) == (new PBString("")))| (PBSystemFunctions.Trim(price) == (new PBString("0"))))) {
 						Sybase.PowerBuilder.IPBValue[] priceresult;
 						priceresult = new IPBValue[] {price};
-						PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).RTThis, (DBStatement)(new DBStatement(new DBStatement(new string[] {"select prices  from stkpinf with (nolock)where comp_code = ", " and productcode = ", " "}, new IPBValue[] {comp, code}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)})), new IPBValue[] {comp, code}, priceresult, new PBDataType[] {PBDataType.String}, c__webservice.GetCurrentApplication().sqlca);
+						PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).RTThis, (DBStatement)(new DBStatement(new DBStatement(new string[] {"select prices  from stkpinf with (nolock)where comp_code = ", " and productcode = ", " "}, new IPBValue[] {comp, productcode}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)})), new IPBValue[] {comp, productcode}, priceresult, new PBDataType[] {PBDataType.String}, c__webservice.GetCurrentApplication().sqlca);
 						price = (PBString)(priceresult[0]);
 					}
 
