@@ -200,8 +200,7 @@
 	new Sybase.PowerBuilder.PBBoolean(true); 
 		  for (t = 
 	new Sybase.PowerBuilder.PBInt(1); t <= (Sybase.PowerBuilder.PBInt)(
-	l_ordernoupper - (Sybase.PowerBuilder.PBLong)
-	new Sybase.PowerBuilder.PBInt(1)); t += new Sybase.PowerBuilder.PBInt(1))
+	l_ordernoupper); t += new Sybase.PowerBuilder.PBInt(1))
 		  {
 			  // The order number and gen id with the same index belong to the same detail line.
 			  l_more1 = (Sybase.PowerBuilder.PBString)l_ordernoarray[ (Sybase.PowerBuilder.PBLong)t];
@@ -221,6 +220,11 @@
 			          comp, 
 			          l_more1 }, c__webservice.GetCurrentApplication().sqlca
 			        );
+		if (c__webservice.GetCurrentApplication().sqlca.SQLCode < (Sybase.PowerBuilder.PBLong)
+	new Sybase.PowerBuilder.PBInt(0)) 
+		{
+			return new Sybase.PowerBuilder.PBBoolean(false); 
+		}
 		Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
 	  // Detail rows are matched on company, order number and gen id. Every row touched in one call
 	  // gets the same modify timestamp and user.
@@ -253,6 +257,11 @@
 				  l_more1, 
 				  l_more2 }, c__webservice.GetCurrentApplication().sqlca
 				);
+		if (c__webservice.GetCurrentApplication().sqlca.SQLCode < (Sybase.PowerBuilder.PBLong)
+	new Sybase.PowerBuilder.PBInt(0)) 
+		{
+			return new Sybase.PowerBuilder.PBBoolean(false); 
+		}
 				Sybase.PowerBuilder.DB.PBSQL.Commit(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
 		  
 		  // Delivery or goods-receipt generation runs only for state "1". A blank state has
@@ -291,6 +300,11 @@
 	new Sybase.PowerBuilder.PBString("' , '")+of_sqlquote(l_more2)+
 	new Sybase.PowerBuilder.PBString("' "); 
 	Sybase.PowerBuilder.DB.PBSQL.ExecuteDynamically1(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, l_msg.Value, c__webservice.GetCurrentApplication().sqlca);
+	if (c__webservice.GetCurrentApplication().sqlca.SQLCode < (Sybase.PowerBuilder.PBLong)
+	new Sybase.PowerBuilder.PBInt(0)) 
+	{
+		return new Sybase.PowerBuilder.PBBoolean(false); 
+	}
 		  }
 		 
 		  
@@ -302,6 +316,11 @@
 	new Sybase.PowerBuilder.PBString("' , '")+of_sqlquote(l_more2)+
 	new Sybase.PowerBuilder.PBString("' "); 
 	Sybase.PowerBuilder.DB.PBSQL.ExecuteDynamically1(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, l_msg.Value, c__webservice.GetCurrentApplication().sqlca);
+	if (c__webservice.GetCurrentApplication().sqlca.SQLCode < (Sybase.PowerBuilder.PBLong)
+	new Sybase.PowerBuilder.PBInt(0)) 
+	{
+		return new Sybase.PowerBuilder.PBBoolean(false); 
+	}
 		  }
 
     } 
