@@ -277,7 +277,14 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
                         }
                     }
                 }
-                localtotal.AssignFrom(PBSystemFunctions.Dec((PBAny)total));
+                if ((bool)(PBSystemFunctions.IsNull((PBAny)total) | PBSystemFunctions.Trim(total) == new PBString("")))
+                {
+                    localtotal.AssignFrom(PBSystemFunctions.Dec((PBAny)amount));
+                }
+                else
+                {
+                    localtotal.AssignFrom(PBSystemFunctions.Dec((PBAny)total));
+                }
                 totalvalues = new IPBValue[] {localtotal, localtotal, localtotal, comp, no, code};
 
                 if ((bool)(PBSystemFunctions.Upper(PBSystemFunctions.Trim((PBString)c__f_get_globalenv.f_get_globalenv(new PBString("SYVIZOAppGenOrderTo"), new PBInt(2)))) == new PBString("SO")))
