@@ -67,18 +67,25 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject {
 		ls_html = Sybase.PowerBuilder.PBSystemFunctions.String(lbl_htmldata.ToPBBlob(-1), new Sybase.PowerBuilder.PBEncodingValue(Sybase.PowerBuilder.PBEncoding.UTF8));
 		ls_oderno = Sybase.PowerBuilder.PBSystemFunctions.Mid(ls_html, (Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_html, new Sybase.PowerBuilder.PBString("<tr><td class=\"s-num\"><p><b>"))) + (new Sybase.PowerBuilder.PBInt(28)));
 		ls_oderno = Sybase.PowerBuilder.PBSystemFunctions.Left(ls_oderno, (Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_oderno, new Sybase.PowerBuilder.PBString("</b>"))) - (new Sybase.PowerBuilder.PBInt(1)));
+		if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_html, new Sybase.PowerBuilder.PBString("<tr><td class=\"s-num\"><p><b>")) <= new Sybase.PowerBuilder.PBInt(0))) { ls_oderno = new Sybase.PowerBuilder.PBString(""); }
 		ls_agentno = Sybase.PowerBuilder.PBSystemFunctions.Mid(ls_html, (Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_html, new Sybase.PowerBuilder.PBString("</div><input type=\"hidden\" value=\""))) + (new Sybase.PowerBuilder.PBInt(34)));
 		ls_agentno = Sybase.PowerBuilder.PBSystemFunctions.Left(ls_agentno, (Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_agentno, new Sybase.PowerBuilder.PBString("\" name=\""))) - (new Sybase.PowerBuilder.PBInt(1)));
+		if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_html, new Sybase.PowerBuilder.PBString("</div><input type=\"hidden\" value=\"")) <= new Sybase.PowerBuilder.PBInt(0))) { ls_agentno = new Sybase.PowerBuilder.PBString(""); }
 		ls_comp = Sybase.PowerBuilder.PBSystemFunctions.Mid(ls_html, (Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_html, new Sybase.PowerBuilder.PBString("<i class=\"fa fa-phone\">"))) + (new Sybase.PowerBuilder.PBInt(23)));
 		ls_comp = Sybase.PowerBuilder.PBSystemFunctions.Left(ls_comp, (Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_comp, new Sybase.PowerBuilder.PBString("</i>"))) - (new Sybase.PowerBuilder.PBInt(1)));
+		if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_html, new Sybase.PowerBuilder.PBString("<i class=\"fa fa-phone\">")) <= new Sybase.PowerBuilder.PBInt(0))) { ls_comp = new Sybase.PowerBuilder.PBString(""); }
 		ls_desno = Sybase.PowerBuilder.PBSystemFunctions.Mid(ls_html, (Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_html, new Sybase.PowerBuilder.PBString("<td class=\"s-infoState s-to\"><p>"))) + (new Sybase.PowerBuilder.PBInt(32)));
 		ls_desno = Sybase.PowerBuilder.PBSystemFunctions.Left(ls_desno, (Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_desno, new Sybase.PowerBuilder.PBString("</p>"))) - (new Sybase.PowerBuilder.PBInt(1)));
+		if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_html, new Sybase.PowerBuilder.PBString("<td class=\"s-infoState s-to\"><p>")) <= new Sybase.PowerBuilder.PBInt(0))) { ls_desno = new Sybase.PowerBuilder.PBString(""); }
 		ls_event = Sybase.PowerBuilder.PBSystemFunctions.Mid(ls_html, (Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_html, new Sybase.PowerBuilder.PBString("<td class=\"s-lastEvent\"><span lang=\"0\">"))) + (new Sybase.PowerBuilder.PBInt(39)));
 		ls_event = Sybase.PowerBuilder.PBSystemFunctions.Left(ls_event, (Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_event, new Sybase.PowerBuilder.PBString("</span></td><td class=\"s-packState\">"))) - (new Sybase.PowerBuilder.PBInt(1)));
+		if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_html, new Sybase.PowerBuilder.PBString("<td class=\"s-lastEvent\"><span lang=\"0\">")) <= new Sybase.PowerBuilder.PBInt(0))) { ls_event = new Sybase.PowerBuilder.PBString(""); }
 		ls_state = Sybase.PowerBuilder.PBSystemFunctions.Mid(ls_html, (Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_html, new Sybase.PowerBuilder.PBString("<div title=\"Delivered\" class=\"green\">"))) + (new Sybase.PowerBuilder.PBInt(37)));
 		ls_state = Sybase.PowerBuilder.PBSystemFunctions.Left(ls_state, (Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_state, new Sybase.PowerBuilder.PBString("</div>"))) - (new Sybase.PowerBuilder.PBInt(1)));
+		if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_html, new Sybase.PowerBuilder.PBString("<div title=\"Delivered\" class=\"green\">")) <= new Sybase.PowerBuilder.PBInt(0))) { ls_state = new Sybase.PowerBuilder.PBString(""); }
 		ls_retry = Sybase.PowerBuilder.PBSystemFunctions.Mid(ls_html, (Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_html, new Sybase.PowerBuilder.PBString("class=\"toggle-retry\">"))) + (new Sybase.PowerBuilder.PBInt(21)));
 		ls_retry = Sybase.PowerBuilder.PBSystemFunctions.Left(ls_retry, (Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_retry, new Sybase.PowerBuilder.PBString("</a>"))) - (new Sybase.PowerBuilder.PBInt(1)));
+		if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.Pos(ls_html, new Sybase.PowerBuilder.PBString("class=\"toggle-retry\">")) <= new Sybase.PowerBuilder.PBInt(0))) { ls_retry = new Sybase.PowerBuilder.PBString(""); }
 		
 		ls_html1 = ls_html;
 		for (n = new Sybase.PowerBuilder.PBInt(1);
