@@ -168,9 +168,46 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 			for (l_loop = (global::Sybase.PowerBuilder.PBLong)new global::Sybase.PowerBuilder.PBInt(1); l_loop <= global::Sybase.PowerBuilder.PBSystemFunctions.UpperBound((global::Sybase.PowerBuilder.PBAny)ax_orderno); l_loop = l_loop + (global::Sybase.PowerBuilder.PBLong)1)
 			{
 				tb_orderno = (global::Sybase.PowerBuilder.PBString)(ax_orderno[l_loop]);
-				// Once courierno is blank, the logged-in user becomes the courier. The check sits
-				// inside the loop, but after the first pass courierno is no longer blank, so the
-				// user is set at most once per call.
+				// The header for this entry is read by agent order number or order number.
+				global::Sybase.PowerBuilder.IPBValue[] entryHeaderValues = new global::Sybase.PowerBuilder.IPBValue[] {
+					global::Sybase.PowerBuilder.PBString.DefaultValue,
+					global::Sybase.PowerBuilder.PBString.DefaultValue,
+					global::Sybase.PowerBuilder.PBString.DefaultValue,
+					global::Sybase.PowerBuilder.PBString.DefaultValue,
+					global::Sybase.PowerBuilder.PBString.DefaultValue,
+					global::Sybase.PowerBuilder.PBString.DefaultValue
+				};
+				global::Sybase.PowerBuilder.IPBValue[] entryHeaderKeys = new global::Sybase.PowerBuilder.IPBValue[] {
+					c,
+					tb_orderno,
+					tb_orderno
+				};
+				global::Sybase.PowerBuilder.DB.PBSQL.Select(((global::Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, new global::Sybase.PowerBuilder.DB.DBStatement(new global::Sybase.PowerBuilder.DB.DBStatement(new string[] {
+					"select top (1)order_no,cus_code,cus_name,courierno,agent_name,agent_orderno     from MsEMsCollectH with (nolock)where comp_code = ",
+					" and (agent_orderno = ",
+					" or order_no = ",
+					") "}, new global::Sybase.PowerBuilder.IPBValue[] {
+					c,
+					tb_orderno,
+					tb_orderno}), new global::Sybase.PowerBuilder.DB.DBOutputVarInfo[] {
+					new global::Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
+					new global::Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
+					new global::Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
+					new global::Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
+					new global::Sybase.PowerBuilder.DB.DBOutputVarInfo(false),
+					new global::Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), entryHeaderKeys, entryHeaderValues, new global::Sybase.PowerBuilder.PBDataType[] {
+					global::Sybase.PowerBuilder.PBDataType.String,
+					global::Sybase.PowerBuilder.PBDataType.String,
+					global::Sybase.PowerBuilder.PBDataType.String,
+					global::Sybase.PowerBuilder.PBDataType.String,
+					global::Sybase.PowerBuilder.PBDataType.String,
+					global::Sybase.PowerBuilder.PBDataType.String}, global::webservice.c__webservice.GetCurrentApplication().sqlca);
+				cus_code = (global::Sybase.PowerBuilder.PBString)entryHeaderValues[1];
+				cus_name = (global::Sybase.PowerBuilder.PBString)entryHeaderValues[2];
+				courierno = (global::Sybase.PowerBuilder.PBString)entryHeaderValues[3];
+				agent_name = (global::Sybase.PowerBuilder.PBString)entryHeaderValues[4];
+				agent_orderno = (global::Sybase.PowerBuilder.PBString)entryHeaderValues[5];
+				// Once courierno is blank, the logged-in user becomes the courier for this entry.
 				if (global::Sybase.PowerBuilder.PBSystemFunctions.IsNull((global::Sybase.PowerBuilder.PBAny)courierno) | global::Sybase.PowerBuilder.PBSystemFunctions.Trim(courierno) == new global::Sybase.PowerBuilder.PBString(""))
 				{
 					courierno = u;
@@ -196,9 +233,8 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 					" "}, new global::Sybase.PowerBuilder.IPBValue[] {
 					c,
 					tb_orderno}), orderUpdateKeys, global::webservice.c__webservice.GetCurrentApplication().sqlca);
-				// The history row takes its customer, agent and courier fields from the one header
-				// read before the loop. Every entry in the list is logged with that header's
-				// details, and courierno fills both the courier and the create-user columns. The
+				// The history row takes its customer, agent and courier fields from the header read
+				// for this entry, and courierno fills both the courier and the create-user columns. The
 				// value list has to stay in the same order as the placeholders in the insert text.
 				global::Sybase.PowerBuilder.IPBValue[] historyValues = new global::Sybase.PowerBuilder.IPBValue[] {
 					c,
