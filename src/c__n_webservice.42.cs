@@ -85,11 +85,28 @@ public partial class c__n_webservice : PBNonVisualObject
 		if( (PBBoolean)(f == new PBString("Y")) ) {
 			for(ll_long = new PBInt(1);ll_long <= PBSystemFunctions.UpperBound(lsa_order);ll_long +=  new PBInt(1)) {
 				ls_refno = (PBString)(lsa_order[ll_long]);
+				if( (PBBoolean)(PBSystemFunctions.UpperBound(lsa_order) > new PBInt(1)) ) {
+					ls_ordno = new PBString();
+					ls_cusno = new PBString();
+					ls_cusname = new PBString();
+					ls_courier = new PBString();
+					ls_agentname = new PBString();
+					ls_agentorderno = new PBString();
+					lva_into = new IPBValue[]{ls_ordno, ls_cusno, ls_cusname, ls_courier, ls_agentname, ls_agentorderno, new PBString(), };
+					PBSQL.Select(PBSession.CurrentSession.RTThis, new DBStatement(new DBStatement(new string[] {"select top (1)order_no,cus_code,cus_name,courierno,agent_name,agent_orderno,ref_no     from MsEMsDeliveryH with (nolock)where comp_code = "," and (agent_orderno = "," or order_no = "," or ref_no = ",") "}, new IPBValue[]{c,ls_refno,ls_refno,ls_refno,}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), }), new IPBValue[]{c,ls_refno,ls_refno,ls_refno,}, lva_into, new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, }, c__webservice.GetCurrentApplication().sqlca);
+					ls_ordno = (PBString)lva_into[0];
+					ls_cusno = (PBString)lva_into[1];
+					ls_cusname = (PBString)lva_into[2];
+					ls_courier = (PBString)lva_into[3];
+					ls_agentname = (PBString)lva_into[4];
+					ls_agentorderno = (PBString)lva_into[5];
+				}
 				if( (PBBoolean)(PBSystemFunctions.IsNull(ls_courier) || (PBString)new PBString(PBSystemFunctions.Trim(ls_courier))== new PBString("")) ) {
 					ls_courier = u;
 				}
 				PBSQL.Update(PBSession.CurrentSession.RTThis, new DBStatement(new string[] {"update msemsdeliveryh set doneflag = 1 where comp_code = "," and agent_orderno = "," "}, new IPBValue[]{c,ls_refno,}), new IPBValue[]{c,ls_refno,}, c__webservice.GetCurrentApplication().sqlca);
 				PBSQL.Update(PBSession.CurrentSession.RTThis, new DBStatement(new string[] {"update msemsdeliveryh set doneflag = 1 where comp_code = "," and order_no = "," "}, new IPBValue[]{c,ls_refno,}), new IPBValue[]{c,ls_refno,}, c__webservice.GetCurrentApplication().sqlca);
+				PBSQL.Update(PBSession.CurrentSession.RTThis, new DBStatement(new string[] {"update msemsdeliveryh set doneflag = 1 where comp_code = "," and order_no = "," "}, new IPBValue[]{c,ls_ordno,}), new IPBValue[]{c,ls_ordno,}, c__webservice.GetCurrentApplication().sqlca);
 				PBSQL.Insert(PBSession.CurrentSession.RTThis, new DBStatement(new string[] {"insert INTO SyEmsTrackingHistory (comp_code,Type01,Type02,order_no,ref_no,cus_code,   cus_name,CourierNo,agent_name,agent_orderno,error_code,error_name,remark,   createuser,createdatetime)   VALUES (",",'EMSDELIVERY','DELIVERY',",",",",",",   ",",",",",",",",'','','派件完成',",",",")"}, new IPBValue[]{c,ls_ordno,ls_refno,ls_cusno,ls_cusname,ls_courier,ls_agentname,ls_agentorderno,ls_courier,ldt_systime,}), new IPBValue[]{c,ls_ordno,ls_refno,ls_cusno,ls_cusname,ls_courier,ls_agentname,ls_agentorderno,ls_courier,ldt_systime,}, c__webservice.GetCurrentApplication().sqlca);
 				PBSQL.Commit(PBSession.CurrentSession.RTThis, c__webservice.GetCurrentApplication().sqlca);
 			}
@@ -98,6 +115,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		else {
 			PBSQL.Update(PBSession.CurrentSession.RTThis, new DBStatement(new string[] {"update msemsdeliveryh set doneflag = 0 where comp_code = "," and agent_orderno = "," "}, new IPBValue[]{c,g,}), new IPBValue[]{c,g,}, c__webservice.GetCurrentApplication().sqlca);
 			PBSQL.Update(PBSession.CurrentSession.RTThis, new DBStatement(new string[] {"update msemsdeliveryh set doneflag = 0 where comp_code = "," and order_no = "," "}, new IPBValue[]{c,g,}), new IPBValue[]{c,g,}, c__webservice.GetCurrentApplication().sqlca);
+			PBSQL.Commit(PBSession.CurrentSession.RTThis, c__webservice.GetCurrentApplication().sqlca);
 			return new PBString("OK --- Delivery Capture Unlock OK");
 		}
 	}
