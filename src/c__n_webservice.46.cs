@@ -9,7 +9,7 @@ public partial class c__n_webservice : PBNonVisualObject
     /// <summary>
     /// Returns false without touching the database when comp, u or sono is null or blank, or when
     /// the connection fails; otherwise it updates the sales order header and its lines for that
-    /// company and order number and returns true.
+    /// company and order number and returns true, or rolls back and returns false if an update fails.
     /// </summary>
     [PBFunction("logisticuploadfee", new string[] {
         "string",
@@ -64,6 +64,7 @@ public partial class c__n_webservice : PBNonVisualObject
         PBString ls_Remarkfee = PBString.DefaultValue;
         PBString ls_ret;
         PBDateTime ldt_now;
+        bool lb_ok = true;
         // The fee summary is built after the blank checks, so missing fees read as 0, e.g. parking
         // "12", tunnel "", other "3" gives " Parking Fee: 12 , Tunnel Fee: 0 , Other Fee: 3".
         ls_Remarkfee = new PBString(" Parking Fee: ") + parking + new PBString(" , Tunnel Fee: ") + tunnel + new PBString(" , Other Fee: ") + other;
@@ -114,6 +115,7 @@ public partial class c__n_webservice : PBNonVisualObject
                     comp,
                     sono
                 }, c__webservice.GetCurrentApplication().sqlca);
+                lb_ok = lb_ok & !of_sqlfailed();
                 // Only lines with a non-empty productcode are touched; lines where it is NULL or
                 // blank keep their old state and fees.
                 PBSQL.Update(PBSession.CurrentSession.RTThis, new DBStatement(new string[] {
@@ -148,6 +150,7 @@ public partial class c__n_webservice : PBNonVisualObject
                     comp,
                     sono
                 }, c__webservice.GetCurrentApplication().sqlca);
+                lb_ok = lb_ok & !of_sqlfailed();
             }
             else
             {
@@ -176,6 +179,7 @@ public partial class c__n_webservice : PBNonVisualObject
                     comp,
                     sono
                 }, c__webservice.GetCurrentApplication().sqlca);
+                lb_ok = lb_ok & !of_sqlfailed();
                 PBSQL.Update(PBSession.CurrentSession.RTThis, new DBStatement(new string[] {
                     "update stksalesorderd set state = ",
                     ",Modify_By = ",
@@ -196,13 +200,28 @@ public partial class c__n_webservice : PBNonVisualObject
                     comp,
                     sono
                 }, c__webservice.GetCurrentApplication().sqlca);
+                lb_ok = lb_ok & !of_sqlfailed();
             }
-            // Both updates are committed together only here; a failed update is not checked, and
-            // the method still commits and returns true.
+            // Both updates are committed together only here; if either failed, both are rolled
+            // back and the method returns false.
+            if (!lb_ok)
+            {
+                PBSQL.Rollback(PBSession.CurrentSession.RTThis, c__webservice.GetCurrentApplication().sqlca);
+                return new PBBoolean(false);
+            }
             PBSQL.Commit(PBSession.CurrentSession.RTThis, c__webservice.GetCurrentApplication().sqlca);
             return new PBBoolean(true);
         }
         // Reaching here means the connection could not be made, and nothing was written.
         return new PBBoolean(false);
+    }
+
+    private bool of_sqlfailed()
+    {
+        if (c__webservice.GetCurrentApplication().sqlca.SQLCode < new PBLong(0))
+        {
+            return true;
+        }
+        return false;
     }
 }
