@@ -257,8 +257,14 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject {
         ls_sql = " update StkInvoiceH set state=1,Approval_by='" + of_escapequote(sales, "''") + "',Approval_date='" + Sybase.PowerBuilder.PBSystemFunctions.String(ldt_timenow, "yyyy/mm/dd") + "'  where comp_code='" + of_escapequote(comp, "''") + "' and order_no='" + of_escapequote(orderno, "''") + "' ";
         if (ls_str == "1" | ls_str == "Transaction already connected") {
             Sybase.PowerBuilder.DB.PBSQL.ExecuteDynamically1(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, ls_sql.Value, c__webservice.GetCurrentApplication().sqlca);
+            if (c__webservice.GetCurrentApplication().sqlca.SQLCode < 0) {
+                return false;
+            }
             ls_sql = " update StkInvoiceD set state=1,Approval_by='" + of_escapequote(sales, "''") + "',Approval_date='" + Sybase.PowerBuilder.PBSystemFunctions.String(ldt_timenow, "yyyy/mm/dd") + "'  where comp_code='" + of_escapequote(comp, "''") + "' and order_no='" + of_escapequote(orderno, "''") + "' ";
             Sybase.PowerBuilder.DB.PBSQL.ExecuteDynamically1(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, ls_sql.Value, c__webservice.GetCurrentApplication().sqlca);
+            if (c__webservice.GetCurrentApplication().sqlca.SQLCode < 0) {
+                return false;
+            }
             return true;
         } else {
             ls_str = "error: " + ls_str;
