@@ -96,9 +96,9 @@ public partial class c__n_webservice : PBNonVisualObject
 				PBSQL.Commit( ((PBSessionBase)PBSession.CurrentSession).RTThis , (PBTransaction)c__webservice.GetCurrentApplication().sqlca) ;
 			}
 
-			// This row is matched by PicName and comp_code only, so an earlier row with the same
-			// name also gets this picture.
-			PBSQL.UpdateBlob( ((PBSessionBase)PBSession.CurrentSession).RTThis , new DBStatement(new string[] {@"updateblob MsZenveDorTakePic SET Pic = ", @" WHERE PicName = ", @" and comp_code = ", @" "}, new IPBValue[] {_tmpblob, _picname, comp }), new IPBValue[] {_tmpblob, _picname, comp }, _tmpblob, (PBTransaction)c__webservice.GetCurrentApplication().sqlca) ;
+			// This row is matched by PicName, comp_code, emp_name and CreateDateTime, so only the
+			// row inserted above gets this picture.
+			PBSQL.UpdateBlob( ((PBSessionBase)PBSession.CurrentSession).RTThis , new DBStatement(new string[] {@"updateblob MsZenveDorTakePic SET Pic = ", @" WHERE PicName = ", @" and comp_code = ", @" and emp_name = ", @" and CreateDateTime = ", @" "}, new IPBValue[] {_tmpblob, _picname, comp, emp, dtt }), new IPBValue[] {_tmpblob, _picname, comp, emp, dtt }, _tmpblob, (PBTransaction)c__webservice.GetCurrentApplication().sqlca) ;
 			PBSQL.Commit( ((PBSessionBase)PBSession.CurrentSession).RTThis , (PBTransaction)c__webservice.GetCurrentApplication().sqlca) ;
 
 			return new PBBoolean( true ) ;
