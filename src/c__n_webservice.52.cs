@@ -34,7 +34,7 @@ public partial class c__n_webservice : PBNonVisualObject
         l_orderno2 = orderno;
         for (i = new PBInt(1); (bool)(i <= new PBInt(1)); i += new PBInt(1))
         {
-            l_orderno2 += new PBString("%");
+            l_orderno2 += new PBString("-%");
             IPBValue[] l_max_inputs = new IPBValue[] { comp, l_orderno2 };
             IPBValue[] l_max_outputs = new IPBValue[] { l_print_orderno };
             PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).RTThis,
