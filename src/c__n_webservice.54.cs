@@ -13,7 +13,8 @@ public partial class c__n_webservice: Sybase.PowerBuilder.PBNonVisualObject
 {
 	/// <summary>
 	/// Reassigns sales order sono to another driver and sets header and line state to s. Returns
-	/// false if comp, u, sono or todriver is null or blank, or if the connection is not usable.
+	/// false if comp, u, sono or todriver is null or blank, if the connection is not usable, or if
+	/// an update reports a database error, in which case the changes are rolled back.
 	/// Otherwise it returns true after the commit; the number of rows the updates changed is never
 	/// checked.
 	/// </summary>
@@ -141,12 +142,14 @@ Sybase.PowerBuilder.DB.PBSQL.Select(__DBThis__1, selectStatementAfterOutputVarBi
 						string[] update0SQL = new string[]{ @"update stksalesorderh set state = ", @",Modify_By = ", @",Modify_Date = ", @",DeliveryDate = ", @",TransRemark = ", @"    WHERE comp_code = ", @" AND order_no = ", @" "};
 DBStatement updateStatement0= new DBStatement(update0SQL, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)u, ld_system_date, ld_system_date, (PBString)remark, (PBString)comp, (PBString)sono});
 Sybase.PowerBuilder.DB.PBSQL.Update(__DBThis__2, updateStatement0, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)u, ld_system_date, ld_system_date, (PBString)remark, (PBString)comp, (PBString)sono}, c__webservice.GetCurrentApplication().sqlca);
+if (((Boolean)(c__webservice.GetCurrentApplication().sqlca.SQLCode < new PBLong(0)))==true) { li_count = new PBInt(1); }
 						nint __DBThis__3 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis;
 						// The productcode condition limits line updates to rows with a non-empty
 						// product code. Every line update in this method uses the same filter.
 						string[] update1SQL = new string[]{ @"update stksalesorderd set state = ", @",Modify_By = ", @",Modify_Date = ", @",DeliveryDate = ", @",ref1 = ", @",ref2 = ", @"    WHERE comp_code = ", @" AND order_no = ", @" AND LEN (ISNULL (productcode,''))> 0 "};
 DBStatement updateStatement1= new DBStatement(update1SQL, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)u, ld_system_date, ld_system_date, (PBString)qty1, (PBString)qty2, (PBString)comp, (PBString)sono});
 Sybase.PowerBuilder.DB.PBSQL.Update(__DBThis__3, updateStatement1, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)u, ld_system_date, ld_system_date, (PBString)qty1, (PBString)qty2, (PBString)comp, (PBString)sono}, c__webservice.GetCurrentApplication().sqlca);
+if (((Boolean)(c__webservice.GetCurrentApplication().sqlca.SQLCode < new PBLong(0)))==true) { li_count = new PBInt(1); }
 					}
 					else
 					{
@@ -154,10 +157,12 @@ Sybase.PowerBuilder.DB.PBSQL.Update(__DBThis__3, updateStatement1, new Sybase.Po
 						string[] update2SQL = new string[]{ @"update stksalesorderh set state = ", @",Modify_By = ", @",Modify_Date = ", @",DeliveryDate = ", @",TransRemark = ", @"    WHERE comp_code = ", @" AND order_no = ", @" "};
 DBStatement updateStatement2= new DBStatement(update2SQL, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)u, ld_system_date, ld_system_date, (PBString)remark, (PBString)comp, (PBString)sono});
 Sybase.PowerBuilder.DB.PBSQL.Update(__DBThis__4, updateStatement2, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)u, ld_system_date, ld_system_date, (PBString)remark, (PBString)comp, (PBString)sono}, c__webservice.GetCurrentApplication().sqlca);
+if (((Boolean)(c__webservice.GetCurrentApplication().sqlca.SQLCode < new PBLong(0)))==true) { li_count = new PBInt(1); }
 						nint __DBThis__5 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis;
 						string[] update3SQL = new string[]{ @"update stksalesorderd set state = ", @",Modify_By = ", @",Modify_Date = ", @",DeliveryDate = ", @"    WHERE comp_code = ", @" AND order_no = ", @" AND LEN (ISNULL (productcode,''))> 0 "};
 DBStatement updateStatement3= new DBStatement(update3SQL, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)u, ld_system_date, ld_system_date, (PBString)comp, (PBString)sono});
 Sybase.PowerBuilder.DB.PBSQL.Update(__DBThis__5, updateStatement3, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)u, ld_system_date, ld_system_date, (PBString)comp, (PBString)sono}, c__webservice.GetCurrentApplication().sqlca);
+if (((Boolean)(c__webservice.GetCurrentApplication().sqlca.SQLCode < new PBLong(0)))==true) { li_count = new PBInt(1); }
 					}
 				}
 				else
@@ -168,11 +173,13 @@ Sybase.PowerBuilder.DB.PBSQL.Update(__DBThis__5, updateStatement3, new Sybase.Po
 					string[] update4SQL = new string[]{ @"update stksalesorderh set state = ", @",TransRemark = ", @"    WHERE comp_code = ", @" AND order_no = ", @" "};
 DBStatement updateStatement4= new DBStatement(update4SQL, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)remark, (PBString)comp, (PBString)sono});
 Sybase.PowerBuilder.DB.PBSQL.Update(__DBThis__6, updateStatement4, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)remark, (PBString)comp, (PBString)sono}, c__webservice.GetCurrentApplication().sqlca);
+if (((Boolean)(c__webservice.GetCurrentApplication().sqlca.SQLCode < new PBLong(0)))==true) { li_count = new PBInt(1); }
 					nint __DBThis__7 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis;
 					// Resets line flags udf06, udf07 and udf08 to '0' on rejection.
 					string[] update5SQL = new string[]{ @"update stksalesorderd set state = ", @",udf06 ='0',udf07 ='0',udf08 ='0'    WHERE comp_code = ", @" AND order_no = ", @" AND LEN (ISNULL (productcode,''))> 0 "};
 DBStatement updateStatement5= new DBStatement(update5SQL, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)comp, (PBString)sono});
 Sybase.PowerBuilder.DB.PBSQL.Update(__DBThis__7, updateStatement5, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)comp, (PBString)sono}, c__webservice.GetCurrentApplication().sqlca);
+if (((Boolean)(c__webservice.GetCurrentApplication().sqlca.SQLCode < new PBLong(0)))==true) { li_count = new PBInt(1); }
 				}
 			}
 			else
@@ -188,10 +195,12 @@ Sybase.PowerBuilder.DB.PBSQL.Update(__DBThis__7, updateStatement5, new Sybase.Po
 						string[] update6SQL = new string[]{ @"update stksalesorderh set state = ", @",Modify_By = ", @",Modify_Date = ", @",DeliveryDate = NULL,TransRemark = ", @"    WHERE comp_code = ", @" AND order_no = ", @" "};
 DBStatement updateStatement6= new DBStatement(update6SQL, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)u, ld_system_date, (PBString)remark, (PBString)comp, (PBString)sono});
 Sybase.PowerBuilder.DB.PBSQL.Update(__DBThis__8, updateStatement6, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)u, ld_system_date, (PBString)remark, (PBString)comp, (PBString)sono}, c__webservice.GetCurrentApplication().sqlca);
+if (((Boolean)(c__webservice.GetCurrentApplication().sqlca.SQLCode < new PBLong(0)))==true) { li_count = new PBInt(1); }
 						nint __DBThis__9 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis;
 						string[] update7SQL = new string[]{ @"update stksalesorderd set state = ", @",Modify_By = ", @",Modify_Date = ", @",DeliveryDate = NULL,udf01 = ", @",udf02 = ", @"    WHERE comp_code = ", @" AND order_no = ", @" AND LEN (ISNULL (productcode,''))> 0 "};
 DBStatement updateStatement7= new DBStatement(update7SQL, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)u, ld_system_date, (PBString)qty1, (PBString)qty2, (PBString)comp, (PBString)sono});
 Sybase.PowerBuilder.DB.PBSQL.Update(__DBThis__9, updateStatement7, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)u, ld_system_date, (PBString)qty1, (PBString)qty2, (PBString)comp, (PBString)sono}, c__webservice.GetCurrentApplication().sqlca);
+if (((Boolean)(c__webservice.GetCurrentApplication().sqlca.SQLCode < new PBLong(0)))==true) { li_count = new PBInt(1); }
 					}
 					else
 					{
@@ -202,10 +211,12 @@ Sybase.PowerBuilder.DB.PBSQL.Update(__DBThis__9, updateStatement7, new Sybase.Po
 						string[] update8SQL = new string[]{ @"update stksalesorderh set state = ", @",Modify_By = ", @",Modify_Date = ", @",DeliveryDate = NULL,TransRemark = ", @",drivername = ", @"    WHERE comp_code = ", @" AND order_no = ", @" "};
 DBStatement updateStatement8= new DBStatement(update8SQL, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)u, ld_system_date, (PBString)remark, (PBString)todriver, (PBString)comp, (PBString)sono});
 Sybase.PowerBuilder.DB.PBSQL.Update(__DBThis__10, updateStatement8, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)u, ld_system_date, (PBString)remark, (PBString)todriver, (PBString)comp, (PBString)sono}, c__webservice.GetCurrentApplication().sqlca);
+if (((Boolean)(c__webservice.GetCurrentApplication().sqlca.SQLCode < new PBLong(0)))==true) { li_count = new PBInt(1); }
 						nint __DBThis__11 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis;
 						string[] update9SQL = new string[]{ @"update stksalesorderd set state = ", @",Modify_By = ", @",Modify_Date = ", @",DeliveryDate = NULL,udf09 = ", @",carlicense =''    WHERE comp_code = ", @" AND order_no = ", @" AND LEN (ISNULL (productcode,''))> 0 "};
 DBStatement updateStatement9= new DBStatement(update9SQL, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)u, ld_system_date, (PBString)todriver, (PBString)comp, (PBString)sono});
 Sybase.PowerBuilder.DB.PBSQL.Update(__DBThis__11, updateStatement9, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)u, ld_system_date, (PBString)todriver, (PBString)comp, (PBString)sono}, c__webservice.GetCurrentApplication().sqlca);
+if (((Boolean)(c__webservice.GetCurrentApplication().sqlca.SQLCode < new PBLong(0)))==true) { li_count = new PBInt(1); }
 					}
 				}
 				else
@@ -218,10 +229,12 @@ Sybase.PowerBuilder.DB.PBSQL.Update(__DBThis__11, updateStatement9, new Sybase.P
 						string[] update10SQL = new string[]{ @"update stksalesorderh set state = ", @",TransRemark = ", @",deliverydate = null    WHERE comp_code = ", @" AND order_no = ", @" "};
 DBStatement updateStatement10= new DBStatement(update10SQL, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)remark, (PBString)comp, (PBString)sono});
 Sybase.PowerBuilder.DB.PBSQL.Update(__DBThis__12, updateStatement10, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)remark, (PBString)comp, (PBString)sono}, c__webservice.GetCurrentApplication().sqlca);
+if (((Boolean)(c__webservice.GetCurrentApplication().sqlca.SQLCode < new PBLong(0)))==true) { li_count = new PBInt(1); }
 						nint __DBThis__13 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis;
 						string[] update11SQL = new string[]{ @"update stksalesorderd set state = ", @",ref1 = ", @",ref2 = ", @",deliverydate = null    WHERE comp_code = ", @" AND order_no = ", @" AND LEN (ISNULL (productcode,''))> 0 "};
 DBStatement updateStatement11= new DBStatement(update11SQL, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)qty1, (PBString)qty2, (PBString)comp, (PBString)sono});
 Sybase.PowerBuilder.DB.PBSQL.Update(__DBThis__13, updateStatement11, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)qty1, (PBString)qty2, (PBString)comp, (PBString)sono}, c__webservice.GetCurrentApplication().sqlca);
+if (((Boolean)(c__webservice.GetCurrentApplication().sqlca.SQLCode < new PBLong(0)))==true) { li_count = new PBInt(1); }
 					}
 					else
 					{
@@ -233,10 +246,12 @@ Sybase.PowerBuilder.DB.PBSQL.Update(__DBThis__13, updateStatement11, new Sybase.
 							string[] update12SQL = new string[]{ @"update stksalesorderh set state = ", @",TransRemark = ", @"    WHERE comp_code = ", @" AND order_no = ", @" "};
 DBStatement updateStatement12= new DBStatement(update12SQL, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)remark, (PBString)comp, (PBString)sono});
 Sybase.PowerBuilder.DB.PBSQL.Update(__DBThis__14, updateStatement12, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)remark, (PBString)comp, (PBString)sono}, c__webservice.GetCurrentApplication().sqlca);
+if (((Boolean)(c__webservice.GetCurrentApplication().sqlca.SQLCode < new PBLong(0)))==true) { li_count = new PBInt(1); }
 							nint __DBThis__15 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis;
 							string[] update13SQL = new string[]{ @"update stksalesorderd set state = ", @",ref1 = ", @",ref2 = ", @",udf01 = ", @",udf02 = ", @"    WHERE comp_code = ", @" AND order_no = ", @" AND LEN (ISNULL (productcode,''))> 0 "};
 DBStatement updateStatement13= new DBStatement(update13SQL, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)qty1, (PBString)qty2, (PBString)qty1, (PBString)qty2, (PBString)comp, (PBString)sono});
 Sybase.PowerBuilder.DB.PBSQL.Update(__DBThis__15, updateStatement13, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)qty1, (PBString)qty2, (PBString)qty1, (PBString)qty2, (PBString)comp, (PBString)sono}, c__webservice.GetCurrentApplication().sqlca);
+if (((Boolean)(c__webservice.GetCurrentApplication().sqlca.SQLCode < new PBLong(0)))==true) { li_count = new PBInt(1); }
 						}
 						else
 						{
@@ -248,10 +263,12 @@ Sybase.PowerBuilder.DB.PBSQL.Update(__DBThis__15, updateStatement13, new Sybase.
 								string[] update14SQL = new string[]{ @"update stksalesorderh set state = ", @",TransRemark = ", @",drivername = null    WHERE comp_code = ", @" AND order_no = ", @" "};
 DBStatement updateStatement14= new DBStatement(update14SQL, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)remark, (PBString)comp, (PBString)sono});
 Sybase.PowerBuilder.DB.PBSQL.Update(__DBThis__16, updateStatement14, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)remark, (PBString)comp, (PBString)sono}, c__webservice.GetCurrentApplication().sqlca);
+if (((Boolean)(c__webservice.GetCurrentApplication().sqlca.SQLCode < new PBLong(0)))==true) { li_count = new PBInt(1); }
 								nint __DBThis__17 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis;
 								string[] update15SQL = new string[]{ @"update stksalesorderd set state = ", @",carlicense = null    WHERE comp_code = ", @" AND order_no = ", @" AND LEN (ISNULL (productcode,''))> 0 "};
 DBStatement updateStatement15= new DBStatement(update15SQL, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)comp, (PBString)sono});
 Sybase.PowerBuilder.DB.PBSQL.Update(__DBThis__17, updateStatement15, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)comp, (PBString)sono}, c__webservice.GetCurrentApplication().sqlca);
+if (((Boolean)(c__webservice.GetCurrentApplication().sqlca.SQLCode < new PBLong(0)))==true) { li_count = new PBInt(1); }
 							}
 							else
 							{
@@ -261,10 +278,12 @@ Sybase.PowerBuilder.DB.PBSQL.Update(__DBThis__17, updateStatement15, new Sybase.
 								string[] update16SQL = new string[]{ @"update stksalesorderh set state = ", @",TransRemark = ", @"    WHERE comp_code = ", @" AND order_no = ", @" "};
 DBStatement updateStatement16= new DBStatement(update16SQL, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)remark, (PBString)comp, (PBString)sono});
 Sybase.PowerBuilder.DB.PBSQL.Update(__DBThis__18, updateStatement16, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)remark, (PBString)comp, (PBString)sono}, c__webservice.GetCurrentApplication().sqlca);
+if (((Boolean)(c__webservice.GetCurrentApplication().sqlca.SQLCode < new PBLong(0)))==true) { li_count = new PBInt(1); }
 								nint __DBThis__19 = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis;
 								string[] update17SQL = new string[]{ @"update stksalesorderd set state = ", @"    WHERE comp_code = ", @" AND order_no = ", @" AND LEN (ISNULL (productcode,''))> 0 "};
 DBStatement updateStatement17= new DBStatement(update17SQL, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)comp, (PBString)sono});
 Sybase.PowerBuilder.DB.PBSQL.Update(__DBThis__19, updateStatement17, new Sybase.PowerBuilder.IPBValue[]{(PBString)s, (PBString)comp, (PBString)sono}, c__webservice.GetCurrentApplication().sqlca);
+if (((Boolean)(c__webservice.GetCurrentApplication().sqlca.SQLCode < new PBLong(0)))==true) { li_count = new PBInt(1); }
 							}
 						}
 					}
@@ -272,6 +291,11 @@ Sybase.PowerBuilder.DB.PBSQL.Update(__DBThis__19, updateStatement17, new Sybase.
 			}
 			// The updates are committed together only here, after whichever pair of updates the
 			// branch ran. An early return before this point commits nothing.
+			if (((Boolean)(li_count > new PBInt(0)))==true)
+			{
+				Sybase.PowerBuilder.DB.PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
+				return new PBBoolean(false);
+			}
 			Sybase.PowerBuilder.DB.PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
 			return new PBBoolean(true);
 		}
