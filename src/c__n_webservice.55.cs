@@ -196,6 +196,10 @@ public partial class c__n_webservice:Sybase.PowerBuilder.PBNonVisualObject
           	return new PBString("Can not found today QR Code Certificate, Please ask vendor regenerate");
 		}
         PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).RTThis,new DBStatement(new string[]{"insert INTO SyLoginKeyStatusList (qrcode,logindate,userimei,user_id)   VALUES (",",",",",",",")"},new IPBValue[]{qrcode,currdates,imei,u}),new IPBValue[]{qrcode,currdates,imei,u}, c__webservice.GetCurrentApplication().sqlca);
+        if (c__webservice.GetCurrentApplication().sqlca.SQLCode < new PBInt(0))
+        {
+          	return new PBString("Today Register Failed");
+        }
         return new PBString("Today Register Success");
     }
 
