@@ -93,9 +93,9 @@ public partial class c__n_webservice : PBNonVisualObject
 		// yyyy/mm/dd.
 		if (Convert.ToBoolean(u == new PBString("admin")))
 		{
-			sql = new PBString(" SELECT (RTRIM(LTRIM(CusName)) + ',' + TimePeriod) AS Name " +
+			sql = new PBString(" SELECT (RTRIM(LTRIM(CusName)) + ',' + TimePeriod) AS Name, * " +
 				"FROM v_app_LogisticOrderDetail WITH (nolock) ") +
-				new PBString(" WHERE Convert(VarChar, ExpiryDate, 101)<='") +
+				new PBString(" WHERE Convert(VarChar, ExpiryDate, 111)<='") +
 				PBSystemFunctions.String(d_date, new PBString("yyyy/mm/dd")) +
 				new PBString("' AND (OrderStatus = '") + u +
 				new PBString("') ") +
