@@ -25,7 +25,14 @@ public partial class c__n_webservice : PBNonVisualObject
 		else
 		{
 			dtFrom = PBSystemFunctions.Date(datefrom);
-			dtTo = dtFrom;
+			if((bool)(PBSystemFunctions.IsNull(dateto) | PBSystemFunctions.Trim(dateto) == @""))
+			{
+				dtTo = dtFrom;
+			}
+			else
+			{
+				dtTo = PBSystemFunctions.Date(dateto);
+			}
 		}
 		if((bool)(PBSystemFunctions.IsNull(u) | PBSystemFunctions.Trim(u) == @""))
 		{
