@@ -271,6 +271,8 @@ public partial class c__n_webservice : PBNonVisualObject {
         if ( PBSystemFunctions.IsNull( ll_pcnt ) || ll_pcnt <= new PBInt(0) || PBSystemFunctions.Lower(u) == new PBString("admin") ) {
             ls_sql = new PBString(" SELECT FullName,GroupName,Warehouse,DefaultLang,Department,Email,Cus_NameE FROM v_apps_selectuserinfo WITH (NOLOCK) where Comp_Code='") + 
             of_escapesql(comp) + 
+            new PBString("' and UserId='") + 
+            of_escapesql(u) + 
             new PBString("'  ");
         } else {
             ls_sql = new PBString(" SELECT DISTINCT Top (1) FullName,GroupName,Warehouse,DefaultLang,Department,Email" + "" + ",Cus_NameE FROM v_apps_selectuserinfo WITH (NOLOCK) where Comp_Code='") + 
