@@ -104,6 +104,7 @@ public virtual PBString json_setbatchorderstatus(PBString d, PBString comp, PBSt
 			o = (PBString)(AL_orderno[l_index]);
 			s = new PBString("0");
 			l_emailbody = new PBString("");
+			l_emailto = new PBString("");
 			l_email_subject = new PBString("");
 			l_cuscode = new PBString("");
 			l_cusname = new PBString("");
@@ -315,7 +316,7 @@ public virtual PBString json_setbatchorderstatus(PBString d, PBString comp, PBSt
 						l_today = PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.Today()), PBSystemFunctions.Time(PBSystemFunctions.Now()));
 						if ((PBSystemFunctions.DaysAfter(PBSystemFunctions.Date(l_pickupdate), PBSystemFunctions.Date(l_today)) <= new PBInt(0)) && (PBSystemFunctions.SecondsAfter(PBSystemFunctions.Time(l_pickupdate), PBSystemFunctions.Time(l_today)) <= new PBInt(600))) {
 							c__f_send_email.f_send_email(new PBString("alert@belmeren.com"), o + new PBString(" batch order just pickup less than 10mins system not allow doing sign"), u);
-							return new PBString("ok");
+							continue;
 						} // end if
 					} // end if
 				}
@@ -323,7 +324,7 @@ public virtual PBString json_setbatchorderstatus(PBString d, PBString comp, PBSt
 				{
 					l_today = PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.Today()), PBSystemFunctions.Time(PBSystemFunctions.Now()));
 					if ((PBSystemFunctions.DaysAfter(PBSystemFunctions.Date(l_pickupdate), PBSystemFunctions.Date(l_today)) <= new PBInt(0)) && (PBSystemFunctions.SecondsAfter(PBSystemFunctions.Time(l_pickupdate), PBSystemFunctions.Time(l_today)) <= new PBInt(600))) {
-						return new PBString("ok");
+						continue;
 					} // end if
 				} // end if
 				PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, new DBStatement((string[])(new string[6] { "update stksalesorderd " + "set state = 6,deliverydate = getdate (),deliveryby = ", ",TimePeriod = ", " where comp_code = ", " and dnbarcode = ", " and order_no = ", " " }), new IPBValue[5] { (IPBValue)u, (IPBValue)t, (IPBValue)comp, (IPBValue)o, (IPBValue)l_orderno }), new IPBValue[5] { (IPBValue)u, (IPBValue)t, (IPBValue)comp, (IPBValue)o, (IPBValue)l_orderno }, c__webservice.GetCurrentApplication().sqlca);
@@ -334,6 +335,7 @@ public virtual PBString json_setbatchorderstatus(PBString d, PBString comp, PBSt
 			}
 			else if (!((s == new PBString("6")) || (s == new PBString("7")) || (s == new PBString("8")) || (s == new PBString("9")) || (s == new PBString("10")))) {
 				l_con_send = new PBString("nodata: ") + l_con_send;
+				continue;
 			} // end if
 			if (c__f_send_email.f_send_email(l_remark1, l_email_subject, l_emailbody) == new PBBoolean(true)) {
 				l_con_send = new PBString("ok");
