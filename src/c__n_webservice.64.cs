@@ -292,7 +292,14 @@ public partial class c__n_webservice : PBNonVisualObject {
 				new IPBValue[]{
 					fileupload}, 
 				c__webservice.GetCurrentApplication().sqlca);
-			ls_ret = new PBString(@"OK");
+			if((PBBool)((c__webservice.GetCurrentApplication().sqlca as PBTransaction).SQLCode == (PBLong)(PBInt)(0))) {
+				PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
+				ls_ret = new PBString(@"OK");
+			}
+			else 
+			{
+				ls_ret = new PBString(@"FAIL");
+			}
 		}
 		else 
 		{
