@@ -43,7 +43,10 @@ public partial class c__n_webservice : PBNonVisualObject
         {
             file = new Sybase.PowerBuilder.PBString("");
         }
-        file = Sybase.PowerBuilder.PBSystemFunctions.Mid(file, Sybase.PowerBuilder.PBSystemFunctions.Pos(Sybase.PowerBuilder.PBSystemFunctions.Lower(file), new Sybase.PowerBuilder.PBString("base64")) + (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(7), Sybase.PowerBuilder.PBSystemFunctions.Len(file));
+        if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.Pos(Sybase.PowerBuilder.PBSystemFunctions.Lower(file), new Sybase.PowerBuilder.PBString("base64")) > (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
+        {
+            file = Sybase.PowerBuilder.PBSystemFunctions.Mid(file, Sybase.PowerBuilder.PBSystemFunctions.Pos(Sybase.PowerBuilder.PBSystemFunctions.Lower(file), new Sybase.PowerBuilder.PBString("base64")) + (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(7), Sybase.PowerBuilder.PBSystemFunctions.Len(file));
+        }
         b.AssignFrom(wf_decode_base64(file));
         ext = Sybase.PowerBuilder.PBSystemFunctions.Right(filename, Sybase.PowerBuilder.PBSystemFunctions.Len(filename) - Sybase.PowerBuilder.PBSystemFunctions.Pos(Sybase.PowerBuilder.PBSystemFunctions.Lower(filename), new Sybase.PowerBuilder.PBString(".")));
         if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull(file) | Sybase.PowerBuilder.PBSystemFunctions.Trim(file) == new Sybase.PowerBuilder.PBString("")))
@@ -65,8 +68,18 @@ public partial class c__n_webservice : PBNonVisualObject
         if (new Sybase.PowerBuilder.PBBoolean(result == new Sybase.PowerBuilder.PBString("1")))
         {
             Sybase.PowerBuilder.DB.PBSQL.Insert(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, new Sybase.PowerBuilder.DB.DBStatement(new string[]{"insert into AttachFiles (comp_code,order_type,remark,remark2,filepath,crt_date,lst_date,userby)" + "values ('OW','TEST',",",",",",",",",",",'SYSTEM')"}, new Sybase.PowerBuilder.IPBValue[]{p,file,path,server_date,server_date}), new Sybase.PowerBuilder.IPBValue[]{p,file,path,server_date,server_date}, c__webservice.GetCurrentApplication().sqlca);
-            Sybase.PowerBuilder.DB.PBSQL.Update(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, new Sybase.PowerBuilder.DB.DBStatement(new string[]{"update AttachFiles set blobdata = "," where comp_code ='OW' and order_type ='TEST' and filepath = "," "}, new Sybase.PowerBuilder.IPBValue[]{b,path}), new Sybase.PowerBuilder.IPBValue[]{b,path}, c__webservice.GetCurrentApplication().sqlca);
-            retstring = new Sybase.PowerBuilder.PBString("OK");
+            if ((bool)(c__webservice.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
+            {
+                Sybase.PowerBuilder.DB.PBSQL.Update(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, new Sybase.PowerBuilder.DB.DBStatement(new string[]{"update AttachFiles set blobdata = "," where comp_code ='OW' and order_type ='TEST' and filepath = "," "}, new Sybase.PowerBuilder.IPBValue[]{b,path}), new Sybase.PowerBuilder.IPBValue[]{b,path}, c__webservice.GetCurrentApplication().sqlca);
+            }
+            if ((bool)(c__webservice.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
+            {
+                retstring = new Sybase.PowerBuilder.PBString("OK");
+            }
+            else
+            {
+                retstring = new Sybase.PowerBuilder.PBString("FAIL");
+            }
         }
         else
         {
