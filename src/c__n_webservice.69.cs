@@ -105,9 +105,9 @@ public partial class c__n_webservice : PBNonVisualObject
                     {
                         if ((li_choose == new PBInt(4)))
                         {
-                            // Fields 4 and 5 end the object, so their last character is dropped
-                            // before the value after the colon is taken.
-                            totalrecord = PBSystemFunctions.Long(PBSystemFunctions.RightA(PBSystemFunctions.LeftA((PBString)arr_parsetemp[(PBLong)li_isok], (PBSystemFunctions.LenA((PBString)arr_parsetemp[(PBLong)li_isok]) - (PBLong)new PBInt(1))), (PBSystemFunctions.LenA(PBSystemFunctions.LeftA((PBString)arr_parsetemp[(PBLong)li_isok], (PBSystemFunctions.LenA((PBString)arr_parsetemp[(PBLong)li_isok]) - (PBLong)new PBInt(1)))) - PBSystemFunctions.PosA(PBSystemFunctions.LeftA((PBString)arr_parsetemp[(PBLong)li_isok], (PBSystemFunctions.LenA((PBString)arr_parsetemp[(PBLong)li_isok]) - (PBLong)new PBInt(1))), new PBString(":")))));
+                            // Field 4 is read like field 3; field 5 ends the object, so its last
+                            // character is dropped before the value after the colon is taken.
+                            totalrecord = PBSystemFunctions.Long(PBSystemFunctions.RightA((PBString)arr_parsetemp[(PBLong)li_isok], (PBSystemFunctions.LenA((PBString)arr_parsetemp[(PBLong)li_isok]) - PBSystemFunctions.PosA((PBString)arr_parsetemp[(PBLong)li_isok], new PBString(":")))));
                         }
                         else
                         {
@@ -151,10 +151,15 @@ public partial class c__n_webservice : PBNonVisualObject
                 }
                 else if ((li_choose == new PBInt(4)))
                 {
-                    // The last field still ends with the closing brace or quote, so one character
-                    // is dropped before taking the text after the colon; for "temp":21.5} the
+                    // Only the last reading's last field still ends with the closing brace, so a
+                    // trailing brace is dropped from the text after the colon; for "temp":21.5} the
                     // value read is 21.5.
-                    temperature.AssignFrom(PBSystemFunctions.Dec(PBSystemFunctions.RightA(PBSystemFunctions.LeftA((PBString)arr_temp2[(PBLong)li_isok], (PBSystemFunctions.LenA((PBString)arr_temp2[(PBLong)li_isok]) - (PBLong)new PBInt(1))), (PBSystemFunctions.LenA(PBSystemFunctions.LeftA((PBString)arr_temp2[(PBLong)li_isok], (PBSystemFunctions.LenA((PBString)arr_temp2[(PBLong)li_isok]) - (PBLong)new PBInt(1)))) - PBSystemFunctions.PosA(PBSystemFunctions.LeftA((PBString)arr_temp2[(PBLong)li_isok], (PBSystemFunctions.LenA((PBString)arr_temp2[(PBLong)li_isok]) - (PBLong)new PBInt(1))), new PBString(":"))))));
+                    PBString ls_tempval = PBSystemFunctions.RightA((PBString)arr_temp2[(PBLong)li_isok], (PBSystemFunctions.LenA((PBString)arr_temp2[(PBLong)li_isok]) - PBSystemFunctions.PosA((PBString)arr_temp2[(PBLong)li_isok], new PBString(":"))));
+                    if ((PBSystemFunctions.RightA(ls_tempval, (PBLong)new PBInt(1)) == new PBString("}")))
+                    {
+                        ls_tempval = PBSystemFunctions.LeftA(ls_tempval, (PBSystemFunctions.LenA(ls_tempval) - (PBLong)new PBInt(1)));
+                    }
+                    temperature.AssignFrom(PBSystemFunctions.Dec(ls_tempval));
                 }
             }
             IPBValue[] resultArray = new IPBValue[1];
