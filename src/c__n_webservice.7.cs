@@ -136,6 +136,9 @@ public partial class c__n_webservice : PBNonVisualObject
 			PBSQL.Select(((PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, __dbStmt, __sqlAdDBParam, __params, new PBDataType[] {PBDataType.String}, c__webservice.GetCurrentApplication().sqlca);
 			
 			ls_dnstatus = (PBString) __params[0];
+			if ((bool) (c__webservice.GetCurrentApplication().sqlca.SQLCode != new PBLong(0))) {
+				return new PBString("ERROR --- Unlock capture grn is fail, maybe doing markgrn and lock");
+			}
 		}
 		if ((bool) (PBSystemFunctions.IsNull(ls_dnstatus) | PBSystemFunctions.Trim(ls_dnstatus) == new PBString("") | PBSystemFunctions.Upper(PBSystemFunctions.Trim(ls_dnstatus)) == new PBString("N"))) {
 			{
