@@ -148,10 +148,10 @@ public partial class c__n_webservice : PBNonVisualObject
 								// so rows from other sources stay. Repeating the call for one code
 								// leaves a single web row.
 								DBStatement deletestatement = new DBStatement(new string[] { @"delete from client where imei = ", @" and createbyref ='WEB' " }, deletevalues);
+								c__webservice.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 								PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).RTThis, deletestatement, deletevalues, c__webservice.GetCurrentApplication().sqlca);
-								// Delete and insert are committed separately. If the insert fails,
-								// the delete stays committed.
-								PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
+								// Delete and insert are committed together. If the insert fails,
+								// the delete is rolled back as well.
 							}
 							 {
 								// The values map in order: coname is lastname + ' ' + firstname,
@@ -171,7 +171,13 @@ public partial class c__n_webservice : PBNonVisualObject
 									@",",
 									@")" }, insertvalues);
 								PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).RTThis, insertstatement, insertvalues, c__webservice.GetCurrentApplication().sqlca);
+								if(c__webservice.GetCurrentApplication().sqlca.SQLCode < (PBLong)new PBInt(0)) {
+									PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
+									c__webservice.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
+									return new PBBoolean(false);
+								}
 								PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
+								c__webservice.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 							}
 							return new PBBoolean(true);
 						}
