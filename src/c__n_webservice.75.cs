@@ -94,6 +94,13 @@ public partial class c__n_webservice : PBNonVisualObject
 				ls_dnno = new PBString("");
 				ls_jobcode = new PBString("");
 				ls_email2 = new PBString("");
+				ls_addr = new PBString("");
+				ls_delivery = new PBString("");
+				ls_deladdr = new PBString("");
+				ls_cusemail = new PBString("");
+				ll_qty = new PBInt(0);
+				ll_weight = new PBInt(0);
+				ll_cbm = new PBInt(0);
 				ls_email2 = PBSystemFunctions.Trim((PBString)c__f_get_globalenv.f_get_globalenv(new PBString("ApprovalByEmailSO"), new PBInt(2)));
 				if ((PBSystemFunctions.Time(PBSystemFunctions.Now()) >= PBSystemFunctions.Time(new PBString("00:00:00")) & PBSystemFunctions.Time(PBSystemFunctions.Now()) < PBSystemFunctions.Time(new PBString("12:00:00")) & PBSystemFunctions.IsNull(t) | PBSystemFunctions.Trim(t) == new PBString("")))
 				{
@@ -136,20 +143,6 @@ public partial class c__n_webservice : PBNonVisualObject
 				ls_rejectby = (PBString)lb_pbvs[12];
 				ld_date_rj = (PBDateTime)lb_pbvs[13];
 				ls_reject = (PBString)lb_pbvs[14];
-				lb_pbvs = new IPBValue[] { ls_addr, ls_delivery, ls_deladdr };
-				lb_myThis = ((PBSessionBase)PBSession.CurrentSession).RTThis;
-				lb_stmt = new DBStatement(new string[] { "select top (1)cusaddr1,consigneecode,cusdeladdr1  from stksalesorderh with (nolock)where comp_code = ", " and order_no = ", " " }, new IPBValue[] { comp, ls_orderno });
-				lb_dbs = new DBStatement(lb_stmt, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
-				lb_values = new IPBValue[] { comp, ls_orderno };
-				lb_dataTypes = new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String };
-				PBSQL.Select(lb_myThis, lb_dbs, lb_values, lb_pbvs, lb_dataTypes, c__webservice.GetCurrentApplication().sqlca);
-				ls_addr = (PBString)lb_pbvs[0];
-				ls_delivery = (PBString)lb_pbvs[1];
-				ls_deladdr = (PBString)lb_pbvs[2];
-				if ((PBSystemFunctions.IsNull(ls_addr) | PBSystemFunctions.Trim(ls_addr) == new PBString("")))
-				{
-					ls_addr = new PBString("");
-				}
 				if ((PBSystemFunctions.IsNull(ls_cuscode) | PBSystemFunctions.Trim(ls_cuscode) == new PBString("")))
 				{
 					lb_pbvs = new IPBValue[15];
@@ -193,6 +186,20 @@ public partial class c__n_webservice : PBNonVisualObject
 					{
 						ls_cuscode = new PBString("NO CUSTOMER");
 					}
+				}
+				lb_pbvs = new IPBValue[] { ls_addr, ls_delivery, ls_deladdr };
+				lb_myThis = ((PBSessionBase)PBSession.CurrentSession).RTThis;
+				lb_stmt = new DBStatement(new string[] { "select top (1)cusaddr1,consigneecode,cusdeladdr1  from stksalesorderh with (nolock)where comp_code = ", " and order_no = ", " " }, new IPBValue[] { comp, ls_orderno });
+				lb_dbs = new DBStatement(lb_stmt, new DBOutputVarInfo[] { new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false) });
+				lb_values = new IPBValue[] { comp, ls_orderno };
+				lb_dataTypes = new PBDataType[] { PBDataType.String, PBDataType.String, PBDataType.String };
+				PBSQL.Select(lb_myThis, lb_dbs, lb_values, lb_pbvs, lb_dataTypes, c__webservice.GetCurrentApplication().sqlca);
+				ls_addr = (PBString)lb_pbvs[0];
+				ls_delivery = (PBString)lb_pbvs[1];
+				ls_deladdr = (PBString)lb_pbvs[2];
+				if ((PBSystemFunctions.IsNull(ls_addr) | PBSystemFunctions.Trim(ls_addr) == new PBString("")))
+				{
+					ls_addr = new PBString("");
 				}
 				lb_pbvs = new IPBValue[1];
 				lb_pbvs[0] = ls_cusemail;
