@@ -362,6 +362,8 @@ public partial class c__n_webservice:PBNonVisualObject
 					default:
 						break;
 					}//switch
+				}else{
+					i += new PBInt(16);
 				}
 				i += new PBInt(1);
 			}
