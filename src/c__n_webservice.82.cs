@@ -130,12 +130,16 @@ public partial class c__n_webservice : PBNonVisualObject {
     } else {
       sqlcmd = (PBString) new PBString("execute repProdDeliNGL4App '") + (string) quotesql(df) + (string) new PBString("' , '") + (string) quotesql(dt) + (string) new PBString("' , '!' , '~' , '!' , '~' , '") + (string) quotesql(keyident) + (string) new PBString("' , '") + (string) quotesql(keyident) + (string) new PBString("' , '!' , '~' , '") + (string) quotesql(u) + (string) new PBString("' ,  '") + (string) quotesql(comp) + (string) new PBString("' ");
     }
-    // The procedure's outcome in SQLCode does not change what is read next. Both branches read
+    // When connected, a failed procedure stops the call with its SQLCode. Otherwise the select reads
     // RptProdSummary rows for this company and user, ordered by product code.
     PBSQL.ExecuteDynamically1(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, sqlcmd.Value, c__webservice.GetCurrentApplication().sqlca);
     if (c__webservice.GetCurrentApplication().sqlca.SQLCode == (PBLong) new PBInt(0)) {
       sqlselect = new PBString(" select productcode,pdesc,ttlqtystr,conditionstring ") + (string) new PBString(" from RptProdSummary with (nolock) ") + (string) new PBString(" where comp_code='") + (string) quotesql(comp) + (string) new PBString("' and userid='") + (string) quotesql(u) + (string) new PBString("'  order by comp_code,productcode ");
     } else {
+      if (returnval == new PBString("1")) {
+        ((IPBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).DestroyObject((object) ds_1);
+        return new PBString("report error: ") + (string) PBSystemFunctions.String((PBAny) c__webservice.GetCurrentApplication().sqlca.SQLCode);
+      }
       sqlselect = new PBString(" select productcode,pdesc,ttlqtystr,conditionstring ") + (string) new PBString(" from RptProdSummary with (nolock) ") + (string) new PBString(" where comp_code='") + (string) quotesql(comp) + (string) new PBString("' and userid='") + (string) quotesql(u) + (string) new PBString("'  order by comp_code,productcode ");
     }
     // The DataStore is only built and retrieved when the connect helper returned "1".
@@ -275,6 +279,12 @@ public partial class c__n_webservice : PBNonVisualObject {
         (IPBValue) (object) genid
       }, c__webservice.GetCurrentApplication().sqlca);
     }
+    if (returnval == new PBString("1")) {
+      if (c__webservice.GetCurrentApplication().sqlca.SQLCode != (PBLong) new PBInt(0)) {
+        ((IPBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).DestroyObject((object) ds_1);
+        return new PBString("update totalpcs error: ") + (string) PBSystemFunctions.String((PBAny) c__webservice.GetCurrentApplication().sqlca.SQLCode);
+      }
+    }
     // A history row is written after both the insert and the update. It records the new total,
     // customer, packing type and date as text in remark.
     remark = new PBString("Totalpcs change to: ") + (string) totalpcs + (string) new PBString(" and customer:  ") + (string) cus + (string) new PBString(" and packingtype is: ") + (string) dept + (string) new PBString(" and packing date is: ") + (string) df;
@@ -302,8 +312,8 @@ public partial class c__n_webservice : PBNonVisualObject {
       (IPBValue) dept,
       (IPBValue) remark
     }, c__webservice.GetCurrentApplication().sqlca);
-    // This is a fixed one-row select, so on a good connection the reply is always the "update
-    // totalpcs ok" row in the chosen format.
+    // This is a fixed one-row select, so once the write succeeded on a good connection the reply is
+    // always the "update totalpcs ok" row in the chosen format.
     sqlselect = new PBString(" select 'update totalpcs ok' as returnval ");
     if (returnval == new PBString("1")) {
       ds_1.Create(c__webservice.GetCurrentApplication().sqlca.SyntaxFromSQL(sqlselect, new PBString("style(type=grid),column(font.facename='arial',font.size=60))"), ref sqlrd2));
