@@ -142,6 +142,10 @@ public partial class c__n_webservice : PBNonVisualObject
             ls_grnidstatus = (Sybase.PowerBuilder.PBString)lv_out[3];
             if (cs_bin != ls_bin)
             {
+                if (f != "LOCK")
+                {
+                    return "ERROR --- Unlock capture grn is fail, GRNID:" + cs_grnid + " is not on BIN:" + cs_bin;
+                }
                 if ((PBSystemFunctions.Trim(ls_grnidstatus) != "" || PBSystemFunctions.Trim(ls_grnidstatus) == "Y")
                     && (PBSystemFunctions.Trim(ls_dnstatus) == "Y" || PBSystemFunctions.Trim(ls_dnstatus) != "" )
                     && f =="LOCK" )
@@ -235,6 +239,10 @@ public partial class c__n_webservice : PBNonVisualObject
                             ,lv_out
                             ,new Sybase.PowerBuilder.PBDataType[]{PBDataType.STRING},c__webservice.GetCurrentApplication().sqlca);
                         ls_dnstatus = (Sybase.PowerBuilder.PBString)lv_out[0];
+                        if (c__webservice.GetCurrentApplication().sqlca.SQLCode != (PBLong)0)
+                        {
+                            return ("ERROR --- Unlock capture grn is fail, maybe doing markgrn and lock");
+                        }
                         if ((PBSystemFunctions.IsNull(ls_dnstatus) || PBSystemFunctions.Trim(ls_dnstatus) == "" || PBSystemFunctions.Upper(PBSystemFunctions.Trim(ls_dnstatus)) == "N"))
                         {
                             PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).RTThis,new Sybase.PowerBuilder.DB.DBStatement(new string[] {
