@@ -99,8 +99,8 @@ public partial class c__n_webservice: Sybase.PowerBuilder.PBNonVisualObject
 
 		atr_1.DBMS = (PBString)"ADO.Net";
 		atr_1.DBMS = (PBString)"OLE DB";
-		atr_1.LogPass = (PBString)"<password>";
-		atr_1.LogID = (PBString)"sa";
+		atr_1.LogPass = (PBString)PBSystemFunctions.GetConfigSetting((PBString)"LOGPASS");
+		atr_1.LogID = (PBString)PBSystemFunctions.GetConfigSetting((PBString)"LOGID");
 		atr_1.AutoCommit = (PBBoolean)false;
 		atr_1.ServerName = (PBString)"dbserver.example";
 		atr_1.Database = (PBString)"JALVEVAN";
@@ -143,8 +143,9 @@ public partial class c__n_webservice: Sybase.PowerBuilder.PBNonVisualObject
 		{
 			((c__webservice) c__webservice.GetCurrentApplication()).sqlca.AutoCommit = (PBBoolean)true;
 			Sybase.PowerBuilder.DB.PBSQL.ExecuteDynamically1(((PBSessionBase) PBSession.CurrentSession).RTThis, ls_sql.Value ,((c__webservice) c__webservice.GetCurrentApplication()).sqlca );
+			PBBoolean lb_ok = (PBBoolean)(((c__webservice) c__webservice.GetCurrentApplication()).sqlca.SQLCode >= (PBLong)0);
 			((c__webservice) c__webservice.GetCurrentApplication()).sqlca.AutoCommit = (PBBoolean)false;
-			return new PBBoolean(true);
+			return lb_ok;
 		}
 		return new PBBoolean(false);
 
@@ -171,8 +172,9 @@ public partial class c__n_webservice: Sybase.PowerBuilder.PBNonVisualObject
 		{
 			((c__webservice) c__webservice.GetCurrentApplication()).sqlca.AutoCommit = (PBBoolean)true;
 			Sybase.PowerBuilder.DB.PBSQL.ExecuteDynamically1(((PBSessionBase) PBSession.CurrentSession).RTThis, ls_sql.Value ,((c__webservice) c__webservice.GetCurrentApplication()).sqlca );
+			PBBoolean lb_ok = (PBBoolean)(((c__webservice) c__webservice.GetCurrentApplication()).sqlca.SQLCode >= (PBLong)0);
 			((c__webservice) c__webservice.GetCurrentApplication()).sqlca.AutoCommit = (PBBoolean)false;
-			return new PBBoolean(true);
+			return lb_ok;
 		}
 		return new PBBoolean(false);
     }
