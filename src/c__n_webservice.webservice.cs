@@ -167,11 +167,15 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 						for(; (row <= dataStore.RowCount()); row += new PBInt(1))
 						{
 							grnId = (PBString)(((PBExtObject)dataStore.Object)[new PBString("grnid"), new PBUInt((ushort)1), new PBUnboundedLongArray(new PBLong[]{(PBLong)row}), PBBoolean.True]);
+							Sybase.PowerBuilder.IPBValue[] rowLedgerOutputs = new Sybase.PowerBuilder.IPBValue[]{bin, warehouse};
+							PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{@"select Top (1)BIN,Warehouse  from StockBinLedgerSummary with (nolock)   where comp_code = ", @" and grnid = ", @" "}, new Sybase.PowerBuilder.IPBValue[]{c, grnId}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{c, grnId}, rowLedgerOutputs, new Sybase.PowerBuilder.PBDataType[]{PBDataType.String, PBDataType.String}, c__webservice.GetCurrentApplication().sqlca);
+							bin = (PBString)(object)rowLedgerOutputs[0];
+							warehouse = (PBString)(object)rowLedgerOutputs[1];
 							// Resets the bin entry for each scanned GRN, clearing its lock and
 							// capture fields and setting DNStatus back to 'N'.
 							PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, new Sybase.PowerBuilder.DB.DBStatement(new string[]{@"update StockBinLedgerSummary set GRNID = NULL,DNStatus ='N',GRNIDLockStatus = NULL,CaptureStatus ='N',GRNIDLockUser = NULL,GRNIDLockDatetime = NULL,GRNIDCaptureStatus = NULL    where comp_code = ", @" and grnid = ", @" "}, new Sybase.PowerBuilder.IPBValue[]{c, grnId}), new Sybase.PowerBuilder.IPBValue[]{c, grnId}, c__webservice.GetCurrentApplication().sqlca);
-							c__f_update_wms_history.f_update_wms_history(c, u, warehouse, bin, foundGrnId, new PBString("DNO"), new PBString("APP - CAPTURE"));
-							wf_lock_grnid(d, c, foundGrnId);
+							c__f_update_wms_history.f_update_wms_history(c, u, warehouse, bin, grnId, new PBString("DNO"), new PBString("APP - CAPTURE"));
+							wf_lock_grnid(d, c, grnId);
 						}
 						// The scan rows are removed only after every bin entry has been freed. The
 						// count for this note then starts from zero again.
