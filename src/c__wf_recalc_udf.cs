@@ -31,6 +31,10 @@ ll_count = (PBLong)new PBInt(1);
 else
 {
 ll_count = (PBLong)PBSystemFunctions.Dec(GetColumnValue(dw, "udf04", (PBLong)as_row));
+if((bool)(ll_count == (PBLong)0))
+{
+ll_count = (PBLong)new PBInt(1);
+}
 }
 if((bool)(PBSystemFunctions.IsNull(GetColumnValue(dw, "udf02", (PBLong)as_row)) | PBSystemFunctions.Trim((PBString)GetColumnValue(dw, "udf02", (PBLong)as_row)) == new PBString("")))
 {
