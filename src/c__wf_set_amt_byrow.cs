@@ -89,6 +89,11 @@ public class c__wf_set_amt_byrow : PBFunction_Object {
         } else {
             scost.AssignFrom((PBDecimal) dw.Object["costprice", 1, new PBLong[] { i }, PBBoolean.True]);
             sdisc.AssignFrom((PBDecimal) dw.Object["discount", 1, new PBLong[] { i }, PBBoolean.True]);
+            if (PBSystemFunctions.IsNull(sdisc) | sdisc == 0m) {
+                sdisc.AssignFrom(1m);
+            } else {
+                sdisc.AssignFrom(sdisc / 100m);
+            }
         }
 
         // Quantity and price are compared after rounding to 2 places. A price of 0.004 therefore
