@@ -441,6 +441,11 @@ using Sybase.PowerBuilder.DB;
                     remark,
                     comp,
                     orderno}, c__webservice.GetCurrentApplication().sqlca);
+            if (c__webservice.GetCurrentApplication().sqlca.SQLCode < 0)
+            {
+                PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
+                return false;
+            }
             PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
             return true;
         }
