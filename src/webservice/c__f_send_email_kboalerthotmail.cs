@@ -122,8 +122,13 @@ namespace webservice {
             #region Line #133
             
             // To.Add accepts a comma-separated list, so several recipients may come in as_sendto;
-            // a malformed address throws FormatException here, outside the try block below.
-            email.To.Add(as_sendto);
+            // a malformed address throws FormatException here, which yields a false result.
+            try {
+                email.To.Add(as_sendto);
+            }
+            catch (FormatException ) {
+                return new PBBoolean(false);
+            }
             #endregion
             #region Line #135
             
