@@ -122,8 +122,13 @@ namespace webservice {
             #region Line #133
             
             // To.Add accepts a comma-separated list; a malformed address throws FormatException
-            // here, outside the try block below.
-            email.To.Add(as_sendto);
+            // here, which yields a false result.
+            try {
+                email.To.Add(as_sendto);
+            }
+            catch (FormatException ) {
+                return new PBBoolean(false);
+            }
             #endregion
             #region Line #135
             
@@ -145,17 +150,17 @@ namespace webservice {
             #endregion
             #region Line #146
             
-            // This account sends in plain text on port 25 with SSL off, so the login and the
-            // message cross the network unencrypted; port and SSL have to change together.
+            // This account sends on port 587 with SSL on, so the session is upgraded with STARTTLS
+            // before the login and the message cross the network.
             smtp.Host = new PBString("smtp.store.example");
             #endregion
             #region Line #147
             
-            smtp.Port = new PBInt(25);
+            smtp.Port = new PBInt(587);
             #endregion
             #region Line #148
             
-            smtp.EnableSsl = new PBBoolean(false);
+            smtp.EnableSsl = new PBBoolean(true);
             #endregion
             #region Line #150
             
