@@ -122,9 +122,13 @@ namespace webservice {
             #region Line #133
             
             // To.Add accepts a comma-separated list, so the caller may pass several recipients in
-            // as_sendto; a malformed address throws FormatException here, outside the try block
-            // below.
-            email.To.Add(as_sendto);
+            // as_sendto; a malformed address throws FormatException here, which yields a false result.
+            try {
+                email.To.Add(as_sendto);
+            }
+            catch (FormatException ) {
+                return new PBBoolean(false);
+            }
             #endregion
             #region Line #135
             
@@ -152,7 +156,7 @@ namespace webservice {
             #endregion
             #region Line #147
             
-            smtp.Port = new PBInt(465);
+            smtp.Port = new PBInt(587);
             #endregion
             #region Line #148
             
