@@ -69,7 +69,7 @@ using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 			dd = PBSystemFunctions.String(PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.Today()), PBSystemFunctions.Time(PBSystemFunctions.Now())),"yyyy/mm/dd"); 
 		}
 
-		dd = PBSystemFunctions.String(dd,"yyyy/mm/dd"); 
+		dd = PBSystemFunctions.String(PBSystemFunctions.Date(dd),"yyyy/mm/dd"); 
 
 
 		if ((PBSystemFunctions.IsNull(num) | (PBSystemFunctions.Trim(num)) == (PBString)"")){
