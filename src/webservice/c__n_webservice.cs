@@ -120,21 +120,41 @@ public partial class c__n_webservice:PBNonVisualObject
 					// between them; the last value is the district this record is booked under.
 					IPBValue[] headerValues = new IPBValue[]{(IPBValue)comp, (IPBValue)ls_pono, (IPBValue)(object)ldt_orderdate, (IPBValue)ls_salesperson, (IPBValue)ls_DeliverTo, (IPBValue)ls_rqsttype, (IPBValue)ls_cusname, (IPBValue)ls_cuscode, (IPBValue)(object)ldt_orderdate, (IPBValue)u, (IPBValue)(object)ldt_orderdate, (IPBValue)ls_curr, (IPBValue)(object)ld_amt, (IPBValue)(object)ld_amt, (IPBValue)(object)ld_amt, (IPBValue)ls_remark, (IPBValue)(object)ld_discount, (IPBValue)ls_cusAddr, (IPBValue)ls_address, (IPBValue)district};
 					PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, new DBStatement(new string[]{"insert into StkInvoiceH (Comp_Code,Type01,YPerd,MPerd,Order_No,VerNo,OrderDate,Ref6,Department,Sales,Warehouse,Cus_Code,Cus_Name,State,Crt_By,Crt_date,Modify_By,Modify_Date,Ccy_Code,Amount,SubTotal,TotalAmt,PaymentTerms,Remark,Discount1,cusdeladdr1,cusAddr1,cusDistrict)values (", ",'SINV',2014,1,", ",0,", ",'APPS',", ",", ",'HK',", ",", ",0,", ",", ",", ",", ",", ",", ",", ",", ",'COD',", ",", ",", ",", ",", ")"}, headerValues), headerValues, c__webservice.GetCurrentApplication().sqlca);
+					if(c__webservice.GetCurrentApplication().sqlca.SQLCode < new PBLong(0))
+					{
+						PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
+						return new PBBoolean(false);
+					}
 					IPBValue[] detailValues = new IPBValue[]{(IPBValue)comp, (IPBValue)ls_pono, (IPBValue)(object)ldt_orderdate, (IPBValue)ls_salesperson, (IPBValue)ls_DeliverTo, (IPBValue)ls_rqsttype, (IPBValue)ls_cusname, (IPBValue)ls_cuscode, (IPBValue)(object)ldt_orderdate, (IPBValue)u, (IPBValue)(object)ldt_orderdate, (IPBValue)ls_curr, (IPBValue)(object)ld_amt, (IPBValue)(object)i, (IPBValue)pcode, (IPBValue)pcode, (IPBValue)ls_desc, (IPBValue)qty, (IPBValue)(object)ld_price, (IPBValue)ls_uom, (IPBValue)(object)ld_discount, (IPBValue)(object)ld_discount2, (IPBValue)ls_remark};
 					// The pass 1 line carries the extra Ref5 tag that marks it as the transfer's
 					// outgoing line; the pass 2 line has no Ref5.
 					PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, new DBStatement(new string[]{"insert into StkInvoiceD (Comp_Code,Type01,YPerd,MPerd,Order_No,VerNo,OrderDate,Ref6,Department,Sales,Warehouse,Cus_Code,Cus_Name,State,Crt_By,Crt_date,Modify_By,Modify_Date,Ccy_Code,Amt,ItemNo,ProductID,ProductCode,PDesc,Qty,Price,Unit,Discount,Discount2,Remark,Ref5)values (", ",'SINV',2014,1,", ",0,", ",'APPS',", ",", ",'HK',", ",", ",0,", ",", ",", ",", ",", ",", ",", ",", ",", ",", ",", ",", ",", ",", ",\"TRANSFERICE2\")"}, detailValues), detailValues, c__webservice.GetCurrentApplication().sqlca);
+					if(c__webservice.GetCurrentApplication().sqlca.SQLCode < new PBLong(0))
+					{
+						PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
+						return new PBBoolean(false);
+					}
 				}
 				else
 				{
 					IPBValue[] headerValues = new IPBValue[]{(IPBValue)comp, (IPBValue)ls_pono, (IPBValue)(object)ldt_orderdate, (IPBValue)ls_salesperson, (IPBValue)ls_DeliverTo, (IPBValue)ls_rqsttype, (IPBValue)ls_cusname, (IPBValue)ls_cuscode, (IPBValue)(object)ldt_orderdate, (IPBValue)u, (IPBValue)(object)ldt_orderdate, (IPBValue)ls_curr, (IPBValue)(object)ld_amt, (IPBValue)(object)ld_amt, (IPBValue)(object)ld_amt, (IPBValue)ls_remark, (IPBValue)(object)ld_discount, (IPBValue)ls_cusAddr, (IPBValue)ls_address, (IPBValue)district2};
 					PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, new DBStatement(new string[]{"insert into StkInvoiceH (Comp_Code,Type01,YPerd,MPerd,Order_No,VerNo,OrderDate,Ref6,Department,Sales,Warehouse,Cus_Code,Cus_Name,State,Crt_By,Crt_date,Modify_By,Modify_Date,Ccy_Code,Amount,SubTotal,TotalAmt,PaymentTerms,Remark,Discount1,cusdeladdr1,cusAddr1,cusDistrict)values (", ",'SINV',2014,1,", ",0,", ",'APPS',", ",", ",'HK',", ",", ",0,", ",", ",", ",", ",", ",", ",", ",", ",'COD',", ",", ",", ",", ",", ")"}, headerValues), headerValues, c__webservice.GetCurrentApplication().sqlca);
+					if(c__webservice.GetCurrentApplication().sqlca.SQLCode < new PBLong(0))
+					{
+						PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
+						return new PBBoolean(false);
+					}
 					// ItemNo receives the loop counter, so the pass 2 line is item 2 even though
 					// its invoice has only one line.
 					IPBValue[] detailValues = new IPBValue[]{(IPBValue)comp, (IPBValue)ls_pono, (IPBValue)(object)ldt_orderdate, (IPBValue)ls_salesperson, (IPBValue)ls_DeliverTo, (IPBValue)ls_rqsttype, (IPBValue)ls_cusname, (IPBValue)ls_cuscode, (IPBValue)(object)ldt_orderdate, (IPBValue)u, (IPBValue)(object)ldt_orderdate, (IPBValue)ls_curr, (IPBValue)(object)ld_amt, (IPBValue)(object)i, (IPBValue)pcode, (IPBValue)pcode, (IPBValue)ls_desc, (IPBValue)qty2, (IPBValue)(object)ld_price, (IPBValue)ls_uom, (IPBValue)(object)ld_discount, (IPBValue)(object)ld_discount2, (IPBValue)ls_remark};
 					PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, new DBStatement(new string[]{"insert into StkInvoiceD (Comp_Code,Type01,YPerd,MPerd,Order_No,VerNo,OrderDate,Ref6,Department,Sales,Warehouse,Cus_Code,Cus_Name,State,Crt_By,Crt_date,Modify_By,Modify_Date,Ccy_Code,Amt,ItemNo,ProductID,ProductCode,PDesc,Qty,Price,Unit,Discount,Discount2,Remark)values (", ",'SINV',2014,1,", ",0,", ",'APPS',", ",", ",'HK',", ",", ",0,", ",", ",", ",", ",", ",", ",", ",", ",", ",", ",", ",", ",", ",", ")"}, detailValues), detailValues, c__webservice.GetCurrentApplication().sqlca);
-					// Success is reported only after both pairs of inserts; no explicit commit
-					// follows them here.
+					if(c__webservice.GetCurrentApplication().sqlca.SQLCode < new PBLong(0))
+					{
+						PBSQL.Rollback(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
+						return new PBBoolean(false);
+					}
+					// Success is reported only after both pairs of inserts are committed.
+					PBSQL.Commit(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
 					return new PBBoolean(true);
 				}
 			}
