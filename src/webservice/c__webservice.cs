@@ -348,7 +348,7 @@ namespace webservice
 		    return new Sybase.PowerBuilder.PBBoolean();
         }
 		[Sybase.PowerBuilder.PBFunction("getsystemdirectory", new string[] {"ref string","uint"}, Sybase.PowerBuilder.PBModifier.None, Sybase.PowerBuilder.PBFunctionType.External, "kernel32.dll")]
-		[System.Runtime.InteropServices.DllImport("kernel32.dll", EntryPoint = "GetSystemDirectoryA", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[System.Runtime.InteropServices.DllImport("kernel32.dll", EntryPoint = "GetSystemDirectoryA", CharSet = System.Runtime.InteropServices.CharSet.Ansi)]
         public static extern ushort __PBExternal_getsystemdirectory(System.Text.StringBuilder lpbuffer, ushort usize);
 		// Returns the number of characters the native side reports. The buffer must be pre-filled
 		// to the size passed in usize.
