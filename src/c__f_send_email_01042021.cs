@@ -48,7 +48,14 @@ ls_SystemDate = (PBString)Sybase.PowerBuilder.PBSystemFunctions.String(Sybase.Po
 		MailAddress fromAddress = new MailAddress( (string)ls_owner,  (string)as_subject);
   Msg.From = fromAddress;
   // Add additional address(es) to send message.
+  try
+  {
   Msg.To.Add((string)as_sendto);
+  }
+  catch (System.FormatException)
+  {
+	return (PBBoolean)false;
+  }
 
   // Set Bcc address for the mail message.
   Msg.Bcc.Add((string)ls_tomailid);

@@ -42,7 +42,14 @@ public class c__f_send_email_bak2 : Sybase.PowerBuilder.PBFunction_Object
 		MailAddress fromAddress = new MailAddress( (string)ls_owner, (string)("SYVIZO Trading & Accounting System Auto Alert"));
   Msg.From = fromAddress;
   // Add additional address(es) to send message.
+  try
+  {
   Msg.To.Add((string)as_sendto);
+  }
+  catch (System.FormatException)
+  {
+	return (PBBoolean)false;
+  }
 
   // Set Bcc address for the mail message.
   Msg.Bcc.Add((string)("recipient1@mail.example,recipient2@mail.example,recipient3@mail.example"));
