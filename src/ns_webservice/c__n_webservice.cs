@@ -180,6 +180,10 @@ public partial class c__n_webservice : PBNonVisualObject
 			PBSQL.Insert( ((PBSessionBase)PBSession.CurrentSession).RTThis, new DBStatement(new string[]
 			{
 "insert into MsZenveDorOnDuty (Comp_Code,OnDutyDateTime,UserId,Car,CarLicense,MACAddress,CreateUser,CreateDateTime,Flag)   VALUES (",",",",",",",",",",",",",",",",0)",}, new IPBValue[] { comp, ldt_createdate, emp, ls_car, ls_carlicense, ls_mac_address_text, u, ldt_createdate }), new IPBValue[] { comp, ldt_createdate, emp, ls_car, ls_carlicense, ls_mac_address_text, u, ldt_createdate }, c__webservice.GetCurrentApplication().sqlca);
+			if ((bool)(c__webservice.GetCurrentApplication().sqlca.SQLCode != (PBLong)new PBInt(0)))
+			{
+				return new PBBoolean(false);
+			}
 			return new PBBoolean(true);
 		}
 		else
