@@ -77,11 +77,11 @@ public partial class c__n_webservice : PBNonVisualObject
         {
             if ((bool)((PBBoolean)(u == ("admin")))) 
             {
-                ls_sql = new PBString(" SELECT (RTRIM(LTRIM(CusName)) + ',' + TimePeriod) AS Name FROM v_app_LogisticOrderDetail WITH (nolock) ") + new PBString(" WHERE Convert(VarChar, ExpiryDate, 101)<='") + PBSystemFunctions.String(ldt_todate, new PBString("yyyy/mm/dd")) + new PBString("' AND (OrderStatus = '") + of_sqlquote(s) + new PBString("') ") + new PBString(" ORDER BY OrderDate, TimePeriod, gen_id ");
+                ls_sql = new PBString(" SELECT (RTRIM(LTRIM(CusName)) + ',' + TimePeriod) AS Name FROM v_app_LogisticOrderDetail WITH (nolock) ") + new PBString(" WHERE Convert(VarChar, ExpiryDate, 111)<='") + PBSystemFunctions.String(ldt_todate, new PBString("yyyy/mm/dd")) + new PBString("' AND (OrderStatus = '") + of_sqlquote(s) + new PBString("') ") + new PBString(" ORDER BY OrderDate, TimePeriod, gen_id ");
             } 
             else 
             {
-                ls_sql = new PBString(" SELECT (RTRIM(LTRIM(CusName)) + ',' + TimePeriod) AS Name FROM v_app_LogisticOrderDetail WITH (nolock) ") + new PBString(" WHERE Convert(VarChar, ExpiryDate, 101)<='") + PBSystemFunctions.String(ldt_todate, new PBString("yyyy/mm/dd")) + new PBString("' AND (OrderStatus = '") + of_sqlquote(s) + new PBString("') ") + new PBString(" and LicenseNo= ") + new PBString(" '") + of_sqlquote(ls_licenseno) + new PBString("' ") + new PBString(" ORDER BY OrderDate, TimePeriod, gen_id ");
+                ls_sql = new PBString(" SELECT (RTRIM(LTRIM(CusName)) + ',' + TimePeriod) AS Name FROM v_app_LogisticOrderDetail WITH (nolock) ") + new PBString(" WHERE Convert(VarChar, ExpiryDate, 111)<='") + PBSystemFunctions.String(ldt_todate, new PBString("yyyy/mm/dd")) + new PBString("' AND (OrderStatus = '") + of_sqlquote(s) + new PBString("') ") + new PBString(" and LicenseNo= ") + new PBString(" '") + of_sqlquote(ls_licenseno) + new PBString("' ") + new PBString(" ORDER BY OrderDate, TimePeriod, gen_id ");
             }
 
         }
