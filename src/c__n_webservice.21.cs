@@ -351,6 +351,10 @@ public partial class c__n_webservice : PBNonVisualObject
 						else
 						{
 							_ll_cd3bintime = (PBLong)PBSystemFunctions.Dec(_ls_udf04);
+							if ((_ll_cd3bintime == (PBLong)0).Value)
+							{
+								_ll_cd3bintime = (PBLong)new PBInt(1);
+							}
 						}
 						if ((PBSystemFunctions.IsNull(_ls_udf02) | PBSystemFunctions.Trim(_ls_udf02) == new PBString("")).Value)
 						{

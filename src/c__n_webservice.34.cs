@@ -314,6 +314,9 @@ public partial class c__n_webservice : PBNonVisualObject
 						}
 						else {
 							conversion = (PBLong)(PBSystemFunctions.Dec(udf04));
+							if ((bool)(conversion == (PBLong)0)) {
+								conversion = (PBLong)(new PBInt(1));
+							}
 						}
 
 						if ((bool)(PBSystemFunctions.IsNull(udf02) | (PBSystemFunctions.Trim(udf02) == (new PBString(""))))) {

@@ -248,6 +248,10 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
                         else
                         {
                             ib_show_assign_userid = (PBLong)PBSystemFunctions.Dec((PBAny)ls_udf04);
+                            if ((bool)(ib_show_assign_userid == (PBLong)0))
+                            {
+                                ib_show_assign_userid = (PBLong)new PBInt(1);
+                            }
                         }
                         if ((bool)(PBSystemFunctions.IsNull((PBAny)ls_udf02) | PBSystemFunctions.Trim(ls_udf02) == new PBString("")))
                         {
