@@ -84,7 +84,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 
 				// Besides the blob, this sets ref_no to "type". No field has been parsed yet, so
 				// "type" still holds its initial value.
-				PBSQL.UpdateBlob(PBSession.CurrentSession.RTThis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "updateblob MsZenveDorTakePic SET Pic = " , ",ref_no = " , " WHERE PicName = " , " and comp_code = " , " " }, new IPBValue[] { blob_temp , type , ls_sourcefile , comp } ), new IPBValue[] { blob_temp , type , ls_sourcefile , comp }, blob_temp, (Sybase.PowerBuilder.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
+				PBSQL.UpdateBlob(PBSession.CurrentSession.RTThis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "updateblob MsZenveDorTakePic SET Pic = " , ",ref_no = " , " WHERE PicName = " , " and comp_code = " , " and emp_name = " , " and CreateDateTime = " , " " }, new IPBValue[] { blob_temp , type , ls_sourcefile , comp , emp , ldt_datetime } ), new IPBValue[] { blob_temp , type , ls_sourcefile , comp , emp , ldt_datetime }, blob_temp, (Sybase.PowerBuilder.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
 
 				PBSQL.Commit(PBSession.CurrentSession.RTThis, (Sybase.PowerBuilder.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
 
@@ -270,8 +270,8 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 					}
 
 					// This runs for both branches and fills the Pic column of the row just
-					// inserted, matched by picture name and company.
-					PBSQL.UpdateBlob(PBSession.CurrentSession.RTThis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "updateblob MsZenveDorTakePic SET Pic = " , " WHERE PicName = " , " and comp_code = " , " " }, new IPBValue[] { blob_temp , ls_sourcefile , comp } ), new IPBValue[] { blob_temp , ls_sourcefile , comp }, blob_temp, (Sybase.PowerBuilder.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
+					// inserted, matched by picture name, company, employee and creation time.
+					PBSQL.UpdateBlob(PBSession.CurrentSession.RTThis, new Sybase.PowerBuilder.DB.DBStatement(new string[] { "updateblob MsZenveDorTakePic SET Pic = " , " WHERE PicName = " , " and comp_code = " , " and emp_name = " , " and CreateDateTime = " , " " }, new IPBValue[] { blob_temp , ls_sourcefile , comp , emp , ldt_datetime } ), new IPBValue[] { blob_temp , ls_sourcefile , comp , emp , ldt_datetime }, blob_temp, (Sybase.PowerBuilder.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
 
 					PBSQL.Commit(PBSession.CurrentSession.RTThis, (Sybase.PowerBuilder.PBTransaction)c__webservice.GetCurrentApplication().sqlca);
 				}
