@@ -56,9 +56,10 @@ public class JobTests
     }
 
     [Fact]
-    public void Vansales_job_step_needs_a_worker()
+    public void Vansales_job_step_needs_a_worker_and_a_version_check_needs_the_database()
     {
         Assert.False(ws.inserttxjobworkstep("", "C", "u", "s", "o", "1", ""));
+        Assert.False(ws.zenvedorcheckmodifyversion("JALVEVAN", "C", "u", "SO1", "1"));
     }
 
     [Fact]
@@ -106,9 +107,10 @@ public class JobTests
     }
 
     [Fact]
-    public void Users_login_is_refused()
+    public void Users_login_and_registration_are_refused()
     {
         Assert.False(ws.validate("JALVEVAN", "C", "u", "p"));
+        Assert.False(ws.insertregister("JALVEVAN", "C", "u", "newuser", "pw", "Full Name", "123", "a@b.c"));
     }
 
     [Fact]
@@ -133,6 +135,7 @@ public class JobTests
     public void Logistics_order_is_refused_by_the_expiry_date()
     {
         Assert.Equal("error: error: ", ws.logisticorder("JALVEVAN", "C", "u", "10", "1", "10", "S", ""));
+        Assert.False(ws.insertlogistic("JALVEVAN", "C", "u", "driver", "O1", "r"));
     }
 
     [Fact]
@@ -142,11 +145,17 @@ public class JobTests
     }
 
     [Fact]
-    public void Upload_turns_datastore_rows_into_json()
+    public void Upload_turns_datastore_rows_into_json_and_writes_a_file_whole()
     {
         var xml = "<?xml version=\"1.0\"?><data><data_row><code>A1</code><name>Tea \"green\"</name></data_row><data_row><code>B2</code><name>Ice</name></data_row></data>";
         Assert.Equal("{\r\n\t\"data\": [\r\n\t\t{\r\n\t\t\t\"code\": \"A1\",\r\n\t\t\t\"name\": \"Tea \\\"green\\\"\"\r\n\t\t},\r\n\t\t{\r\n\t\t\t\"code\": \"B2\",\r\n\t\t\t\"name\": \"Ice\"\r\n\t\t}\r\n\t]\r\n}",
             ws.add_jsondata(xml));
         Assert.False(ws.json_webexceljson("JALVEVAN", "C", "u", ""));
+        // Base64 without a data-URL prefix is written whole; the record of it is refused with the connect.
+        foreach (var f in System.IO.Directory.GetFiles(".", "*_upload.txt.txt")) System.IO.File.Delete(f);
+        Assert.Equal("FAIL", ws.json_upload2("upload.txt", "12", "text/plain", "aGVsbG8gd29ybGQh"));
+        var written = System.IO.Directory.GetFiles(".", "*_upload.txt.txt");
+        Assert.Equal("hello world!", System.IO.File.ReadAllText(Assert.Single(written)));
+        System.IO.File.Delete(written[0]);
     }
 }
