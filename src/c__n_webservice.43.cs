@@ -95,6 +95,13 @@ public partial class c__n_webservice : PBNonVisualObject
 		if ((bool)(f == new PBString("Y"))) {
 			for (i = (PBLong)new PBInt(1); (bool)(i <= PBSystemFunctions.UpperBound(dwv)); i += (PBLong)1) {
 				ls_source1 = ((PBString)dwv[i]);
+				lv_into = new IPBValue[] {PBString.DefaultValue, PBString.DefaultValue, PBString.DefaultValue, PBString.DefaultValue, PBString.DefaultValue, PBString.DefaultValue};
+				PBSQL.Select((nint)((PBSession)PBSession.CurrentSession).RTThis, new DBStatement(new DBStatement(new string[] {"select top (1)order_no,cus_code,cus_name,courierno,agent_name,agent_orderno     from MsEMsCollectH with (nolock)where comp_code = ", " and (agent_orderno = ", " or order_no = ", @") "}, new IPBValue[] {c, ls_source1, ls_source1}), new DBOutputVarInfo[] {new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false)}), new IPBValue[] {c, ls_source1, ls_source1}, lv_into, new PBDataType[] {PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String, PBDataType.String}, c__webservice.GetCurrentApplication().sqlca);
+				ls_source2 = (PBString)lv_into[1];
+				ls_source3 = (PBString)lv_into[2];
+				ls_source4 = (PBString)lv_into[3];
+				ls_source5 = (PBString)lv_into[4];
+				ls_packingQty = (PBString)lv_into[5];
 				
 				if ((bool)(PBSystemFunctions.IsNull(ls_source4) | PBSystemFunctions.Trim(ls_source4) == new PBString(""))) {
 					ls_source4 = u;

@@ -251,6 +251,52 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
             while ((bool) (!(ll_r > Sybase.PowerBuilder.PBSystemFunctions.UpperBound(ls_detail))))
             {
                 ls_ref_no = (Sybase.PowerBuilder.PBString) ls_detail[ll_r];
+                IPBValue[] lc__params32 = new IPBValue[]{Sybase.PowerBuilder.PBString.DefaultValue, Sybase.PowerBuilder.PBString.DefaultValue, Sybase.PowerBuilder.PBString.DefaultValue, Sybase.PowerBuilder.PBString.DefaultValue, Sybase.PowerBuilder.PBString.DefaultValue, Sybase.PowerBuilder.PBString.DefaultValue, Sybase.PowerBuilder.PBString.DefaultValue};
+                Sybase.PowerBuilder.DB.PBSQL.Select(
+                	((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, 
+                	/* statement */ new Sybase.PowerBuilder.DB.DBStatement(
+                		new Sybase.PowerBuilder.DB.DBStatement(
+                			new System.String[]{
+                				"select top (1)order_no,cus_code,cus_name,courierno,agent_name,agent_orderno,ref_no     from MsEMsDeliveryH with (nolock)where comp_code = ",
+                				" and (agent_orderno = ",
+                				" or order_no = ",
+                				" or ref_no = ",
+                				") "}, 
+                			new Sybase.PowerBuilder.IPBValue[]{
+                				as_comp_code,
+                				ls_ref_no,
+                				ls_ref_no,
+                				ls_ref_no}), 
+                		new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{
+                			new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) /* order_no */ , 
+                			new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) /* cus_code */ , 
+                			new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) /* cus_name */ , 
+                			new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) /* courierno */ , 
+                			new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) /* agent_name */ , 
+                			new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) /* agent_orderno */ , 
+                			new Sybase.PowerBuilder.DB.DBOutputVarInfo(false) /* ref_no */ }
+                		), 
+                	/* in bindings */ new Sybase.PowerBuilder.IPBValue[]{
+                		as_comp_code,
+                		ls_ref_no,
+                		ls_ref_no,
+                		ls_ref_no}, 
+                	/* out bindings */ lc__params32, 
+                	/* types */ new Sybase.PowerBuilder.PBDataType[]{
+                		Sybase.PowerBuilder.PBDataType.String,
+                		Sybase.PowerBuilder.PBDataType.String,
+                		Sybase.PowerBuilder.PBDataType.String,
+                		Sybase.PowerBuilder.PBDataType.String,
+                		Sybase.PowerBuilder.PBDataType.String,
+                		Sybase.PowerBuilder.PBDataType.String,
+                		Sybase.PowerBuilder.PBDataType.String}, 
+                	c__webservice.GetCurrentApplication().sqlca);
+                ls_order_no = (Sybase.PowerBuilder.PBString) lc__params32[0];
+                ls_cus_code = (Sybase.PowerBuilder.PBString) lc__params32[1];
+                ls_cus_name = (Sybase.PowerBuilder.PBString) lc__params32[2];
+                ls_courierno = (Sybase.PowerBuilder.PBString) lc__params32[3];
+                ls_agentname = (Sybase.PowerBuilder.PBString) lc__params32[4];
+                ls_orderno = (Sybase.PowerBuilder.PBString) lc__params32[5];
                 if ((bool) ((System.Boolean) (Sybase.PowerBuilder.PBSystemFunctions.IsNull(ls_courierno) | Sybase.PowerBuilder.PBSystemFunctions.Trim(ls_courierno) == new Sybase.PowerBuilder.PBString(""))))
                 {
                     ls_courierno = as_userid;

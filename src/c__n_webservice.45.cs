@@ -183,12 +183,23 @@ public partial class c__n_webservice : PBNonVisualObject
         // empty writes nothing and gets the generic OK text.
         if (((f == ((PBString) ("Y")))))
         {
-            // There is one history row per parsed barcode. Every row shares the header fields,
-            // error code, error name and timestamp, and only ref_no differs.
+            // There is one history row per parsed barcode, with the header read for that barcode.
+            // Every row shares the error code, error name and timestamp.
             for (i = ((PBLong) (((PBInt) (1)))); i <= PBSystemFunctions.UpperBound(((PBAny) (args))); i += ((PBLong) (1))) {
                 // The ref_no read from the header is overwritten by the current barcode on each
                 // pass.
                 refno = ((PBString) (args[i]));
+                Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase) (Sybase.PowerBuilder.Web.PBSession.CurrentSession)).RTThis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new System.String[] {"select top (1)order_no,cus_code" +
+",cus_name,courierno,agent_name" +
+",agent_orderno,ref_no " +
+"    from MsEMsDeliveryH with (nolock)" +
+"where comp_code = ", " and (agent_orderno = ", " or order_no = ", " or ref_no = ", ") "}, new Sybase.PowerBuilder.IPBValue[] {c, refno, refno, refno}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false), new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {c, refno, refno, refno}, paramList = new Sybase.PowerBuilder.IPBValue[] {PBString.DefaultValue, PBString.DefaultValue, PBString.DefaultValue, PBString.DefaultValue, PBString.DefaultValue, PBString.DefaultValue, PBString.DefaultValue}, new Sybase.PowerBuilder.PBDataType[] {PBDataType.TextType, PBDataType.TextType, PBDataType.TextType, PBDataType.TextType, PBDataType.TextType, PBDataType.TextType, PBDataType.TextType}, c__webservice.GetCurrentApplication().sqlca);
+                orderno = ((PBString) (paramList[0]));
+                cuscode = ((PBString) (paramList[1]));
+                cusname = ((PBString) (paramList[2]));
+                deliver = ((PBString) (paramList[3]));
+                agentname = ((PBString) (paramList[4]));
+                agentorder = ((PBString) (paramList[5]));
                 #region if statement #14
                 // When the lookup gave no courier, the user code stands in. The same value also
                 // goes into createuser.
