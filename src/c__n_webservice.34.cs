@@ -339,16 +339,16 @@ public partial class c__n_webservice : PBNonVisualObject
 						// The line amount is recomputed from the derived qty and the looked-up
 						// price, replacing the amount field sent in the item string.
 						amount = (PBString)(PBSystemFunctions.String(PBSystemFunctions.Dec(qty) * PBSystemFunctions.Dec(price)));
-						// totalamount starts null and gathers each line amount across loop passes.
-						// A "0" or blank total is treated as unset, so the first line sets it
-						// rather than adding to it.
-						if ((bool)(PBSystemFunctions.IsNull(totalamount) | (PBSystemFunctions.Trim(totalamount) == (new PBString(""))) | (PBSystemFunctions.Trim(totalamount) == (new PBString("0"))))) {
-							totalamount = (PBString)(PBSystemFunctions.String(PBSystemFunctions.Dec(amount)));
-						}
-						else {
-							totalamount = (PBString)(PBSystemFunctions.String((PBSystemFunctions.Dec(totalamount) + PBSystemFunctions.Dec(amount))));
-						}
 					}
+				}
+				// totalamount starts null and gathers each line amount across loop passes.
+				// A "0" or blank total is treated as unset, so the first line sets it
+				// rather than adding to it.
+				if ((bool)(PBSystemFunctions.IsNull(totalamount) | (PBSystemFunctions.Trim(totalamount) == (new PBString(""))) | (PBSystemFunctions.Trim(totalamount) == (new PBString("0"))))) {
+					totalamount = (PBString)(PBSystemFunctions.String(PBSystemFunctions.Dec(amount)));
+				}
+				else {
+					totalamount = (PBString)(PBSystemFunctions.String((PBSystemFunctions.Dec(totalamount) + PBSystemFunctions.Dec(amount))));
 				}
 
 				// totalvalue is refreshed on every line, so the header total update below always

@@ -62,6 +62,10 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
         f_parse__ARRAY_string_3_f_pars1136105964(str, new PBString("|"), ref strsplit);
         performancedate = PBSystemFunctions.DateTime(PBSystemFunctions.Date((PBAny)PBSystemFunctions.Today()), PBSystemFunctions.Time((PBAny)PBSystemFunctions.Now()));
         connectstatus = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+        if ((bool)(this.f_getcusinf(d, comp, code, ref salesman, ref deptcode, ref ccycode, ref cusname) == new PBBoolean(false)))
+        {
+            return new PBBoolean(false);
+        }
         if ((bool)(PBSystemFunctions.Upper(PBSystemFunctions.Trim(comp)) == new PBString("YST")))
         {
             type01 = (PBLong)new PBInt(1);
@@ -114,10 +118,6 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
                     no = PBSystemFunctions.Trim(orderno);
                 }
             }
-        }
-        if ((bool)(this.f_getcusinf(d, comp, code, ref salesman, ref deptcode, ref ccycode, ref cusname) == new PBBoolean(false)))
-        {
-            return new PBBoolean(false);
         }
         if ((bool)(PBSystemFunctions.IsNull((PBAny)salesman) | PBSystemFunctions.Trim(salesman) == new PBString("")))
         {
