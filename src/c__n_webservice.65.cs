@@ -122,7 +122,14 @@ public partial class c__n_webservice : PBNonVisualObject
         if (new Sybase.PowerBuilder.PBBoolean(result == new Sybase.PowerBuilder.PBString("1")))
         {
             Sybase.PowerBuilder.DB.PBSQL.Insert(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, new Sybase.PowerBuilder.DB.DBStatement(new string[]{"insert into AttachFiles (comp_code,order_type,remark2)" + "values ('OW','TEST',",")"}, new Sybase.PowerBuilder.IPBValue[]{p}), new Sybase.PowerBuilder.IPBValue[]{p}, c__webservice.GetCurrentApplication().sqlca);
-            retstring = new Sybase.PowerBuilder.PBString("OK");
+            if ((bool)(c__webservice.GetCurrentApplication().sqlca.SQLCode == (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
+            {
+                retstring = new Sybase.PowerBuilder.PBString("OK");
+            }
+            else
+            {
+                retstring = new Sybase.PowerBuilder.PBString("FAIL");
+            }
         }
         else
         {
