@@ -1,7 +1,7 @@
 using System;
 using Sybase.PowerBuilder;
 
-// The Dalrivel courier interface that json_setorderstatus (part 62) and the batch status update (part 63)
+// The Dalrivel courier interface that json_setorderstatus and json_setbatchorderstatus
 // call after a pickup or a delivery has been written. Each call posts the event as JSON to the address in the
 // setting DALRIVEL_API (web.config); without that setting no call is made. The answer is the courier's reply,
 // or "" when nothing was sent; the callers go on whatever it is.
