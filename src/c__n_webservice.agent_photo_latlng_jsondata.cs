@@ -24,7 +24,7 @@ public partial class c__n_webservice : PBNonVisualObject {
         
         lds_Sets = (PBDataStore)CreateInstance( typeof(PBDataStore) );
         
-        ls_db = newconnectdb_2_1528663888<PBTransaction>( ref c__webservice.GetCurrentApplication().sqlca, d );
+        ls_db = newconnectdb<PBTransaction>( ref c__webservice.GetCurrentApplication().sqlca, d );
         
         ls_sql = new PBString(" SELECT DISTINCT WebImagePath,OrderNo,OrderDate FROM v_apps_logisticorderphoto WITH (nolock) ") + 
         new PBString(" WHERE Comp_Code = '") + of_escapesql(comp) + 
@@ -80,7 +80,7 @@ public partial class c__n_webservice : PBNonVisualObject {
         lat = PBSystemFunctions.Trim( lat );
         lng = PBSystemFunctions.Trim( lng );
         
-        ls_db = newconnectdb_2_1528663888<PBTransaction>( ref c__webservice.GetCurrentApplication().sqlca, d );
+        ls_db = newconnectdb<PBTransaction>( ref c__webservice.GetCurrentApplication().sqlca, d );
         if ( ls_db == new PBString("1") && PBSystemFunctions.IsNumber( lat ) && PBSystemFunctions.IsNumber( lng ) ) {
             PBSQL.Update(((PBSessionBase)(PBSession.CurrentSession)).RTThis, new DBStatement(new string[5] { 
 "update mscustmaddr set col01 = ", 
@@ -261,7 +261,7 @@ public partial class c__n_webservice : PBNonVisualObject {
         PBLong ll_Results = PBLong.DefaultValue;
         
         lds_ds = (PBDataStore)CreateInstance( typeof(PBDataStore) );
-        ls_db = newconnectdb_2_1528663888<PBTransaction>( ref c__webservice.GetCurrentApplication().sqlca, d );
+        ls_db = newconnectdb<PBTransaction>( ref c__webservice.GetCurrentApplication().sqlca, d );
 
         IPBValue[] lv_outputs = new IPBValue[1] { (IPBValue)(object)ll_pcnt };
         PBSQL.Select(((PBSessionBase)(PBSession.CurrentSession)).RTThis, new DBStatement(new DBStatement(new string[3] { "select distinct Top (1)count (cus_code) from mscust with (nolock)where comp_code = ", " and cus_type ='C' and cus_code = ", " " }, new IPBValue[2] { (IPBValue)comp, (IPBValue)u }), new DBOutputVarInfo[1] { new DBOutputVarInfo(false) }), new IPBValue[2] { (IPBValue)comp, (IPBValue)u }, lv_outputs, new PBDataType[1] { (PBDataType)PBDataType.Long }, c__webservice.GetCurrentApplication().sqlca);

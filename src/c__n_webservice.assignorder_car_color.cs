@@ -141,7 +141,7 @@
 	); 
 	// The connection is opened before the lists are checked, so a count mismatch still returns
 	// false after connecting.
-	l_return = this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d
+	l_return = this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d
 	); 
 	// Both inputs use "|" as the separator, for example "SO1|SO2".
 	f_parse__ARRAY_string_3_f_pars1136105964(orderno,
@@ -349,7 +349,7 @@
 	l_ds = ((Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore)(base.CreateInstance(typeof(Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore), new Object[] { 
 	})));
 		  
-			l_result = this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d
+			l_result = this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d
 		); 
 			// The car argument is matched against the District column, and only the first matching
 			// unit is returned. The text is escaped because it is concatenated into the query.
@@ -449,7 +449,7 @@
 	new Sybase.PowerBuilder.PBString("en"); 
 		  }
 		  
-			l_result = this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d
+			l_result = this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d
 		); 
 		Sybase.PowerBuilder.IPBValue[] l_into = new Sybase.PowerBuilder.IPBValue[] { l_cuslvl };
 		// The customer level is read only for customers of type 'C'. If the customer is unknown,

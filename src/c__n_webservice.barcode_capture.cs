@@ -38,7 +38,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 		page = ToNumberText(page);
 		pagesize = ToNumberText(pagesize);
 
-		rs = this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca,d);
+		rs = this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca,d);
 		ls_sqlprefix = new Sybase.PowerBuilder.PBString(" dbo.Pagination ");
 		ls_sqlselect = new Sybase.PowerBuilder.PBString(" StyleNo, Description, JobNo, JobDate, SampleType, CreateUser ");
 		ls_sqlorder = new Sybase.PowerBuilder.PBString(" StyleNo,JobNo Desc ");
@@ -124,7 +124,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 		}
 		ls_barcode = barcode;
 		ls_dnno = dnno;
-		this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca,d);
+		this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca,d);
 
 		lv_order = new Sybase.PowerBuilder.IPBValue[] { (Sybase.PowerBuilder.IPBValue)(object)li_state, (Sybase.PowerBuilder.IPBValue)ls_order };
 		ExecuteSelectInto(
@@ -194,7 +194,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 
 		ls_barcode = barcode;
 		ls_dnno = dnno;
-		this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca,d);
+		this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca,d);
 		ld_backqty.AssignFrom(Sybase.PowerBuilder.PBSystemFunctions.Dec(qty));
 		ls_time = Sybase.PowerBuilder.PBSystemFunctions.DateTime(Sybase.PowerBuilder.PBSystemFunctions.Date(Sybase.PowerBuilder.PBSystemFunctions.Today()),Sybase.PowerBuilder.PBSystemFunctions.Time(Sybase.PowerBuilder.PBSystemFunctions.Now()));
 

@@ -92,7 +92,7 @@ public partial class c__n_webservice:PBNonVisualObject  {
 		// ldatetime = datetime(date(today()),time(now()))
 		ldatetime = PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.Today()),PBSystemFunctions.Time(PBSystemFunctions.Now()));
 		// tempmsg = Parent.dynamic newconnectdb(sqlca,d)
-		tempmsg = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca,d);
+		tempmsg = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca,d);
 		// ablob2 = wf_decode_base64(picstr)
 		ablob2.AssignFrom((PBBlob)wf_decode_base64(picstr));
 		// IF isnull(picstr) or Trim(picstr) = '' THEN
@@ -262,7 +262,7 @@ public partial class c__n_webservice:PBNonVisualObject  {
 		// curtime = datetime(date(today()),time(now()))
 		curtime = PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.Today()),PBSystemFunctions.Time(PBSystemFunctions.Now()));
 		// tempmsg = Parent.dynamic newconnectdb(sqlca,d)
-		tempmsg = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca,d);
+		tempmsg = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca,d);
 		// INSERT INTO InfSYVIZOAppHistory (db,comp_code,userid,macaddress,version,link,remark,mobile,createdatetime)VALUES (:d,:comp,:u,:mac,:version,:link,:remark,:mobile,:curtime);
 		PBSQL.Insert(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis,new DBStatement(new string[] { "insert INTO InfSYVIZOAppHistory (db,comp_code,userid,macaddress,version,link,remark,mobile,createdatetime)VALUES (" , "," , "," , "," , "," , "," , "," , "," , ")" },new IPBValue[] { d , comp , u , mac , version , link , remark , mobile , (IPBValue)(object)curtime }),new IPBValue[] { d , comp , u , mac , version , link , remark , mobile , (IPBValue)(object)curtime },c__webservice.GetCurrentApplication().sqlca);
 		if((bool)(tempmsg == new PBString("1") | tempmsg ==  new PBString("Transaction already connected"))) {

@@ -29,7 +29,7 @@ public partial class c__n_webservice : PBNonVisualObject {
 
         trans_datetime = PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.Today()), PBSystemFunctions.Time(PBSystemFunctions.Now()));
 
-        message = newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+        message = newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
         if(message == "1" || message == "Transaction already connected") {
             PBLong rowss = PBLong.DefaultValue;
             IPBValue[] resultArgs = new IPBValue[] { rowss };
@@ -78,7 +78,7 @@ public partial class c__n_webservice : PBNonVisualObject {
         if(PBSystemFunctions.IsNull(c) || c.Trim() == "") {
             c = "";
         }
-        errmsg = newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+        errmsg = newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 
         pdb = " dbo.Pagination ";
         fieldinput = " CreateUser,CreateDateTime,Gen_Id,Description,Remark,CusCode,CusName ";
@@ -155,7 +155,7 @@ public partial class c__n_webservice : PBNonVisualObject {
         }
         trans_datetime = PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.Today()), PBSystemFunctions.Time(PBSystemFunctions.Now()));
 
-        r = newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+        r = newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 
         PBString stringss = new("");
         IPBValue[] resultArgs = new IPBValue[] { stringss };

@@ -30,7 +30,7 @@ public partial class c__n_webservice : PBNonVisualObject
         PBLong pblngnouse = PBLong.DefaultValue;
 
         PBDataStore pbpbpbpbds_check = (PBDataStore)CreateInstance(typeof(PBDataStore));
-        this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+        this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
         p = PBSystemFunctions.Lower(p);
         u = PBSystemFunctions.Lower(u);
         if (PBSystemFunctions.IsNull(npwd) | (PBSystemFunctions.Trim(npwd) == new PBString("")) | PBSystemFunctions.IsNull(cpwd) | (PBSystemFunctions.Trim(cpwd) == new PBString("")))

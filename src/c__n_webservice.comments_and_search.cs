@@ -37,7 +37,7 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
             if (((bool) (global::Sybase.PowerBuilder.PBSystemFunctions.IsNull(((global::Sybase.PowerBuilder.PBAny) (addresult_0)))))) {
                 addresult_0 = ((global::Sybase.PowerBuilder.PBString) ("") );
             }
-            addresult_0 = this.newconnectdb_2_1528663888<global::Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+            addresult_0 = this.newconnectdb<global::Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
             sqlserver_15 = ((global::Sybase.PowerBuilder.PBString) (" dbo.Pagination ") );
             sqlserver_1_16 = ((global::Sybase.PowerBuilder.PBString) (" CreateUser,CreateDateTime,Comments ") );
             sqlserver_2_17 = ((global::Sybase.PowerBuilder.PBString) (" CreateDateTime Desc ") );
@@ -115,7 +115,7 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
             if (((bool) (global::Sybase.PowerBuilder.PBSystemFunctions.IsNull(((global::Sybase.PowerBuilder.PBAny) (addresult_31)))))) {
                 addresult_31 = ((global::Sybase.PowerBuilder.PBString) ("") );
             }
-            addresult_31 = this.newconnectdb_2_1528663888<global::Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+            addresult_31 = this.newconnectdb<global::Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
             sqlserver_46 = ((global::Sybase.PowerBuilder.PBString) (" dbo.Pagination ") );
             sqlserver_1_47 = ((global::Sybase.PowerBuilder.PBString) (" CreateUser,CreateDateTime,Gen_Id ") );
             sqlserver_2_48 = ((global::Sybase.PowerBuilder.PBString) (" CreateDateTime Desc ") );
@@ -180,7 +180,7 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
         {
             ldw_data_69 = ((global::Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore) (this.CreateInstance(typeof(global::Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore))) );
             {
-                addresult_55 = this.newconnectdb_2_1528663888<global::Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+                addresult_55 = this.newconnectdb<global::Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
                 sqldemo_62 = ((global::Sybase.PowerBuilder.PBString) (" SELECT DISTINCT Cus_Code, Cus_NameE, Contact, tel01, email, fax FROM dbo.MsCust WITH (nolock) WHERE comp_code = '" + escapesqlliteral(comp, "''") + "' AND Cus_Type ='C' AND Sales ='" + escapesqlliteral(u, "''") + "' AND Cus_NameE like '%" + escapesqlliteral(name, "''") + "%' ORDER BY Cus_Code ") );
                 {
                     if (((bool) ((addresult_55 == ((global::Sybase.PowerBuilder.PBString) ("1")) )))) {
@@ -241,7 +241,7 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
             ldt_enddatetime_85 = ((global::Sybase.PowerBuilder.PBDateTime) (global::Sybase.PowerBuilder.PBSystemFunctions.DateTime(global::Sybase.PowerBuilder.PBSystemFunctions.Date(((global::Sybase.PowerBuilder.PBAny) (global::Sybase.PowerBuilder.PBSystemFunctions.Today()))), global::Sybase.PowerBuilder.PBSystemFunctions.Time(((global::Sybase.PowerBuilder.PBAny) (global::Sybase.PowerBuilder.PBSystemFunctions.Now()))))) );
             ldw_data_86 = ((global::Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore) (this.CreateInstance(typeof(global::Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore))) );
             {
-                addresult_70 = this.newconnectdb_2_1528663888<global::Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+                addresult_70 = this.newconnectdb<global::Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
                 sqldemo_77 = ((global::Sybase.PowerBuilder.PBString) (" SELECT ProductID, Description, Qty, Price, OrderDate, Order_NO FROM v_apps_yourhistory WITH (nolock) WHERE (Comp_code = '" + escapesqlliteral(comp, "''") + "') AND (cus_code = '" + escapesqlliteral(u, "''") + "') AND (OrderDate >'" + global::Sybase.PowerBuilder.PBSystemFunctions.String(((global::Sybase.PowerBuilder.PBAny) (ldt_begindatetime_84))) + "') AND (OrderDate <= '" + global::Sybase.PowerBuilder.PBSystemFunctions.String(((global::Sybase.PowerBuilder.PBAny) (ldt_enddatetime_85))) + "') AND (Stop = 0) and Description Like '%" + escapesqlliteral(code, "''") + "%' ") );
                 {
                     if (((bool) ((addresult_70 == ((global::Sybase.PowerBuilder.PBString) ("1")) )))) {
@@ -295,7 +295,7 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
         {
             ldw_data_101 = ((global::Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore) (this.CreateInstance(typeof(global::Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore))) );
             {
-                addresult_87 = this.newconnectdb_2_1528663888<global::Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+                addresult_87 = this.newconnectdb<global::Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
                 sqldemo_94 = ((global::Sybase.PowerBuilder.PBString) (" SELECT ProductID, Description, StockQTY, PriceS FROM v_apps_searchproduct WITH (nolock) WHERE (Comp_code = '" + escapesqlliteral(comp, "''") + "') AND (Description Like '%" + escapesqlliteral(code, "''") + "%') ") );
                 {
                     if (((bool) ((addresult_87 == ((global::Sybase.PowerBuilder.PBString) ("1")) )))) {
@@ -362,7 +362,7 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
             if (((bool) (global::Sybase.PowerBuilder.PBSystemFunctions.IsNull(((global::Sybase.PowerBuilder.PBAny) (addresult_102)))))) {
                 addresult_102 = ((global::Sybase.PowerBuilder.PBString) ("") );
             }
-            addresult_102 = this.newconnectdb_2_1528663888<global::Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+            addresult_102 = this.newconnectdb<global::Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
             sqlserver_117 = ((global::Sybase.PowerBuilder.PBString) (" dbo.Pagination ") );
             sqlserver_1_118 = ((global::Sybase.PowerBuilder.PBString) (" Order_NO, GRNDate, ProductCode, InWarehouse, Bin, GRNID, PDesc , CustCode, cus_name, Remark, QTY, Weight, CBM, CTNS, SO_NO, Job_NO  ") );
             sqlserver_2_119 = ((global::Sybase.PowerBuilder.PBString) (" GRNID ") );

@@ -86,7 +86,7 @@ public partial class c__n_webservice: Sybase.PowerBuilder.PBNonVisualObject
     }
 
     [PBFunction(@"connectdb", new string[] {@"ref transaction"}, PBModifier.Public, PBFunctionType.Public, @"")]
-    public virtual PBString connectdb_1_1528663888<T0>(
+    public virtual PBString connectdb<T0>(
         ref T0 atr_1)where T0: Sybase.PowerBuilder.PBTransaction 
     {
         // ==================================================================
@@ -137,7 +137,7 @@ public partial class c__n_webservice: Sybase.PowerBuilder.PBNonVisualObject
 		{
 			return new PBBoolean(false);
 		}
-		ls_conn = this.connectdb_1_1528663888(ref ((c__webservice) c__webservice.GetCurrentApplication()).sqlca );
+		ls_conn = this.connectdb(ref ((c__webservice) c__webservice.GetCurrentApplication()).sqlca );
 		ls_sql = (PBString)" insert into C (Cname,Cnum) values ('"+(PBString)((string)cname).Replace("'", "''")+new PBString("','")+(PBString)((string)cnum).Replace("'", "''")+new PBString("')");
 		if( ls_conn == (PBString)"1" )
 		{
@@ -166,7 +166,7 @@ public partial class c__n_webservice: Sybase.PowerBuilder.PBNonVisualObject
 			return new PBBoolean(false);
 		}
 
-		ls_conn = this.connectdb_1_1528663888(ref ((c__webservice) c__webservice.GetCurrentApplication()).sqlca );
+		ls_conn = this.connectdb(ref ((c__webservice) c__webservice.GetCurrentApplication()).sqlca );
 		ls_sql = (PBString)" DELETE FROM C WHERE Cno='"+(PBString)((string)cno).Replace("'", "''")+new PBString("' ");
 		if( ls_conn == (PBString)"1" )
 		{
@@ -269,7 +269,7 @@ public partial class c__n_webservice: Sybase.PowerBuilder.PBNonVisualObject
         // ==================================================================
 		ldw_1 = (Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore)(object)CreateInstance(typeof(Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore), new object[0]);
 
-		ls_ret = connectdb_1_1528663888(ref ((c__webservice) c__webservice.GetCurrentApplication()).sqlca );
+		ls_ret = connectdb(ref ((c__webservice) c__webservice.GetCurrentApplication()).sqlca );
 		ls_sqlS = (PBString)" select Top (50) ProductCode,PDesc,Unit,Cost,PriceS from StkPInf with (nolock) where comp_code='LORDERIO' ";
 		if( ls_ret == (PBString)"1" )
 		{
@@ -318,7 +318,7 @@ public partial class c__n_webservice: Sybase.PowerBuilder.PBNonVisualObject
     }
 
     [PBFunction(@"newconnectdb", new string[] {@"ref transaction",@"string"}, PBModifier.Public, PBFunctionType.Public, @"")]
-    public virtual PBString newconnectdb_2_1528663888<T0>(
+    public virtual PBString newconnectdb<T0>(
         ref T0 atr_1,
         PBString as_dns
         )where T0: Sybase.PowerBuilder.PBTransaction 

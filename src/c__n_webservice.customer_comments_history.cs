@@ -16,7 +16,7 @@ public partial class c__n_webservice : PBNonVisualObject {
 
 			PBDataStore lds = null;
 			lds = (PBDataStore)(object)CreateInstance(typeof(PBDataStore), new object[0]);
-			ls_syntax = newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+			ls_syntax = newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 			ls_sql = new PBString(" select Top (1) ccy_code,dept,cus_namee,sales") + new PBString(" from MsCust with (nolock)") + new PBString(" where comp_code ='") + of_sqltext(as_comp) + new PBString("'") + new PBString(" and cus_code='") + of_sqltext(as_cuscode) + new PBString("' ");
 			if ((bool)((ls_syntax == new PBString("1")) | (ls_syntax == new PBString("Transaction already connected")))) {
 				lds.Create(c__webservice.GetCurrentApplication().sqlca.SyntaxFromSQL(ls_sql, new PBString("style(type=grid),column(font.facename='arial',font.size=60))"), ref ls_error));
@@ -106,7 +106,7 @@ public partial class c__n_webservice : PBNonVisualObject {
 	}
 
 	ld_datetime = PBSystemFunctions.DateTime(PBSystemFunctions.Date((PBAny)PBSystemFunctions.Today()),PBSystemFunctions.Time((PBAny)PBSystemFunctions.Now()));
-	ls_syntax = newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+	ls_syntax = newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 	if ((bool)(f_getcusinf(d, comp, u, ref ls_sales, ref ls_dept, ref ls_ccy, ref ls_cusname) == new PBBoolean(false))) {
 		return new PBBoolean(false);
 	}
@@ -152,7 +152,7 @@ public partial class c__n_webservice : PBNonVisualObject {
 			ld_to = PBSystemFunctions.DateTime(PBSystemFunctions.Date((PBAny)PBSystemFunctions.Today()), PBSystemFunctions.Time((PBAny)PBSystemFunctions.Now()));
 			lds = (PBDataStore)(object)CreateInstance(typeof(PBDataStore), new object[0]);
 			
-			ls_syntax = newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+			ls_syntax = newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 			
 			PBString ls_sql = new PBString(" SELECT DISTINCT ProductID, Description, Qty, Price, OrderDate, Order_NO") + new PBString(" FROM v_apps_yourhistory WITH (nolock)") + new PBString(" WHERE (Comp_code = '") + of_sqltext(comp) + new PBString("')") + new PBString(" AND (cus_code = '") + of_sqltext(u) + new PBString("')") + new PBString(" AND (OrderDate >='") + PBSystemFunctions.String((PBAny)ld_from) + new PBString("')") + new PBString(" AND (OrderDate <= '") + PBSystemFunctions.String((PBAny)ld_to) + new PBString("')") + new PBString(" AND (Stop = 0) ");
 			if ((bool)(ls_syntax == new PBString("1"))) {

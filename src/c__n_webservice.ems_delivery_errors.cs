@@ -73,7 +73,7 @@ public partial class c__n_webservice : PBNonVisualObject
 
         // This connects using d. Its return value is not checked here, so a failed connect shows
         // up only through the later SQL calls.
-        this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+        this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
         // Today's date is combined with the current time into one DateTime, which is stamped on
         // every inserted row.
         today = ((PBDateTime) (PBSystemFunctions.DateTime(((PBDate) (PBSystemFunctions.Date(((PBAny) (PBSystemFunctions.Today()))))), ((PBTime) (PBSystemFunctions.Time(((PBAny) (PBSystemFunctions.Now()))))))));
@@ -242,7 +242,7 @@ public partial class c__n_webservice : PBNonVisualObject
         Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore dw = null;
         dw = ((Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore) (this.CreateInstance(typeof(Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore))));
         // result holds the connect outcome until the query replaces it.
-        result = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+        result = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
         // Each single quote in comp is doubled, because comp is placed inside a quoted SQL
         // literal. The next search starts two places later to skip the pair just inserted. For
         // example, "A'B" finds a quote at 2 and becomes "A''B", and the next search starts at 4.

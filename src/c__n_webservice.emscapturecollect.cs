@@ -49,7 +49,7 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 		}
 		// The shared application transaction is connected using d before any query runs. Every
 		// statement below uses that same sqlca.
-		this.newconnectdb_2_1528663888<global::Sybase.PowerBuilder.PBTransaction>(ref global::webservice.c__webservice.GetCurrentApplication().sqlca, d);
+		this.newconnectdb<global::Sybase.PowerBuilder.PBTransaction>(ref global::webservice.c__webservice.GetCurrentApplication().sqlca, d);
 		// The timestamp is built from today's date and the current time once. Every history row
 		// written in this call carries the same value.
 		createdatetime = global::Sybase.PowerBuilder.PBSystemFunctions.DateTime(global::Sybase.PowerBuilder.PBSystemFunctions.Date((global::Sybase.PowerBuilder.PBAny)global::Sybase.PowerBuilder.PBSystemFunctions.Today()), global::Sybase.PowerBuilder.PBSystemFunctions.Time((global::Sybase.PowerBuilder.PBAny)global::Sybase.PowerBuilder.PBSystemFunctions.Now()));

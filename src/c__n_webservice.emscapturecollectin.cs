@@ -47,7 +47,7 @@ public partial class c__n_webservice : PBNonVisualObject
 			f = new PBString("N");
 		}
 		
-		newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+		newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 		
 		ldt_today_datetime = PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.Today()), PBSystemFunctions.Time(PBSystemFunctions.Now()));
 		

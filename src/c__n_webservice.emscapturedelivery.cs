@@ -36,7 +36,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		if( (PBBoolean)(PBSystemFunctions.IsNull(f) || (PBString)new PBString(PBSystemFunctions.Trim(f))== new PBString("")) ) {
 			f = new PBString("N");
 		}
-		newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+		newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 		ldt_systime = PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.Today()), PBSystemFunctions.Time(PBSystemFunctions.Now()));
 		lva_into = new IPBValue[]{ls_ordno, ls_cusno, ls_cusname, ls_courier, ls_agentname, ls_agentorderno, ls_refno, };
 		PBSQL.Select(PBSession.CurrentSession.RTThis, new DBStatement(new DBStatement(new string[] {"select top (1)order_no,cus_code,cus_name,courierno,agent_name,agent_orderno,ref_no     from MsEMsDeliveryH with (nolock)where comp_code = "," and agent_orderno = "," "}, new IPBValue[]{c,g,}), new DBOutputVarInfo[]{new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), new DBOutputVarInfo(false), }), new IPBValue[]{c,g,}, lva_into, new PBDataType[] {PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, PBDataType.STRING, }, c__webservice.GetCurrentApplication().sqlca);

@@ -46,7 +46,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
             as_complete = new Sybase.PowerBuilder.PBString("N");
         }
         
-        this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, as_db);
+        this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, as_db);
         ldt_datetime = Sybase.PowerBuilder.PBSystemFunctions.DateTime(Sybase.PowerBuilder.PBSystemFunctions.Date(Sybase.PowerBuilder.PBSystemFunctions.Today()), Sybase.PowerBuilder.PBSystemFunctions.Time(Sybase.PowerBuilder.PBSystemFunctions.Now()));
         IPBValue[] lc__params28 = new IPBValue[]{ls_order_no, ls_cus_code, ls_cus_name, ls_courierno, ls_agentname, ls_orderno, ls_ref_no};
         Sybase.PowerBuilder.DB.PBSQL.Select(

@@ -30,7 +30,7 @@ using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 		ds_package = (PBDataStore)CreateInstance(typeof(PBDataStore)); 
 
 
-		return_value = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		return_value = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 
 
 		sqlcommand = (PBString)" SELECT Top (1) Description FROM StkUnitInf WITH (nolock) WHERE comp_code ='" + of_sqltext(comp) + (PBString)"' AND Unit='" + of_sqltext(errorcode) + (PBString)"' AND description2 IS NOT NULL ORDER BY Unit "; 
@@ -138,7 +138,7 @@ using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
 		as_beforePage = (PBString)" " ; 
 
-		return_value = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		return_value = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 
 
 		if ((PBSystemFunctions.IsNull(dept) | (PBSystemFunctions.Trim(dept)) == (PBString)"")){

@@ -34,7 +34,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject {
 		}
 		
 		ldt_start = Sybase.PowerBuilder.PBSystemFunctions.DateTime(Sybase.PowerBuilder.PBSystemFunctions.Date(Sybase.PowerBuilder.PBSystemFunctions.Today()), Sybase.PowerBuilder.PBSystemFunctions.Time(Sybase.PowerBuilder.PBSystemFunctions.Now()));
-		this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+		this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 		if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull(agent) | Sybase.PowerBuilder.PBSystemFunctions.Trim(agent) == new Sybase.PowerBuilder.PBString("")))
 		{
 			{

@@ -48,7 +48,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject {
 
 		
 		// Connect DB
-		ls_return = this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		ls_return = this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		
 		//Using Pagination 		
 		ls_table = new Sybase.PowerBuilder.PBString(" dbo.Pagination "); 
@@ -175,7 +175,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject {
 		}
 
 		// Connect DB
-		ls_return = this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		ls_return = this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		
 		//Using Pagination 		
 		ls_table = new Sybase.PowerBuilder.PBString(" dbo.Pagination "); 
@@ -289,7 +289,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject {
 		}
 
 		// Connect DB
-		this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		ls_email = Sybase.PowerBuilder.PBSystemFunctions.Trim(e);
 
 		Sybase.PowerBuilder.IPBValue[] lv_into = new Sybase.PowerBuilder.IPBValue[2];
@@ -394,7 +394,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject {
 		moduleid = Sybase.PowerBuilder.PBSystemFunctions.Trim(moduleid);
 
 		// Connect DB
-		ls_return = this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		ls_return = this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		
 		//Using Pagination 		
 		ls_table = new Sybase.PowerBuilder.PBString(" dbo.Pagination "); 		

@@ -34,7 +34,7 @@ public partial class c__n_webservice : PB.PBNonVisualObject
 		PB.IPBValue[] lv_out;
 		// The connection must be open before the first query, because every statement below runs
 		// on sqlca.
-		this.newconnectdb_2_1528663888<PB.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca,d);
+		this.newconnectdb<PB.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca,d);
 		lv_out = new PB.IPBValue[]{ll_yperd};
 		// The fiscal year is the yperd of the company's row flagged beginning = 1. It selects
 		// which msautono settings apply.

@@ -23,7 +23,7 @@ public partial class c__n_webservice : PBNonVisualObject {
 		PBLong ll_rtnrow = PBLong.DefaultValue;
 		PBDataStore llpo_globalenv = null;
 		llpo_globalenv = (PBDataStore)CreateInstance(typeof(PBDataStore), new object[0]);
-		ls_error = newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca,d);
+		ls_error = newconnectdb(ref c__webservice.GetCurrentApplication().sqlca,d);
 		ls_sql = new PBString(" SELECT DISTINCT TOP (1) SYVIZOAppDisableScanButton, SYVIZOAppAutoGetNoPrefix, AppSimpleOrderType02Disable, AppPopupMsgByProductTypeEnable, ") + 
 		new PBString(" AppPopupMsgByProductTypeValue1, AppPopupMsgByProductTypeValue2, AppPopupMsgByProductTypeValue3, AppPopupMsgByProductType, ") + 
 		new PBString("AppCompanyTermsCondition, AppGoneShoppingB1, AppGoneShoppingB2, AppGoneShoppingB3, AppGoneShoppingB4, AppGoneShoppingB5, AppGoneShoppingB6, ") + 
@@ -64,7 +64,7 @@ public partial class c__n_webservice : PBNonVisualObject {
 		PBDataStore llpo_globalenv = null;
 		PBLong ll_count = PBLong.DefaultValue;
 		llpo_globalenv = (PBDataStore)CreateInstance(typeof(PBDataStore), new object[0]);
-		ls_error = newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca,d);
+		ls_error = newconnectdb(ref c__webservice.GetCurrentApplication().sqlca,d);
 		
 		{
 			IPBValue[] __PBArgs2__ = new IPBValue[1];
@@ -125,7 +125,7 @@ public partial class c__n_webservice : PBNonVisualObject {
 		PBLong ll_today = PBLong.DefaultValue;
 		PBLong ll_timezoneonoff = PBLong.DefaultValue;
 		PBString ls_message = PBString.DefaultValue;
-		ls_error = newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca,d);
+		ls_error = newconnectdb(ref c__webservice.GetCurrentApplication().sqlca,d);
 		ll_end = PBSystemFunctions.Long(c__f_get_globalenv.f_get_globalenv(new PBString("AppTimeZoneEnd"),new PBInt(2)));
 		ls_message = (PBString)c__f_get_globalenv.f_get_globalenv(new PBString("AppTimeZoneAlertMessage"),new PBInt(2));
 		if( PBSystemFunctions.IsNull(ll_end) ) {

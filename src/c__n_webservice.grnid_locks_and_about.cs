@@ -38,7 +38,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		as_barcode = bin;
 		
 		//make connection
-		this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, comp);
+		this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, comp);
 		
 		//first check if barcode exist
 		{
@@ -167,7 +167,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		}
 		
 		//make connection to server
-		this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, comp);
+		this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, comp);
 		{
 			DBStatement __dbStmt = new DBStatement(new string[] {
 				"update stockiod set LockCaptureGRN ='Y' where comp_code = ",
@@ -187,7 +187,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		}
 		
 		//make connection to server
-		this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, comp);
+		this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, comp);
 		{
 			DBStatement __dbStmt = new DBStatement(new string[] {
 				"update stockiod set LockCaptureGRN ='N' where comp_code = ",
@@ -210,7 +210,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		PBDataStore dw_1;
 		
 		dw_1 = (PBDataStore) CreateInstance(typeof(PBDataStore));
-		as_mod = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, comp);
+		as_mod = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, comp);
 		sql = new PBString(
 			" SELECT DISTINCT ProductID, Type03, PriceS, PName, ART FROM dbo.StkPInf WITH (nolock) WHERE Comp_Code='") + wf_sqlquote(company_code) + new PBString("' AND Crt_Date >= '2009/4/1' ORDER BY ProductID, Type03 ");
 		if ((bool) (as_mod == new PBString("1"))) {
@@ -242,7 +242,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		PBDataStore dw_1;
 		
 		dw_1 = (PBDataStore) CreateInstance(typeof(PBDataStore));
-		as_mod = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, comp);
+		as_mod = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, comp);
 		sql = new PBString(
 			" SELECT top (1)  isnull(remark,'') FROM SyComp WITH (nolock) where Comp_Code='") + wf_sqlquote(comp_code) + new PBString("'  ");
 		if ((bool) (as_mod == new PBString("1"))) {
@@ -274,7 +274,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		PBDataStore dw_1;
 		
 		dw_1 = (PBDataStore) CreateInstance(typeof(PBDataStore));
-		as_mod = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, comp);
+		as_mod = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, comp);
 		sql = new PBString(
 			" SELECT  Description FROM StkUnitInf WITH (nolock) WHERE comp_code='") + wf_sqlquote(company_code) + new PBString("' ORDER BY Unit ");
 		if ((bool) (as_mod == new PBString("1"))) {

@@ -113,7 +113,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		createtime = (PBDateTime)(PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.Today()), PBSystemFunctions.Time(PBSystemFunctions.Now())));
 		// The connection result is kept here and tested only after the header and address inserts.
 		// Only "1" or "Transaction already connected" lets the lines be written.
-		connectresult = (PBString)(this.newconnectdb_2_1528663888<PBTransaction>(ref  c__webservice.GetCurrentApplication().sqlca, (PBString)d));
+		connectresult = (PBString)(this.newconnectdb<PBTransaction>(ref  c__webservice.GetCurrentApplication().sqlca, (PBString)d));
 		// Company YST marks documents with state 1 and all others with 0. The same company test
 		// also controls the running header total updates.
 		if ((bool)(PBSystemFunctions.Upper(PBSystemFunctions.Trim(comp)) == (new PBString("YST")))) {

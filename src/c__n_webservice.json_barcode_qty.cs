@@ -26,7 +26,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		{
 			qty = "1";
 		}
-		rtnstr = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		rtnstr = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		if (rtnstr == "1")
 		{
 
@@ -104,7 +104,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		PBLong ll_row = PBLong.DefaultValue;
 
 		ds_header = (PBDataStore)CreateInstance(typeof(PBDataStore), new object[0]);
-		rtnstr = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		rtnstr = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 
 		sql = " select a.barcode as barcode,isnull(a.qty,0) - isnull(b.captureqty,0) as balqty " +
 			" from (select comp_code,order_no,barcode,isnull(SUM(qty),0) as qty from StockIoD with (nolock) where comp_code='" + of_sqlescape(comp) + "' group by comp_code,order_no,barcode) a " +

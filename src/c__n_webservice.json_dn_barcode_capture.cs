@@ -54,7 +54,7 @@ public partial class c__n_webservice : PBNonVisualObject {
 			ampm = new PBString("");
 		}
 		ds_sql_select = (PBDataStore) CreateInstance(typeof(PBDataStore));
-		rs = newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		rs = newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		if (PBSystemFunctions.Pos(u, new PBString("@")) > (PBLong) new PBInt(0)) {
 			PBSystemFunctions.Right(u, PBSystemFunctions.Len(u) - PBSystemFunctions.Pos(u, new PBString("@")));
 		} else if (PBSystemFunctions.Lower(u) == new PBString("admin")) {
@@ -106,7 +106,7 @@ public partial class c__n_webservice : PBNonVisualObject {
 		PBLong number1 = PBLong.DefaultValue;
 		PBLong number2 = PBLong.DefaultValue;
 		ds_sql_select = (PBDataStore) CreateInstance(typeof(PBDataStore));
-		rs = newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		rs = newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		if (rs == new PBString("1")) {
 			IPBValue[] order_out = new IPBValue[] { temptxt };
 			DBStatement order_stmt = new DBStatement(new DBStatement(new string[] { "select top (1)order_no  from StockIoH with (nolock)where Comp_Code = ", " and io_type ='DNO' and order_no = ", " order by order_no " }, new IPBValue[] { comp, nos }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
@@ -157,7 +157,7 @@ public partial class c__n_webservice : PBNonVisualObject {
 		PBLong number1 = PBLong.DefaultValue;
 		PBLong number2 = PBLong.DefaultValue;
 		ds_sql_select = (PBDataStore) CreateInstance(typeof(PBDataStore));
-		rs = newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		rs = newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		if (rs == new PBString("1")) {
 			IPBValue[] barcode_out = new IPBValue[] { temptxt };
 			DBStatement barcode_stmt = new DBStatement(new DBStatement(new string[] { "select top (1)barcode  from StockIoD with (nolock)where Comp_Code = ", " and io_type ='DNO' and order_no = ", " and barcode = ", " order by order_no " }, new IPBValue[] { comp, nos, bc }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });

@@ -39,7 +39,7 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 		}
 		
 		my_ds=((global::Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore)(base.CreateInstance(typeof(global::Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore))));
-		lstr_ret=newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		lstr_ret=newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		u=PBSystemFunctions.Lower(u);
 		{
 			string[] sqlcommand_0_0=new string[]{@"delete from SyPackingOrderLockListSKC where comp_code = ",@" and lower (modifyuser)= ",@" and convert (date,packdatetime)= ",@" "};

@@ -27,7 +27,7 @@ using Sybase.PowerBuilder.WinWebDataWindowCommon;
 		ds=(PBDataStore)CreateInstance(typeof(PBDataStore));
 		// The connect helper's return value doubles as status: only "1" means connected, and any
 		// other text is passed back to the caller after a "db connect error: " prefix.
-		ls_connect=this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca,d); 
+		ls_connect=this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca,d); 
 		
 		// Both branches build the identical query, so the user name does not change which rows are
 		// returned.

@@ -55,7 +55,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 		}
 		t = Sybase.PowerBuilder.PBSystemFunctions.Lower(t);
 		lds_listspl = (Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore)(base.CreateInstance(typeof(Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore), new object[] {  }));
-		returnvalue = this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		returnvalue = this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		Sybase.PowerBuilder.IPBValue[] lv_outvalues = new Sybase.PowerBuilder.IPBValue[] {lv_jtype};
 		Sybase.PowerBuilder.DB.PBSQL.Select(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Web.PBSession.CurrentSession)).RTThis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select top (1)lower (department) from syuser with (nolock)where comp_code = ", " and lower (user_id)= ", " "}, new Sybase.PowerBuilder.IPBValue[] {comp,u}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[] {new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[] {comp,u}, lv_outvalues, new Sybase.PowerBuilder.PBDataType[] {Sybase.PowerBuilder.PBDataType.String},c__webservice.GetCurrentApplication().sqlca);
 		lv_jtype = (Sybase.PowerBuilder.PBString)(lv_outvalues[0]);

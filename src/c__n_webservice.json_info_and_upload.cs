@@ -21,7 +21,7 @@ public partial class c__n_webservice : PBNonVisualObject {
 		PBDate today = PBDate.DefaultValue;
 		ds = (PBDataStore) CreateInstance(typeof(PBDataStore));
 		today = PBSystemFunctions.Date(PBSystemFunctions.Today());
-		ps_data = newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		ps_data = newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		IPBValue[] pwd_values = new IPBValue[]{
 			dbpassword};
 		PBSQL.Select(
@@ -279,7 +279,7 @@ public partial class c__n_webservice : PBNonVisualObject {
 		PBString sqlid = PBString.DefaultValue;
 		ds = (PBDataStore) CreateInstance(typeof(PBDataStore));
 		sqlid = @"KASEAOW";
-		ls_ret = newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, sqlid);
+		ls_ret = newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, sqlid);
 		if((PBBool)(ls_ret == (PBString)(@"1"))) {
 			PBSQL.Insert(
 				((PBSessionBase) PBSession.CurrentSession).RTThis,

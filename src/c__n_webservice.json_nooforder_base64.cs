@@ -38,7 +38,7 @@ public partial class c__n_webservice : PBNonVisualObject
         {
             ls_code = u;
         }
-        ls_result = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+        ls_result = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
         lds_data = (PBDataStore)base.CreateInstance(typeof(PBDataStore), new object[0]);
         IPBValue[] variables = new IPBValue[] { ls_department };
         IntPtr sessionHandle = ((PBSessionBase)PBSession.CurrentSession).RTThis;

@@ -31,7 +31,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		dbname1 = new PBString($"SAMPLE");
 		user = new PBString($"admin");
 
-		retstr = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, cmpcode);
+		retstr = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, cmpcode);
 
 		IPBValue[] arrpbvalue_0 = {
 				/*0*/(IPBValue)(object)isok
@@ -98,7 +98,7 @@ public partial class c__n_webservice : PBNonVisualObject
 
 		dw_sql = (PBDataStore)base.CreateInstance(typeof(PBDataStore), new object[0]);
 
-		retstr = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+		retstr = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 		IPBValue[] arrpbvalue_1 = {
 				/*0*/(IPBValue)comp,/*1*/(IPBValue)o
 			};
@@ -254,7 +254,7 @@ public partial class c__n_webservice : PBNonVisualObject
 
 		dw_sql = (PBDataStore)base.CreateInstance(typeof(PBDataStore), new object[0]);
 
-		retstr = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+		retstr = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 		json = new PBString($" select description from infdescription with (nolock) where Comp_Code='{this.sqlquote(comp)}' and Desc_Type='REJECTREASON' order by Desc_Code ");
 		if (retstr == new PBString("1")) 
 		{

@@ -52,7 +52,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 		}
 
 		dsdb = (PBDataStore)base.CreateInstance(typeof(PBDataStore), new object[0]);
-		r1 = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		r1 = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		
 		IPBValue[] outValues1 = new IPBValue[] {txtstr};
 		DBStatement stmtText1 = new DBStatement(new string[] {@"select top (1)DeptNO  from msdept with (nolock)where comp_code = ",@" and deptname = ",@" "}, new IPBValue[] {comp,dept});
@@ -139,7 +139,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 		}
 
 		dsdb = (PBDataStore)base.CreateInstance(typeof(PBDataStore), new object[0]);
-		r1 = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		r1 = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		
 		IPBValue[] outValues1 = new IPBValue[] {txtstr};
 		DBStatement stmtText1 = new DBStatement(new string[] {@"select top (1)lower (department) from syuser with (nolock)where comp_code = ",@" and lower (user_id)= ",@" "}, new IPBValue[] {comp,u});
@@ -224,7 +224,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 		}
 
 		dsdb = (PBDataStore)base.CreateInstance(typeof(PBDataStore), new object[0]);
-		r1 = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		r1 = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		
 		DBStatement deleteStmt1 = new DBStatement(new string[] {@"delete from SyPackingOrderLockListVELVEVIO where comp_code = ",@" and modifyuser = ",@" and convert (date,packdatetime)= ",@" "}, new IPBValue[] {comp,u,df});
 		PBSQL.Delete(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, deleteStmt1, new IPBValue[] {comp,u,df}, c__webservice.GetCurrentApplication().sqlca);

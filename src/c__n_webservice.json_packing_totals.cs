@@ -37,7 +37,7 @@ public partial class c__n_webservice : PBNonVisualObject
 			dtype = "XML";
 		}
 		dataStore = (PBDataStore)CreateInstance(typeof(PBDataStore), new object[0]);
-		result = newconnectdb_2_1528663888(ref global::webservice.c__webservice.GetCurrentApplication().sqlca, d);
+		result = newconnectdb(ref global::webservice.c__webservice.GetCurrentApplication().sqlca, d);
 		if ((bool)(PBSystemFunctions.Lower(u) == "admin" | PBSystemFunctions.Lower(u) == "morgan" | PBSystemFunctions.Lower(u) == "mg"))
 		{
 			sqlText = " SELECT  distinct  cus_code,cus_name " + " FROM         ViewAppPackingListVELVEVIO  " + " where isnull(Packingtype,'--') <> '--' and comp_code='" + of_sqlquote(comp) + "'  " + " and convert(date,orderdate) between '" + of_sqlquote(df) + "' and '" + of_sqlquote(dt) + "' " + " order by cus_code,cus_name ";
@@ -113,7 +113,7 @@ public partial class c__n_webservice : PBNonVisualObject
 			ptype = "--";
 		}
 		dataStore = (PBDataStore)CreateInstance(typeof(PBDataStore), new object[0]);
-		result = newconnectdb_2_1528663888(ref global::webservice.c__webservice.GetCurrentApplication().sqlca, d);
+		result = newconnectdb(ref global::webservice.c__webservice.GetCurrentApplication().sqlca, d);
 		if ((bool)(PBSystemFunctions.Lower(u) == "admin" | PBSystemFunctions.Lower(u) == "morgan" | PBSystemFunctions.Lower(u) == "mg"))
 		{
 			sqlText = " SELECT    distinct  count(gen_id) as totalrowcount,sum(case when isnull(packitemdonestatus,'N')='Y' then 1 else 0 end ) as packingdonecount " + " FROM         ViewAppPackingListVELVEVIO " + " where comp_code='" + of_sqlquote(comp) + "' and isnull(packingtype,'--')='" + of_sqlquote(ptype) + "' and cus_name='" + of_sqlquote(cus) + "' " + " and convert(date,orderdate) between '" + of_sqlquote(df) + "' and '" + of_sqlquote(dt) + "' ";
@@ -176,7 +176,7 @@ public partial class c__n_webservice : PBNonVisualObject
 			dtype = "XML";
 		}
 		dataStore = (PBDataStore)CreateInstance(typeof(PBDataStore), new object[0]);
-		result = newconnectdb_2_1528663888(ref global::webservice.c__webservice.GetCurrentApplication().sqlca, d);
+		result = newconnectdb(ref global::webservice.c__webservice.GetCurrentApplication().sqlca, d);
 		if ((bool)(PBSystemFunctions.Lower(u) == "admin" | PBSystemFunctions.Lower(u) == "morgan" | PBSystemFunctions.Lower(u) == "mg"))
 		{
 			sqlText = " select COUNT(productcode) as packtotal from ViewAppPackingListVELVEVIO with (nolock) " + " where comp_code='" + of_sqlquote(comp) + "' and packingtype='" + of_sqlquote(dept) + "' " + " and convert(date,orderdate) between '" + of_sqlquote(df) + "' and '" + of_sqlquote(dt) + "' ";

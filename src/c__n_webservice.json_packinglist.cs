@@ -53,7 +53,7 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 		xpackds = (global::Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore) this.CreateInstance(typeof (global::Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore));
 
 		//connect db
-		ls_result = (global::Sybase.PowerBuilder.PBString) this.newconnectdb_2_1528663888<global::Sybase.PowerBuilder.PBTransaction>(ref global::webservice.c__webservice.GetCurrentApplication().sqlca, d);
+		ls_result = (global::Sybase.PowerBuilder.PBString) this.newconnectdb<global::Sybase.PowerBuilder.PBTransaction>(ref global::webservice.c__webservice.GetCurrentApplication().sqlca, d);
 		
 		
 
@@ -190,7 +190,7 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 		xpackds = (global::Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore) this.CreateInstance(typeof (global::Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore));
 
 		//connect db
-		ls_result = (global::Sybase.PowerBuilder.PBString) this.newconnectdb_2_1528663888<global::Sybase.PowerBuilder.PBTransaction>(ref global::webservice.c__webservice.GetCurrentApplication().sqlca, d);
+		ls_result = (global::Sybase.PowerBuilder.PBString) this.newconnectdb<global::Sybase.PowerBuilder.PBTransaction>(ref global::webservice.c__webservice.GetCurrentApplication().sqlca, d);
 		
 		
 				//get deptCode
@@ -281,7 +281,7 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 		xpackds = (global::Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore) this.CreateInstance(typeof (global::Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore));
 
 		//connect db
-		ls_result = (global::Sybase.PowerBuilder.PBString) this.newconnectdb_2_1528663888<global::Sybase.PowerBuilder.PBTransaction>(ref global::webservice.c__webservice.GetCurrentApplication().sqlca, d);
+		ls_result = (global::Sybase.PowerBuilder.PBString) this.newconnectdb<global::Sybase.PowerBuilder.PBTransaction>(ref global::webservice.c__webservice.GetCurrentApplication().sqlca, d);
 		
 		
 		if ((bool) (global::Sybase.PowerBuilder.PBSystemFunctions.Lower(u) == new global::Sybase.PowerBuilder.PBString("admin") | global::Sybase.PowerBuilder.PBSystemFunctions.Lower(u) == new global::Sybase.PowerBuilder.PBString("jsmith") | global::Sybase.PowerBuilder.PBSystemFunctions.Lower(u) == new global::Sybase.PowerBuilder.PBString("js"))) {

@@ -28,7 +28,7 @@ public partial class c__n_webservice : PBNonVisualObject
 			dtype=(PBString)"XML";
 		}
 		c__datastore=(PBDataStore)CreateInstance(typeof(PBDataStore));
-		c__json_getinvdata=this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca,d);
+		c__json_getinvdata=this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca,d);
 		dept=PBSystemFunctions.Trim(dept);
 		cus=PBSystemFunctions.Trim(cus);
 		#region SQL Select
@@ -111,7 +111,7 @@ public partial class c__n_webservice : PBNonVisualObject
 			statet=(PBString)"10";
 		}
 		c__datastore=(PBDataStore)CreateInstance(typeof(PBDataStore));
-		c__json_getinvdata=this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca,d);
+		c__json_getinvdata=this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca,d);
 		#region SQL Select
 		c__outvars=new IPBValue[]{c__cusname};
 		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).RTThis,new DBStatement(new DBStatement(new string[]{"select top (1)lower (department) from syuser with (nolock)where comp_code = "," and lower (user_id)= "," "},new IPBValue[]{comp,u}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[]{comp,u},c__outvars,new PBDataType[]{PBDataType.String},c__webservice.GetCurrentApplication().sqlca);

@@ -31,7 +31,7 @@ public partial class c__n_webservice : PBNonVisualObject {
     ds_1 = (PBDataStore) this.CreateInstance(typeof (PBDataStore));
     // The connect helper's result is kept in returnval. Only "1" counts as connected at the check
     // further down; anything else is returned behind a "db connect error: " prefix.
-    returnval = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+    returnval = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
     // The customer code comes first from the packing list view by exact name. If that finds
     // nothing, the customer master is tried by its cus_namet column, limited to type 'C' rows.
     IPBValue[] cusout = new IPBValue[1] { (IPBValue) cuscode };
@@ -184,7 +184,7 @@ public partial class c__n_webservice : PBNonVisualObject {
       dtype = new PBString("XML");
     }
     ds_1 = (PBDataStore) this.CreateInstance(typeof (PBDataStore));
-    returnval = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+    returnval = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
     // Customer and packing type are trimmed before the lookup and the writes, so the stored values
     // and later matches use the same text.
     dept = PBSystemFunctions.Trim(dept);

@@ -46,7 +46,7 @@ public partial class c__n_webservice : PBNonVisualObject {
 //				== [s] = [7]: reset delivery date state=5
 
 		// check db connection
-		result = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+		result = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 		if (PBSystemFunctions.IsNull((PBAny)(s)) | PBSystemFunctions.Trim(s) == new PBString(""))
 		{
 			PBTransaction pBConnection3 = c__webservice.GetCurrentApplication().sqlca;

@@ -45,7 +45,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		IPBValue[] lb_values;
 		PBDataType[] lb_dataTypes;
 
-		ls_result = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		ls_result = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		if ((PBSystemFunctions.IsNull(v) | PBSystemFunctions.Trim(v) == new PBString("")))
 		{
 			v = new PBString("NO VERSION PLEASE UPDATE NEW APP");

@@ -72,7 +72,7 @@ public virtual PBString json_setbatchorderstatus(PBString d, PBString comp, PBSt
 	l_count = PBLong.DefaultValue;
 	l_index = PBLong.DefaultValue;
 
-	l_con_send = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+	l_con_send = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 	if (PBSystemFunctions.IsNull(v) || (PBSystemFunctions.Trim(v) == new PBString("")))
 	{
 		v = new PBString("NO VERSION PLEASE UPDATE NEW APP");

@@ -52,7 +52,7 @@ public partial class c__n_webservice : PBNonVisualObject
         IPBValue[] json_setorderstatus_outputs;
         // Opens the connection named by d first; its result text decides below whether any order
         // work runs, and it is carried into every "nodata: " or "db connect error: " reply.
-        json_setorderstatus_ls_errtext=this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+        json_setorderstatus_ls_errtext=this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
         // When the scanner sends no status, the current state of the first detail line matching
         // the reference number is used instead, so a bare scan moves the order one step on from
         // where it stands.

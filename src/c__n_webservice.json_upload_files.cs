@@ -25,7 +25,7 @@ public partial class c__n_webservice : PBNonVisualObject
         server_date = Sybase.PowerBuilder.PBSystemFunctions.DateTime(Sybase.PowerBuilder.PBSystemFunctions.Date(Sybase.PowerBuilder.PBSystemFunctions.Today()), Sybase.PowerBuilder.PBSystemFunctions.Time(Sybase.PowerBuilder.PBSystemFunctions.Now()));
         b.SetNull();
         sqlmsg = new Sybase.PowerBuilder.PBString("KASEAOW");
-        result = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, sqlmsg);
+        result = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, sqlmsg);
         if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull(filename) | filename == new Sybase.PowerBuilder.PBString("")))
         {
             filename = new Sybase.PowerBuilder.PBString("");
@@ -106,7 +106,7 @@ public partial class c__n_webservice : PBNonVisualObject
         ds_main = (Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore)this.CreateInstance(typeof(Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore), new object[0]);
         server_date = Sybase.PowerBuilder.PBSystemFunctions.Date(Sybase.PowerBuilder.PBSystemFunctions.Today());
         sqlmsg = new Sybase.PowerBuilder.PBString("KASEAOW");
-        result = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, sqlmsg);
+        result = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, sqlmsg);
         if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull(filename) | filename == new Sybase.PowerBuilder.PBString("")))
         {
             filename = new Sybase.PowerBuilder.PBString("");

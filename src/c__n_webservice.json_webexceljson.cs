@@ -65,7 +65,7 @@ public partial class c__n_webservice:PBNonVisualObject
 		jstr = new PBString("");
 	}
 	today = PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.Today()),PBSystemFunctions.Time(PBSystemFunctions.Now()));
-	reftext = newconnectdb_2_1528663888<PBTransaction>(ref currentAppl.sqlca, d);
+	reftext = newconnectdb<PBTransaction>(ref currentAppl.sqlca, d);
 	// An existing connection counts as success, so repeated calls reuse the same transaction.
 	if((bool)(reftext == new PBString("1") | reftext == new PBString("Transaction already connected"))){
 		if((bool)(PBSystemFunctions.IsNull(jstr) | PBSystemFunctions.Trim(jstr) == new PBString(""))){

@@ -233,7 +233,7 @@ public partial class c__n_webservice: PBNonVisualObject
       // Both the connect step and the branches below depend on this result. Only the exact string
       // "1" counts as connected, and any other text is passed back to the caller inside the error
       // message.
-      ls_return = newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, as_datasource);
+      ls_return = newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, as_datasource);
 
       // Both branches build identical SQL at present, so a change to the query has to be made in
       // both.

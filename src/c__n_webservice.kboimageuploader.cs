@@ -62,7 +62,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 
 		// Connects the shared application transaction using the d argument. Every statement below
 		// relies on this transaction.
-		ls_sqlconnect = this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		ls_sqlconnect = this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 
 		// With an empty picture string, a placeholder row is written with the marker text as its
 		// name and an empty blob.

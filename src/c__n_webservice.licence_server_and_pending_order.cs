@@ -187,7 +187,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		PBString ls_NumberFormatSinglePoint = PBString.DefaultValue;
 		PBString ls_DecimalPlace = PBString.DefaultValue;
 		// ws_msg = newconnectdb(sqlca, d)
-		ws_msg = newconnectdb_2_1528663888<PBTransaction>( ref c__webservice.GetCurrentApplication().sqlca, d);
+		ws_msg = newconnectdb<PBTransaction>( ref c__webservice.GetCurrentApplication().sqlca, d);
 		// if ws_msg='1' or ws_msg='Transaction already connected'  then
 		if ((bool)(ws_msg == new PBString("1") | ws_msg == new PBString("Transaction already connected")))
 		{
@@ -316,7 +316,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		}
 		// end if
 		// ws_msg =newconnectdb(sqlca, d)
-		ws_msg = newconnectdb_2_1528663888<PBTransaction>( ref c__webservice.GetCurrentApplication().sqlca, d);
+		ws_msg = newconnectdb<PBTransaction>( ref c__webservice.GetCurrentApplication().sqlca, d);
 		// if ws_msg='1' or ws_msg='Transaction already connected'  then
 		if ((bool)(ws_msg == new PBString("1") | ws_msg == new PBString("Transaction already connected")))
 		{

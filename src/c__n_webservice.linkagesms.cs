@@ -58,7 +58,7 @@ public partial class c__n_webservice : PBNonVisualObject
 			 {
 				// Connects using d before any query, and all statements below run on this shared
 				// transaction.
-				newclient = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+				newclient = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 				// An empty or null code becomes "0", so it is numeric and looks up idclient 0.
 				if((IsNull(smscode) || Trim((PBString)smscode) == new PBString(""))) {
 					smscode = new PBString(@"0");

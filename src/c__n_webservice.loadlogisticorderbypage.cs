@@ -54,7 +54,7 @@ public partial class c__n_webservice : PBNonVisualObject
         }
 
         dw = (PBDataStore)this.CreateInstance(typeof(PBDataStore), new object[0]);
-        loadlogisticorderbypage_str = this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+        loadlogisticorderbypage_str = this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 
         spsql = new PBString(" dbo.Pagination ");
 

@@ -43,7 +43,7 @@ public partial class c__n_webservice : PBNonVisualObject
         {
             lang = new PBString("en");
         }
-        lds_db = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+        lds_db = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
         pagination = new PBString(" dbo.Pagination ");
         ls_column = new PBString(" ProductCode,Description,Qty,Price,Unit,Amount,WebImagePath,Discount,Discount2,Remark,Udf01,Udf02,Udf03,Udf04,ColorCode,ColorName,SizeCode,SizeName,RGB ");
         ls_sortby = new PBString(" ProductCode ");

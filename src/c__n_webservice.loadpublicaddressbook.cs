@@ -27,7 +27,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject {
 		if (((Sybase.PowerBuilder.PBSystemFunctions.IsNull(lang)) | (Sybase.PowerBuilder.PBSystemFunctions.Trim(lang) == "")).Value) {
 			lang = new Sybase.PowerBuilder.PBString("en");
 		}
-		return_val = newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+		return_val = newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 
 		ls_groupby = new Sybase.PowerBuilder.PBString(" dbo.Pagination ");
 		ls_fields = new Sybase.PowerBuilder.PBString(" cusdelContact,cusdelTel,cusdelCountry, cusdelDistrict, cusdelLocation, cusdeladdr1 ");

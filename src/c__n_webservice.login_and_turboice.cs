@@ -18,7 +18,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		PBString lc_pwd = PBString.DefaultValue;
 		PBString ls_desc = PBString.DefaultValue;
 		PBLong ln_result = PBLong.DefaultValue;
-		lc_logging_successful = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		lc_logging_successful = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		u = PBSystemFunctions.Lower(u);
 		IPBValue[] outputs = new IPBValue[]{lc_user_id, lc_pwd};
 		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).RTThis,
@@ -66,7 +66,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		PBLong ln_rows = PBLong.DefaultValue;
 		PBDataStore ld_data = null;
 		ld_data = (PBDataStore)CreateInstance(typeof(PBDataStore));
-		ls_result = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		ls_result = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		sqlstring = new PBString(" SELECT DISTINCT comp_code FROM SyComp WITH (nolock) ORDER BY comp_code ");
 		if ((ls_result == new PBString("1")))
 		{
@@ -100,7 +100,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		PBLong ln_rows = PBLong.DefaultValue;
 		PBDataStore ld_data = null;
 		ld_data = (PBDataStore)CreateInstance(typeof(PBDataStore));
-		ls_result = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		ls_result = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		sqlstring = new PBString(" select user_id from SyUser with (nolock) where comp_code='") + EscapeQuotes(comp) + new PBString("' and user_id='") + EscapeQuotes(u) + new PBString("' and empid='") + EscapeQuotes(u) + new PBString("' ");
 		if ((ls_result == new PBString("1")))
 		{
@@ -137,7 +137,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		PBLong ln_rows = PBLong.DefaultValue;
 		PBDataStore ld_data = null;
 		ld_data = (PBDataStore)CreateInstance(typeof(PBDataStore));
-		ls_result = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		ls_result = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		sqlstring = new PBString(" SELECT DISTINCT Top (1) District, LicenseNO, ProductCode, Description from TurboIceOrderDetail WITH (nolock) where Comp_Code='") + EscapeQuotes(comp) + new PBString("' and LoginId='") + EscapeQuotes(u) + new PBString("' ");
 		if ((ls_result == new PBString("1")))
 		{
@@ -189,7 +189,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		PBDateTime datecheck = PBDateTime.DefaultValue;
 		ld_data = (PBDataStore)CreateInstance(typeof(PBDataStore));
 		datecheck = PBSystemFunctions.DateTime(PBSystemFunctions.Today());
-		ls_result = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		ls_result = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		if ((ls_result != new PBString("1")))
 		{
 			return ls_result;

@@ -76,7 +76,7 @@ using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 		if (PBSystemFunctions.IsNull(lsdrivername) | PBSystemFunctions.Trim(lsdrivername) == "")
 		{
 			ldccu = PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.Today()),PBSystemFunctions.Time(PBSystemFunctions.Now()));
-			result = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+			result = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 			if (result == "1" | result == "Transaction already connected")
 			{
 				if (s == "9" | s == "6")
@@ -126,7 +126,7 @@ using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 		luds = (PBDataStore)base.CreateInstance(typeof(PBDataStore), new object[0]);
 
 		// start of function code;
-		result = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		result = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		if (PBSystemFunctions.Lower(u) == "admin")
 		{
 		sqldes = "" + 	

@@ -39,7 +39,7 @@ public partial class c__n_webservice : PBNonVisualObject
 			u = @"admin";
 		}
 		dsresult = (PBDataStore)this.CreateInstance(typeof(PBDataStore), new object[0]);
-		msg = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+		msg = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 		comp = of_sqlescape(comp);
 		u = of_sqlescape(u);
 		sqlstr = @" SELECT DISTINCT DriverName, DriverContact, OrderDate, NoOfOrders, TotalOrders, Percents "
@@ -82,7 +82,7 @@ public partial class c__n_webservice : PBNonVisualObject
 			lang = @"E";
 		}
 		dsresult = (PBDataStore)this.CreateInstance(typeof(PBDataStore), new object[0]);
-		msg = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+		msg = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 		comp = of_sqlescape(comp);
 		sqlstr = @" SELECT CarLicense,full_name,Tel01,UserId FROM v_app_LogisticDriverInfo WITH (nolock) "
 			+ @" WHERE Comp_Code = '" + comp + @"' ORDER BY full_name ";
@@ -140,7 +140,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		{
 			sono = @"";
 		}
-		msg = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+		msg = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 		ls_sf_from = @" dbo.Pagination ";
 		ls_sf_document_key = @" CreateDate, CreateTime, CheckPointName, AddressName, Order_No, Remark, DriverName, CheckPointId, Latitude, Longitude, imei, CreateUser ";
 		ls_sf_order_by = @" Order_No, CreateDate DESC, CreateTime DESC ";
@@ -263,7 +263,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		{
 			sales = @"admin";
 		}
-		msg = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+		msg = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 		ls_sf_from = @" dbo.Pagination ";
 		ls_sf_document_key = @" OrderDate,TimePeriod,StatusPercent,CusName,LicenseNo,SoNo,RefNo ";
 		ls_sf_order_by = @" OrderDate Desc,TimePeriod Desc ";

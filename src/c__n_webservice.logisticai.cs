@@ -44,7 +44,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		d_date = PBSystemFunctions.Date(PBSystemFunctions.Today());
 		PBSystemFunctions.Time(PBSystemFunctions.String(
 			PBSystemFunctions.Time(PBSystemFunctions.Now()), new PBString("hh:mm")));
-		rtnStatus = newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+		rtnStatus = newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 		// A missing or blank latitude becomes "0" so that Double always receives numeric text. The
 		// same applies to longitude below.
 		if (Convert.ToBoolean(PBSystemFunctions.IsNull(lat) |

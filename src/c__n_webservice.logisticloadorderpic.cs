@@ -59,7 +59,7 @@ public partial class c__n_webservice : PBNonVisualObject
 			{
 				orderno = new PBString("");
 			}
-			rc = newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca,d) ;
+			rc = newconnectdb(ref c__webservice.GetCurrentApplication().sqlca,d) ;
 			if (PBSystemFunctions.IsNull(dept) ||
 				PBSystemFunctions.Trim(dept) == new PBString(""))
 			{

@@ -89,7 +89,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 		// the same Modify_Date and DeliveryDate.
 		todaydatetime = PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.Today()), PBSystemFunctions.Time(PBSystemFunctions.Now()));
 		// A connection that is already open is treated the same as a new one.
-		r = newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		r = newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		if ((bool)(r == new PBString("1") | r == new PBString("Transaction already connected")))
 		{
 			{

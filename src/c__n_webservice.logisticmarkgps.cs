@@ -68,7 +68,7 @@ using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
             ldt_create_date = PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.Today()), PBSystemFunctions.Time(PBSystemFunctions.Now()));
 
-            ls_status = this.newconnectdb_2_1528663888<PBTransaction>(ref (c__webservice.GetCurrentApplication()).sqlca, d);
+            ls_status = this.newconnectdb<PBTransaction>(ref (c__webservice.GetCurrentApplication()).sqlca, d);
             lstr_arr_order_list.SetNull();
             ll_cnt = f_parse__ARRAY_string_3_f_pars1136105964(sono, new PBString(","), ref (lstr_arr_order_list));
             if((bool)(ll_cnt > new PBLong(0))) {

@@ -46,7 +46,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject {
 
         dt_datetime = Sybase.PowerBuilder.PBSystemFunctions.DateTime(Sybase.PowerBuilder.PBSystemFunctions.Date(Sybase.PowerBuilder.PBSystemFunctions.Today()), Sybase.PowerBuilder.PBSystemFunctions.Time(Sybase.PowerBuilder.PBSystemFunctions.Now()));
 
-        str_error_return = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+        str_error_return = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
         if (str_error_return == (Sybase.PowerBuilder.PBString)"1" | str_error_return == (Sybase.PowerBuilder.PBString)"Transaction already connected") {
             if (s == (Sybase.PowerBuilder.PBString)"9" | s == (Sybase.PowerBuilder.PBString)"6") {
                 if (action == (Sybase.PowerBuilder.PBString)"ACCEPT") {

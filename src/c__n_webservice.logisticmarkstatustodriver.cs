@@ -85,7 +85,7 @@ public partial class c__n_webservice: Sybase.PowerBuilder.PBNonVisualObject
 		ld_system_date = (PBDateTime)(PBSystemFunctions.DateTime(PBSystemFunctions.Date((PBAny)PBSystemFunctions.Today()), PBSystemFunctions.Time((PBAny)PBSystemFunctions.Now())));
 		// The result is only checked after the two lookups below. Those lookups therefore run
 		// against sqlca even when the connect attempt failed.
-		ll_ret = (PBString)(this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d));
+		ll_ret = (PBString)(this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d));
 		nint __DBThis__ = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis;
 // Passes todriver to the select as its output holder. On return it is overwritten with the EmpID
 // found.

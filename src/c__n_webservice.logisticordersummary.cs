@@ -45,7 +45,7 @@ public virtual PBString logisticordersummary(PBString d,PBString comp,PBString u
 		s = new PBString("0"); 
 	}
 
-	result = newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+	result = newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 	getsql = new PBString(" dbo.PaginationGroupBy ");
 	cols = new PBString(" CusCode,CusName,TimePeriod,LicenseNo ,SoNo,OrderDate,ExpiryDate,Qty,Tel,DayMonth ");
 	orderbycol = new PBString(" ExpiryDate,DayMonth,OrderDate,TimePeriod,CusCode ");

@@ -34,7 +34,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		{
 		    sono = "";
 		}
-		returnresult = newconnectdb_2_1528663888 (ref c__webservice.GetCurrentApplication().sqlca, d);
+		returnresult = newconnectdb (ref c__webservice.GetCurrentApplication().sqlca, d);
 		cstr_outbound = " dbo.PaginationGroupBy ";
 		cstr_pickingorder = " TimePeriod, CusCode, CusName, Street, District, OrderDate, SoNo, InvNo, Status, QtyStr, Warehouse, DriverName, DriverContact, LicenseNo, Tel, Address, Contact, PaymentMethod,InvState,TransferRemark,CreateDate,Version,SOStatus,GroupCode,GroupName,CusType,Qty,UnitName,Qty2,UnitName2,PickQty1,PickQty2,DeliveredQty1,DeliveredQty2,ParkingFee,TunnelFee,OtherFee,DeliveredDate,ExpiryDate,CurrentQty1,CurrentQty2,Lat,Lng ";
 		ls_wheresql = " ExpiryDate, TimePeriod, CusCode  ";

@@ -48,7 +48,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		dtt = PBSystemFunctions.DateTime( PBSystemFunctions.Date( PBSystemFunctions.Today()), PBSystemFunctions.Time (PBSystemFunctions.Now()) ) ;
 		// The result is kept in retu and tested only after the picture is decoded and named, so
 		// decoding and naming run even when the connection fails.
-		retu = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d) ;
+		retu = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d) ;
 
 		_tmpblob.AssignFrom( wf_decode_base64( picstr  ) ) ;
 

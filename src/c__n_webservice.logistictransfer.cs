@@ -30,7 +30,7 @@ public partial class c__n_webservice : PBNonVisualObject
         {
             return new PBBoolean(false);
         }
-        l_output_status = newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+        l_output_status = newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
         l_orderno2 = orderno;
         for (i = new PBInt(1); (bool)(i <= new PBInt(1)); i += new PBInt(1))
         {

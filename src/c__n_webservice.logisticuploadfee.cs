@@ -70,7 +70,7 @@ public partial class c__n_webservice : PBNonVisualObject
         ls_Remarkfee = new PBString(" Parking Fee: ") + parking + new PBString(" , Tunnel Fee: ") + tunnel + new PBString(" , Other Fee: ") + other;
         // The timestamp is taken once so header and lines get the same Modify_Date.
         ldt_now = PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.Today()), PBSystemFunctions.Time(PBSystemFunctions.Now()));
-        ls_ret = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+        ls_ret = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
         // An already connected transaction counts as success, so repeated calls reuse the open
         // connection instead of failing.
         if ((ls_ret == new PBString("1") | ls_ret == new PBString("Transaction already connected")))

@@ -25,7 +25,7 @@ public partial class c__n_webservice : PBNonVisualObject
         }
 
         ldt_todate = PBSystemFunctions.Date(PBSystemFunctions.Today());
-        as_result = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+        as_result = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
         if ((bool)((PBBoolean)((PBSystemFunctions.IsNull(ls_licenseno)) | ((PBSystemFunctions.Trim(ls_licenseno)) == (""))))) 
         {
             IPBValue[] la_license_out = new IPBValue[1];
@@ -155,7 +155,7 @@ public partial class c__n_webservice : PBNonVisualObject
             return new PBString("No choice which product to buy");
         }
 
-        this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+        this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
         nint ln_insert_runtime = ((PBSessionBase)PBSession.CurrentSession).RTThis;
         string[] ls_insert_parts = new string[11];
         ls_insert_parts[0] = "insert into StkDraftOrderList (comp_code,order_no,orderdate,imei,callsign,contact,mobile,createdatetime,createuser,user_id,buytype)   values (";

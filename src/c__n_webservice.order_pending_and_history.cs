@@ -42,7 +42,7 @@ public partial class c__n_webservice : PBNonVisualObject{
 		sales = of_sqlescape(sales, "''''");
 		search = of_sqlescape(search, "''''");
 		
-		v_conn = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+		v_conn = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 
 		lcproc = new PBString(" dbo.Pagination ");
 		lcattribute = new PBString(" InvoiceNo,OrderDate,CustCode,Sales,Amount,CustName,CreateBy ");
@@ -137,7 +137,7 @@ public partial class c__n_webservice : PBNonVisualObject{
 		code = of_sqlescape(code, "''''");
 		search = of_sqlescape(search, "''''");
 		
-		v_conn = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+		v_conn = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 
 		lcproc = new PBString(" dbo.Pagination ");
 		lcattribute = new PBString(" InvoiceNo,OrderDate,CustCode,Sales,Amount,CustName,CreateBy ");
@@ -220,7 +220,7 @@ public partial class c__n_webservice : PBNonVisualObject{
 		sales = of_sqlescape(sales, "''''");
 		search = of_sqlescape(search, "''''");
 		
-		v_conn = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+		v_conn = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 
 		lcproc = new PBString(" dbo.Pagination ");
 		lcattribute = new PBString(" InvoiceNo,OrderDate,CustCode,Sales,Amount,CustName,CreateBy ");

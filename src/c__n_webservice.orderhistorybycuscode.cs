@@ -44,7 +44,7 @@ public partial class c__n_webservice : PBNonVisualObject
         {
             lang = new PBString("en");
         }
-        lds_db = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+        lds_db = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
         pagination = new PBString(" dbo.Pagination ");
         ls_column = new PBString(" InvoiceNo,OrderDate,CustCode,Sales,Amount,CustName,CreateBy ");
         ls_sortby = new PBString(" OrderDate Desc ");

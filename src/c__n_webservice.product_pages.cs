@@ -45,7 +45,7 @@ public virtual PBString selectbuyproductbypage(PBString d, PBString comp, PBStri
       c = new PBString("");
    if(PBSystemFunctions.IsNull(lang) || PBSystemFunctions.Trim(lang) == new PBString(""))
       lang = new PBString("en");
-   l_php = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+   l_php = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
    p_procname = new PBString(" dbo.Pagination ");
    p_args = new PBString(" ProductID, Description, StockQTY, PriceS, WebImagePath, Unit, Discount1, Discount2,Udf01,Udf02,Udf03,Udf04 ");
    p_cuscode = new PBString(" Cus_Code,ProductID ");
@@ -209,7 +209,7 @@ public virtual PBString selecttypeunitproductbypage(PBString d, PBString comp, P
       l_php = new PBString("");
    if(PBSystemFunctions.IsNull(lang) || PBSystemFunctions.Trim(lang) == new PBString(""))
       lang = new PBString("en");
-   l_php = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+   l_php = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
    p_procname = new PBString(" dbo.Pagination ");
    p_args = new PBString(" ProductID,Description,StockQTY,PriceS,WebImagePath,Unit,Udf01,Udf02,Udf03,Udf04 ");
    if(PBSystemFunctions.IsNull(PBSystemFunctions.Upper(PBSystemFunctions.Trim((PBString)c__f_get_globalenv.f_get_globalenv(new PBString("AppSelectAllProductByPageSort"),new PBInt(2)))))

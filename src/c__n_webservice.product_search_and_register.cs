@@ -27,7 +27,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		{
 			loc_connect = @"";
 		}
-		loc_connect = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		loc_connect = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		loc_displayrange = @" dbo.Pagination ";
 		loc_displacementcolumn = @" ProductID, Description, StockQTY, PriceS, WebImagePath, Unit, Discount1, Discount2, Udf01, Udf02, Udf03, Udf04 ";
 		if ((PBSystemFunctions.IsNull(PBSystemFunctions.Upper(PBSystemFunctions.Trim((PBString)c__f_get_globalenv.f_get_globalenv((PBString)"AppSelectAllProductByPageSort", (PBInt)2)))) ||
@@ -110,7 +110,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		{
 			loc_connect = @"";
 		}
-		loc_connect = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		loc_connect = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		loc_displayrange = @" dbo.Pagination ";
 		loc_displacementcolumn = @" ProductID,Description,StockQTY,PriceS,WebImagePath ";
 		if ((PBSystemFunctions.IsNull(PBSystemFunctions.Upper(PBSystemFunctions.Trim((PBString)c__f_get_globalenv.f_get_globalenv((PBString)"AppSelectAllProductByPageSort", (PBInt)2)))) ||
@@ -205,7 +205,7 @@ public partial class c__n_webservice : PBNonVisualObject
 			email = @"";
 		}
 		loc_now = PBSystemFunctions.DateTime(PBSystemFunctions.Date((PBAny)PBSystemFunctions.Today()), PBSystemFunctions.Time((PBAny)PBSystemFunctions.Now()));
-		PBString loc_connect = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		PBString loc_connect = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		if (!(bool)(loc_connect == "1" | loc_connect == "Transaction already connected"))
 		{
 			return (PBBoolean)false;

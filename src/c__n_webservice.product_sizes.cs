@@ -39,7 +39,7 @@ public partial class c__n_webservice : PBNonVisualObject
         if ((PBBoolean)((PBBoolean)(PBSystemFunctions.IsNull((PBAny)color) | (PBSystemFunctions.Trim((PBString)color) == new PBString(""))))) {
             color = new PBString(""); }
 
-        db_connect_00 = newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+        db_connect_00 = newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
         IPBValue[] selectOutput = new IPBValue[1];
         selectOutput[0] = (IPBValue)cus_lvl_00;
         IntPtr runtimeThis = ((PBSessionBase)PBSession.CurrentSession).RTThis;
@@ -128,7 +128,7 @@ public partial class c__n_webservice : PBNonVisualObject
         // The connection result is not checked; the answer comes only from the global setting, and
         // anything other than "Y" after trimming and upper-casing, such as " y ", "N" or empty,
         // gives false.
-        db_connect_00 = newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+        db_connect_00 = newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
  
        if ((PBBoolean)((PBString)PBSystemFunctions.Upper((PBString)PBSystemFunctions.Trim((PBString)c__f_get_globalenv.f_get_globalenv(new PBString("AppEnableProductDetail"), new PBInt(2)))) == new PBString("Y")))
        { return new PBBoolean(true); }

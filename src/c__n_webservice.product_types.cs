@@ -38,7 +38,7 @@ public partial class c__n_webservice : PBNonVisualObject
         {
             lang = new PBString("en");
         }
-        ls_result = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+        ls_result = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
         ls_procedure = new PBString(" dbo.Pagination ");
         // Twelve columns are listed here. The count passed to wf_data below is also 12 and must
         // change with this list.
@@ -243,7 +243,7 @@ public partial class c__n_webservice : PBNonVisualObject
         }
         // The connection is opened before the SQL is built, but it is used only if it returned
         // "1".
-        ls_result = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+        ls_result = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 
         if ((bool)(PBSystemFunctions.Lower(PBSystemFunctions.Trim(lang)) == new PBString("en")))
         {
@@ -300,7 +300,7 @@ public partial class c__n_webservice : PBNonVisualObject
         {
             lang = new PBString("en");
         }
-        ls_result = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+        ls_result = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 
         if ((bool)(PBSystemFunctions.Lower(PBSystemFunctions.Trim(lang)) == new PBString("en")))
         {

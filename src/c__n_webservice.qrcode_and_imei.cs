@@ -52,7 +52,7 @@ public partial class c__n_webservice:Sybase.PowerBuilder.PBNonVisualObject
 		{
           	return new PBBoolean(false);
 		}
-        newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+        newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
         IPBValue[] flagValues = new IPBValue[]{northbond};
         PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).RTThis,new DBStatement(new DBStatement(new string[]{@"select TVarchar255  from GlobalEnvir with (nolock)where Name ='AppEnableCheckTodayQRCode' "},null),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),null,flagValues, new PBDataType[]{PBDataType.STRING}, c__webservice.GetCurrentApplication().sqlca);
         northbond=(PBString)flagValues[0];
@@ -178,7 +178,7 @@ public partial class c__n_webservice:Sybase.PowerBuilder.PBNonVisualObject
 		{
           	return new PBString("Please recapture QR Code again");
 		}
-        newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+        newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
         IPBValue[] countValues = new IPBValue[]{cnt};
         PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).RTThis,new DBStatement(new DBStatement(new string[]{"select distinct count (qrcode)    from SyLoginKeyList with (nolock)   where CONVERT (varchar,validdate,111)= "," and qrcode = "," "},new IPBValue[]{currdates,qrcode}),new DBOutputVarInfo[]{new DBOutputVarInfo(false)}),new IPBValue[]{currdates,qrcode},countValues, new PBDataType[]{PBDataType.LONG}, c__webservice.GetCurrentApplication().sqlca);
         cnt=(PBLong)countValues[0];

@@ -54,7 +54,7 @@ public partial class c__n_webservice : PBNonVisualObject
         ls_comp = new PBString("APPS");
         page = new PBString("1");
         pagesize = new PBString("1");
-        ls_connect_ret = newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+        ls_connect_ret = newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
         
         sqlsyntax_table = new PBString(" dbo.Pagination ");
         //  ********* Column for DataWindow ********** //
@@ -155,7 +155,7 @@ public partial class c__n_webservice : PBNonVisualObject
             s = new PBString("");
         if ((bool)(PBSystemFunctions.IsNull(o) | PBSystemFunctions.Trim(o) == new PBString("")))
             o = new PBString("");
-        ls_connect_ret = newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+        ls_connect_ret = newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
         
         sqlsyntax_table = new PBString(" dbo.Pagination ");
         //  ********* Column for DataWindow ********** //
@@ -274,7 +274,7 @@ public partial class c__n_webservice : PBNonVisualObject
             s = new PBString("");
         if ((bool)(PBSystemFunctions.IsNull(o) | PBSystemFunctions.Trim(o) == new PBString("")))
             o = new PBString("");
-        ls_connect_ret = newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+        ls_connect_ret = newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
         
         sqlsyntax_table = new PBString(" dbo.Pagination ");
         //  ********* Column for DataWindow ********** //
@@ -385,7 +385,7 @@ public partial class c__n_webservice : PBNonVisualObject
         
         
         dttime = PBSystemFunctions.DateTime(PBSystemFunctions.Date((PBAny)PBSystemFunctions.Today()), PBSystemFunctions.Time((PBAny)PBSystemFunctions.Now()));
-        ls_connect_ret = newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+        ls_connect_ret = newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
         
         nint Conn = ((PBSessionBase)PBSession.CurrentSession).RTThis;
         DBStatement myDeleteStatement = new DBStatement(new string[] {"delete from TxJobWorkStep WHERE (StyleNo = ",")AND (JobNo = ",")AND (StepId = ",")AND (WorkerId = ",")"},new IPBValue[] {(IPBValue)s,(IPBValue)o,(IPBValue)stepid,(IPBValue)workerid});

@@ -16,7 +16,7 @@ public partial class c__n_webservice : PB.PBNonVisualObject {
         {
             lang = "en";
         }
-        a = newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+        a = newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
         if (PB.PBSystemFunctions.Lower(PB.PBSystemFunctions.Trim(lang)) == new PB.PBString("en"))
         {
             e = " SELECT DISTINCT Name01 FROM InfEmp WITH (nolock) WHERE Comp_Code='"  + EscapeSqlLiteral(comp)  + "' "+

@@ -48,7 +48,7 @@ public partial class c__n_webservice : PBNonVisualObject
         {
             lang = new PBString("en");
         }
-        lds_db = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+        lds_db = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
         pagination = new PBString(" dbo.Pagination ");
         ls_column = new PBString(" ProductID, Description, StockQTY, PriceS, WebImagePath, Unit, Discount1, Discount2 ");
         ls_sortby = new PBString(" Cus_Code,ProductID ");

@@ -21,7 +21,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		PBLong rows = PBLong.DefaultValue;
 		PBDataStore dw = null;
 		dw = (PBDataStore)base.CreateInstance(typeof(PBDataStore));
-		r__ = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		r__ = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		sql = new PBString(" SELECT TOP (200) ProductID, ProductCode, PName, PDesc, Qty, Price, art, SUM(Qty * Price) AS amt ") + new PBString(" FROM tmpShopping WITH (nolock) ") + new PBString(" WHERE (comp_code = '") + EscapeSql(comp) + new PBString("') and createuser='") + EscapeSql(u) + new PBString("' ") + new PBString(" GROUP BY ProductID, ProductCode, PName, PDesc, Qty, Price, cus_code,art ") + new PBString(" ORDER BY ProductID, ProductCode, PName, PDesc, Qty, cus_code,art ");
 		// The connection helper reports success as the string "1". Any other value is passed on to
 		// the caller after "error: ".
@@ -69,7 +69,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		{
 			r__ = new PBString("");
 		}
-		r__ = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		r__ = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		table = new PBString(" dbo.Pagination ");
 		fields = new PBString(" Order_No,OrderDate,Cus_NameE,Consignee,ConsigneePhone,Delivery_Info,OrdStatus,DriverName ");
 		order_by = new PBString(" OrderDate desc ");

@@ -26,7 +26,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject {
         }
 
         // connect database
-        ls_str = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, ad_dbuse);
+        ls_str = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, ad_dbuse);
 
         // param for pagination function
         ls_tableprefix = " dbo.Pagination ";
@@ -80,7 +80,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject {
         }
 
         // connect database
-        ls_str = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, ad_dbuse);
+        ls_str = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, ad_dbuse);
 
         // param for pagination function
         ls_tableprefix = " dbo.Pagination ";
@@ -123,7 +123,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject {
         lds_datastore = (Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore) this.CreateInstance(typeof(Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore));
 
         // connect database
-        ls_str = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, ad_dbuse);
+        ls_str = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, ad_dbuse);
         ls_sql = " SELECT DISTINCT Cus_Code, Cus_NameE, Contact, tel01, email, fax FROM dbo.MsCust WITH (nolock) WHERE comp_code = '" + of_escapequote(comp, "''") + "' AND Cus_Type ='C' AND Sales ='" + of_escapequote(as_salecode, "''") + "' ORDER BY Cus_Code ";
         if (ls_str == "1") {
             lds_datastore.Create(c__webservice.GetCurrentApplication().sqlca.SyntaxFromSQL(ls_sql, "style(type=grid),column(font.facename='arial',font.size=60))", ref ls_errors));
@@ -155,7 +155,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject {
         lds_datastore = (Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore) this.CreateInstance(typeof(Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore));
 
         // connect database
-        ls_str = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, ad_dbuse);
+        ls_str = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, ad_dbuse);
         ls_sql = "SELECT ProductID, Description, StockQTY, PriceS, WebImagePath FROM v_apps_selectallproduct WITH (nolock) WHERE Comp_Code = '" + of_escapequote(comp, "''") + "' and stop=0 ";
         if (ls_str == "1") {
             lds_datastore.Create(c__webservice.GetCurrentApplication().sqlca.SyntaxFromSQL(ls_sql, "style(type=grid),column(font.facename='arial',font.size=60))", ref ls_errors));
@@ -198,7 +198,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject {
         }
 
         // connect database
-        ls_str = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, ad_dbuse);
+        ls_str = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, ad_dbuse);
 
         // param for pagination function
         ls_tableprefix = " dbo.Pagination ";
@@ -253,7 +253,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject {
         ldt_timenow = Sybase.PowerBuilder.PBSystemFunctions.DateTime(Sybase.PowerBuilder.PBSystemFunctions.Date(Sybase.PowerBuilder.PBSystemFunctions.Today()), Sybase.PowerBuilder.PBSystemFunctions.Time(Sybase.PowerBuilder.PBSystemFunctions.Now()));
 
         // connect database
-        ls_str = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, ad_dbuse);
+        ls_str = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, ad_dbuse);
         ls_sql = " update StkInvoiceH set state=1,Approval_by='" + of_escapequote(sales, "''") + "',Approval_date='" + Sybase.PowerBuilder.PBSystemFunctions.String(ldt_timenow, "yyyy/mm/dd") + "'  where comp_code='" + of_escapequote(comp, "''") + "' and order_no='" + of_escapequote(orderno, "''") + "' ";
         if (ls_str == "1" | ls_str == "Transaction already connected") {
             Sybase.PowerBuilder.DB.PBSQL.ExecuteDynamically1(((Sybase.PowerBuilder.PBSessionBase) Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, ls_sql.Value, c__webservice.GetCurrentApplication().sqlca);

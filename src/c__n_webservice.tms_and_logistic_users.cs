@@ -48,7 +48,7 @@ using Sybase.PowerBuilder.DB;
                 return false;
             }
             PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.Today()), PBSystemFunctions.Time(PBSystemFunctions.Now()));
-            this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+            this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
             Sybase.PowerBuilder.IPBValue[] outputValues = new Sybase.PowerBuilder.IPBValue[1] {
                 Lvar_count};
             PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, new DBStatement(new DBStatement(new string[3] {
@@ -130,7 +130,7 @@ using Sybase.PowerBuilder.DB;
                 StrRet = "";
             }
             Lstr_xml = "APPS";
-            StrRet = this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+            StrRet = this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
             ls_SP_Name = " dbo.Pagination ";
             ls_output_col = " Order_No,OrderDate,Cus_NameE,Consignee,ConsigneePhone,Delivery_Info,OrdStatus,DriverName ";
             ls_order = " OrderDate desc ";
@@ -222,7 +222,7 @@ using Sybase.PowerBuilder.DB;
                 StrRet = "";
             }
             Lstr_xml = "APPS";
-            StrRet = this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+            StrRet = this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
             ls_SP_Name = " dbo.Pagination ";
             ls_output_col = " Order_No,OrdStatus,Cus_NameE,addr_1e,delivery_info,deliveryman,deliveryphone,consignee,consigneephone,eta,podsigntime,rta,deliverynote,receiptnote, ProductCode, PDesc, Unit, QTY, Price, ItemNo,DriverName ";
             ls_order = " Order_No DESC,ItemNo  ";
@@ -314,7 +314,7 @@ using Sybase.PowerBuilder.DB;
                 StrRet = "";
             }
             Lstr_xml = "APPS";
-            StrRet = this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+            StrRet = this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
             ls_SP_Name = " dbo.Pagination ";
             ls_output_col = " Order_No,OrderDate,Cus_NameE,Consignee,ConsigneePhone,Delivery_Info,OrdStatus,DriverName ";
             ls_order = " OrderDate desc ";
@@ -373,7 +373,7 @@ using Sybase.PowerBuilder.DB;
             #endregion
 
             
-            this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+            this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
             if (PBSystemFunctions.Upper(PBSystemFunctions.Trim((Sybase.PowerBuilder.PBString)c__f_get_globalenv.f_get_globalenv("AppLogisticMode", 2)))
                         == "Y")
             {
@@ -429,7 +429,7 @@ using Sybase.PowerBuilder.DB;
             }
             remark = "Driver Name : " + drivername + " - " + remark;
             PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.Today()), PBSystemFunctions.Time(PBSystemFunctions.Now()));
-            this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+            this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
             PBSQL.Update(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, new DBStatement(new string[4] {
                         "update stkinvoiceh set remark = ",
                         ",state = 1 where comp_code = ",

@@ -56,7 +56,7 @@ using Sybase.PowerBuilder.Interop;
 
             Sybase.PowerBuilder.PBSystemFunctions.DateTime(Sybase.PowerBuilder.PBSystemFunctions.Date(Sybase.PowerBuilder.PBSystemFunctions.Today()), Sybase.PowerBuilder.PBSystemFunctions.Time(Sybase.PowerBuilder.PBSystemFunctions.Now()));
             ld_today = Sybase.PowerBuilder.PBSystemFunctions.Date(Sybase.PowerBuilder.PBSystemFunctions.Today());
-            ls_err = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+            ls_err = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
             // Blank amounts become 0 so the procedure always receives a numeric literal.
             if ((Sybase.PowerBuilder.PBSystemFunctions.IsNull(chequeamount) | Sybase.PowerBuilder.PBSystemFunctions.Trim(chequeamount) == new PBString("")))
             {
@@ -154,7 +154,7 @@ using Sybase.PowerBuilder.Interop;
             }
 
             ld_today = Sybase.PowerBuilder.PBSystemFunctions.Date(Sybase.PowerBuilder.PBSystemFunctions.Today());
-            ls_err = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+            ls_err = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
             if ((ls_err == new PBString("1")) | (ls_err == new PBString("Transaction already connected")))
             {
                 ds_1 = (PBDataStore)this.CreateInstance(typeof(PBDataStore), new object[]{});

@@ -84,7 +84,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 
 		// Whether any row is written depends on this status: only "1" or "Transaction already
 		// connected" lets the loop insert; anything else returns false before the first insert.
-		conn_status = newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca,d);
+		conn_status = newconnectdb(ref c__webservice.GetCurrentApplication().sqlca,d);
 
 		cknull = new PBInt(1);
 		// Runs exactly twice: pass 1 writes the outgoing invoice for district with a negated qty,

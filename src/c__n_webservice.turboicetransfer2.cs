@@ -63,7 +63,7 @@ public partial class c__n_webservice:PBNonVisualObject
 		ldt_orderdate = PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.Today()), PBSystemFunctions.Time(PBSystemFunctions.Now()));
 		// Only "1" and "Transaction already connected" count as usable; the check waits until
 		// inside the loop, after the first invoice number and product lookup have already run.
-		err_text = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		err_text = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		for(i = 1; i <= 2; i = i + 1)
 		{
 			// Each pass draws its own SINV number, so the two records never share an Order_No.

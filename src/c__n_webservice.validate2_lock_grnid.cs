@@ -16,7 +16,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject {
 		#endregion
 
 		lds_validate = (Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore)CreateInstance(typeof(Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore));
-		ls_status = newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		ls_status = newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		ls_sql = new Sybase.PowerBuilder.PBString(" SELECT Name01, Name02 FROM InfEmp WITH (nolock) WHERE Comp_Code ='")+of_escape_quotes(Sybase.PowerBuilder.PBSystemFunctions.Upper(comp))+new Sybase.PowerBuilder.PBString("' and Name01='")+of_escape_quotes(Sybase.PowerBuilder.PBSystemFunctions.Upper(u))+new Sybase.PowerBuilder.PBString("' and Name02='")+of_escape_quotes(Sybase.PowerBuilder.PBSystemFunctions.Upper(p))+new Sybase.PowerBuilder.PBString("' ORDER BY EmpID ");
 		if((bool)(ls_status==new Sybase.PowerBuilder.PBString("1"))){
 			lds_validate.Create(c__webservice.GetCurrentApplication().sqlca.SyntaxFromSQL(ls_sql, new Sybase.PowerBuilder.PBString("style(type=grid),column(font.facename='arial',font.size=60))"), ref ls_syntaxinsert));
@@ -56,7 +56,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject {
 		if((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsNull(as_grnid)|Sybase.PowerBuilder.PBSystemFunctions.Trim(as_grnid)==new Sybase.PowerBuilder.PBString(""))){
 			return;
 		}
-		newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		Sybase.PowerBuilder.DB.PBSQL.Update(((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, new Sybase.PowerBuilder.DB.DBStatement(new string[]{ "update stockiod set lock ='Y' where comp_code = "," and grnid = "," " }, new Sybase.PowerBuilder.IPBValue[]{ c, as_grnid }), new Sybase.PowerBuilder.IPBValue[]{ c, as_grnid }, c__webservice.GetCurrentApplication().sqlca);
 	}
 

@@ -20,7 +20,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
         #endregion
         ls_ret = new Sybase.PowerBuilder.PBString("");
         lds_retrieve = (Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore)this.CreateInstance(typeof(Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore));
-        ls_ret = this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+        ls_ret = this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
         // Only numeric text is put into the query; anything else is replaced by an empty string.
         if ((Sybase.PowerBuilder.PBSystemFunctions.IsNumber(jsondate) == Sybase.PowerBuilder.PBBoolean.False))
         {

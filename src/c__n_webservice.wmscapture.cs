@@ -46,7 +46,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 		}
 		grnId = g;
 		dnNo = b;
-		connectResult = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		connectResult = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		Sybase.PowerBuilder.IPBValue[] stateOutputs = new Sybase.PowerBuilder.IPBValue[]{(Sybase.PowerBuilder.IPBValue)(object)state, orderNo};
 		PBSQL.Select(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[]{@"select State,Order_No  from StockIoH where comp_code = ", @" and order_no = ", @" "}, new Sybase.PowerBuilder.IPBValue[]{c, dnNo}), new Sybase.PowerBuilder.DB.DBOutputVarInfo[]{new Sybase.PowerBuilder.DB.DBOutputVarInfo(false),new Sybase.PowerBuilder.DB.DBOutputVarInfo(false)}), new Sybase.PowerBuilder.IPBValue[]{c, dnNo}, stateOutputs, new Sybase.PowerBuilder.PBDataType[]{PBDataType.Int, PBDataType.String}, c__webservice.GetCurrentApplication().sqlca);
 		state = (PBInt)(object)stateOutputs[0];

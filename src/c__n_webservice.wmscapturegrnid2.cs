@@ -62,7 +62,7 @@ public partial class c__n_webservice : PBNonVisualObject
         }
         cs_grnid = g;
         cs_bin = b;
-        this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca,d);
+        this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca,d);
         lv_out = new Sybase.PowerBuilder.IPBValue[] {ls_dnstatus,ls_bin,ls_grnid,ls_warehouse};
         PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).RTThis,new Sybase.PowerBuilder.DB.DBStatement(
             new Sybase.PowerBuilder.DB.DBStatement(new string[] {

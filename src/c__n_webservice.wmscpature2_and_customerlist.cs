@@ -58,7 +58,7 @@ public partial class c__n_webservice : PB.PBNonVisualObject {
 		}
 		ls_barcode = g;
 		ls_bin = b;
-		this.newconnectdb_2_1528663888<PB.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		this.newconnectdb<PB.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 
 		IntPtr rt_this;
 		PB.IPBValue[] select_outputs;
@@ -157,7 +157,7 @@ public partial class c__n_webservice : PB.PBNonVisualObject {
 		if (PB.PBSystemFunctions.IsNull(ls_result)) {
 			ls_result = new PB.PBString("");
 		}
-		ls_result = this.newconnectdb_2_1528663888<PB.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		ls_result = this.newconnectdb<PB.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		pagination = new PB.PBString(" dbo.Pagination ");
 		svc_field = new PB.PBString(" CustCode,CustName_Eng,Tel,Fax,Contact ");
 		svc_keyfield = new PB.PBString(" CustCode ");
@@ -217,7 +217,7 @@ public partial class c__n_webservice : PB.PBNonVisualObject {
 		ls_sql = PB.PBString.DefaultValue;
 		rc = PB.PBLong.DefaultValue;
 		ds_get = (PB.WinWebDataWindowCommon.PBDataStore)CreateInstance(typeof(PB.WinWebDataWindowCommon.PBDataStore), new object[0]);
-		ls_result = this.newconnectdb_2_1528663888<PB.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		ls_result = this.newconnectdb<PB.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		ls_sql = new PB.PBString(" SELECT DISTINCT Top (1) Col_09,Comp_Code from SyComp WITH (nolock) where Comp_Code='") + EscapeSqlQuotes(comp, 1) + new PB.PBString("' ");
 		if ((ls_result == new PB.PBString("1"))) {
 			ds_get.Create(c__webservice.GetCurrentApplication().sqlca.SyntaxFromSQL(ls_sql, new PB.PBString("style(type=grid),column(font.facename='arial',font.size=60))"), ref ls_error));

@@ -45,7 +45,7 @@ public partial class c__n_webservice : PBNonVisualObject
 			price = new PBString("0");
 		}
 		ldt_orderdatetime = PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.Today()), PBSystemFunctions.Time(PBSystemFunctions.Now()));
-		l_conn = newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+		l_conn = newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 		ls_order_no = new PBString("");
 		ls_currency = new PBString("HKD");
 		IPBValue[] __PBValue_1 = new IPBValue[] { ls_getInv };
@@ -120,7 +120,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		}
 		ldt_createdate = PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.Today()), PBSystemFunctions.Time(PBSystemFunctions.Now()));
 		ldt_onduty_date = PBSystemFunctions.Date(PBSystemFunctions.Today());
-		l_conn = newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+		l_conn = newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 		if((l_conn == new PBString("1")) || (l_conn == new PBString("Transaction already connected")))
 		{
 			IPBValue[] __PBValue_3 = new IPBValue[] { ls_order_no };
@@ -166,7 +166,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		}
 		ldt_createdate = PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.Today()), PBSystemFunctions.Time(PBSystemFunctions.Now()));
 		ldt_onduty_date = PBSystemFunctions.Date(PBSystemFunctions.Today());
-		l_conn = newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+		l_conn = newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 		if((l_conn == new PBString("1")) || (l_conn == new PBString("Transaction already connected")))
 		{
 			IPBValue[] __PBValue_4 = new IPBValue[] { ls_car, ls_carlicense, ls_mac_address_text };

@@ -30,7 +30,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		dr_date = PBSystemFunctions.Date((PBAny)PBSystemFunctions.Today());
 		// The query text is built before the connect result is checked, but it is only run when
 		// newconnectdb returns "1"; any other return is passed back prefixed with "error: ".
-		errcode = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+		errcode = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 		sqlstr = new PBString(" select PDesc from stkpinf with (nolock)  where comp_code='") + sqlquote(comp) + new PBString("' order by productcode ");
 		if (errcode == new PBString("1"))
 		{
@@ -79,7 +79,7 @@ public partial class c__n_webservice : PBNonVisualObject
 			u = new PBString("");
 		}
 		dr_date = PBSystemFunctions.Date((PBAny)PBSystemFunctions.Today());
-		errcode = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+		errcode = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 		// distinct, with nulls turned into '', leaves one row per separate payment term value for
 		// this customer.
 		sqlstr = new PBString(" select distinct isnull(paymentterm,'') from MsCust with (nolock) where comp_code='") + sqlquote(comp) + new PBString("' and cus_code='") + sqlquote(cus) + new PBString("' ");
@@ -131,7 +131,7 @@ public partial class c__n_webservice : PBNonVisualObject
 			car = new PBString("");
 		}
 		dr_date = PBSystemFunctions.Date((PBAny)PBSystemFunctions.Today());
-		errcode = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+		errcode = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 		// Only the current date is kept: OnDutyDateTime is cut to a date with style 101 and
 		// compared with today formatted yyyy/mm/dd, so a shift recorded on another day is not
 		// returned.
@@ -172,7 +172,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		PBDataStore pbds_transaction = null;
 		pbds_transaction = (PBDataStore)CreateInstance(typeof(PBDataStore));
 		
-		errcode = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+		errcode = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 		if ((PBSystemFunctions.Pos(PBSystemFunctions.Upper(lang), new PBString("ZH")) > 0))
 		{
 			// "ZH" is matched anywhere in the upper-cased language code, so "zh-TW" and "zh" both

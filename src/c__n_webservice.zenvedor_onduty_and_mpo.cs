@@ -25,7 +25,7 @@ public partial class c__n_webservice : PBNonVisualObject
 			// One timestamp is taken here and written as both OnDutyDateTime and CreateDateTime,
 			// so the two columns always match.
 			ldt_currtime = PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.Today()), PBSystemFunctions.Time(PBSystemFunctions.Now()));
-			ls_message = this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+			ls_message = this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 			// An existing connection counts as success here, unlike the select methods, which
 			// accept only "1".
 			if ((bool)(ls_message == (PBString)"1" | ls_message == (PBString)"Transaction already connected"))
@@ -88,7 +88,7 @@ public partial class c__n_webservice : PBNonVisualObject
 			car = new PBString("");
 		}
 		ldt_date = PBSystemFunctions.Date(PBSystemFunctions.Today());
-		ls_message = this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		ls_message = this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		// Converting with style 101 drops the time of day, so every entry made on today's date
 		// matches. An empty car matches only rows whose Car is empty. Order by Flag Desc lists
 		// non-zero flags first.
@@ -153,7 +153,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		{
 			search = new PBString("");
 		}
-		ls_message = this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		ls_message = this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		// Every list query goes through dbo.Pagination. The argument order is page, size, table,
 		// columns, order, where, two limits of 10000, and an extra argument. The positions must
 		// match the procedure's parameters.
@@ -249,7 +249,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		{
 			search = new PBString("");
 		}
-		ls_message = this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		ls_message = this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		ls_proc = new PBString(" dbo.Pagination ");
 		ls_column = new PBString(" QuotNo, QuotDate, Ccy, Rate, CustCode, StyleNo, Description, Version, VersionDate, QuotedPx_Pc, FabricCost, TrimCost, CMCost, OthersCost ");
 		ls_orderby = new PBString(" QuotNo, QuotDate desc ");
@@ -325,7 +325,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		{
 			u = new PBString("");
 		}
-		ls_message = this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		ls_message = this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		ls_proc = new PBString(" dbo.Pagination ");
 		ls_column = new PBString("  MpoNo, MatCode, MatDesc, TempMat, Color, ColorCode, ChnColor, Sizes, Qty, UPx ");
 		ls_orderby = new PBString(" MpoNo,MatCode ");

@@ -49,7 +49,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject{
 		//set the date
 		adt_now = Sybase.PowerBuilder.PBSystemFunctions.Date(Sybase.PowerBuilder.PBSystemFunctions.Today());
 		//connect to the database
-		l_ret = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+		l_ret = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 		
 		//allocate parameters
 		ls_table2 = new Sybase.PowerBuilder.PBString(" dbo.Pagination ");
@@ -177,7 +177,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject{
 			l_ret = new Sybase.PowerBuilder.PBString("");
 		}
 		//connect to the database
-		l_ret = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+		l_ret = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 		
 		//allocate parameters
 		ls_table2 = new Sybase.PowerBuilder.PBString(" dbo.Pagination ");
@@ -260,7 +260,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject{
 		Sybase.PowerBuilder.PBLong ll_rowcount = Sybase.PowerBuilder.PBLong.DefaultValue;
 		Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore ds_dept = null;
 		ds_dept = (Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore)this.CreateInstance(typeof(Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore));
-		l_ret = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+		l_ret = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 		// The company code sits inside a single literal in a plain SELECT, so one level of quote
 		// doubling is enough. DISTINCT and the NOT NULL filter give each department number once,
 		// in sorted order.
@@ -306,7 +306,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject{
 		Sybase.PowerBuilder.PBLong ll_rowcount = Sybase.PowerBuilder.PBLong.DefaultValue;
 		Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore ds_dept = null;
 		ds_dept = (Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore)this.CreateInstance(typeof(Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore));
-		l_ret = this.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, d);
+		l_ret = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 		// This lists each non-null user id of the company once, sorted. The DataStore reuses the
 		// name ds_dept, but it holds users.
 		ls_sql = new Sybase.PowerBuilder.PBString(" SELECT DISTINCT user_id FROM SyUser WITH (nolock) WHERE comp_code ='")+of_sqlquote(comp, 2)+new Sybase.PowerBuilder.PBString("' AND user_id IS NOT NULL ORDER BY user_id ");

@@ -53,7 +53,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 			product = new Sybase.PowerBuilder.PBString("冰粒");
 		}
 		today_23_ = Sybase.PowerBuilder.PBSystemFunctions.DateTime(Sybase.PowerBuilder.PBSystemFunctions.Date(Sybase.PowerBuilder.PBSystemFunctions.Today()), Sybase.PowerBuilder.PBSystemFunctions.Time(Sybase.PowerBuilder.PBSystemFunctions.Now()));
-		temp_3_ = this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		temp_3_ = this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		newautono_2_ = getautono(d, comp, new Sybase.PowerBuilder.PBString("SINV"), today_23_);
 		#region SQLSELECT_1
 		{

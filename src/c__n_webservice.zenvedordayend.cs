@@ -45,7 +45,7 @@ public partial class c__n_webservice : PBNonVisualObject
             }
             // Combines today's date with the current time of day to stamp the record.
             l_dateend = (PBSystemFunctions.DateTime((PBSystemFunctions.Date((PBSystemFunctions.Today()))), (PBSystemFunctions.Time((PBSystemFunctions.Now())))));
-            l_result = (newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d));
+            l_result = (newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d));
             // Remaining amount is total less delivery and write-off; return quantity is not
             // subtracted. Example: total 100, delivery 70, write-off 5 gives 25.
             l_totalamount.AssignFrom((PBSystemFunctions.Dec(totalqty) - PBSystemFunctions.Dec(deliveryqty) - PBSystemFunctions.Dec(writeoffqty)));

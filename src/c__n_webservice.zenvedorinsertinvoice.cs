@@ -47,7 +47,7 @@
             // fills OrderDate, Crt_date, Modify_Date and DeliveryDate in every row written by this
             // call.
             docDate = Sybase.PowerBuilder.PBSystemFunctions.DateTime(Sybase.PowerBuilder.PBSystemFunctions.Date(Sybase.PowerBuilder.PBSystemFunctions.Today()), Sybase.PowerBuilder.PBSystemFunctions.Time(Sybase.PowerBuilder.PBSystemFunctions.Now()));
-            connectResult = this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+            connectResult = this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
             Sybase.PowerBuilder.IPBValue[] invoiceOut = new Sybase.PowerBuilder.IPBValue[] {invoiceNo};
             Sybase.PowerBuilder.DB.PBSQL.Select(Sybase.PowerBuilder.Web.PBSession.CurrentSession.RTThis, new Sybase.PowerBuilder.DB.DBStatement(new Sybase.PowerBuilder.DB.DBStatement(new string[] {"select top (1)order_no " +
                         " from stkinvoiceh with (nolock)" +

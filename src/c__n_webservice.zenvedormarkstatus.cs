@@ -55,7 +55,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		// written to every date column, so all touched rows carry the same instant.
 		PBDateTime now = PBSystemFunctions.DateTime(PBSystemFunctions.Date((PBAny)PBSystemFunctions.Today()), PBSystemFunctions.Time((PBAny)PBSystemFunctions.Now()));
 		// d is passed to the connect routine, and its result is checked only after the lookup.
-		connectResult = newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		connectResult = newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		IPBValue[] ins = new IPBValue[1] { salesOrderNo };
 		// The sales order number is found from the invoice header by company and invoice number.
 		// TOP (1) keeps it to a single value even when several header rows match.

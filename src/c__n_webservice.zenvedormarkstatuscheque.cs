@@ -35,7 +35,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 		// Joining today's date with the current time gives a single timestamp, and every date
 		// column written in one call receives that same value.
 		currentTime = Sybase.PowerBuilder.PBSystemFunctions.DateTime(Sybase.PowerBuilder.PBSystemFunctions.Date(Sybase.PowerBuilder.PBSystemFunctions.Today()), Sybase.PowerBuilder.PBSystemFunctions.Time(Sybase.PowerBuilder.PBSystemFunctions.Now()));
-		connectResult = (Sybase.PowerBuilder.PBString) this.newconnectdb_2_1528663888<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		connectResult = (Sybase.PowerBuilder.PBString) this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 
 		{
 			Sybase.PowerBuilder.IPBValue[] outputs = new Sybase.PowerBuilder.IPBValue[] {salesOrderNo};

@@ -35,7 +35,7 @@ public partial class c__n_webservice : PBNonVisualObject
 			return (new PBString("<string>") + (new PBString("")) + (new PBString("</string>")));
 		}
 		l_ldt_invdate = PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.Today()),PBSystemFunctions.Time(PBSystemFunctions.Now()));
-		l__ret = this.newconnectdb_2_1528663888<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		l__ret = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		if ((PBSystemFunctions.IsNull(invno)) || (PBSystemFunctions.Trim(invno) == new PBString(""))) 
 		{
 			l_s_order_no = this.getautono(d, comp, new PBString("SINV"), l_ldt_invdate);

@@ -77,7 +77,7 @@ public class JobTests
     [Fact]
     public void Connect_is_refused_after_the_expiry_date()
     {
-        Assert.Equal("error: ", n_webservice.Run(nvo => nvo.newconnectdb_2_1528663888(ref c__webservice.GetCurrentApplication().sqlca, "JALVEVAN")).Value);
+        Assert.Equal("error: ", n_webservice.Run(nvo => nvo.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, "JALVEVAN")).Value);
     }
 
     [Fact]
