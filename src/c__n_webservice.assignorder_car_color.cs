@@ -144,9 +144,9 @@
 	l_return = this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d
 	); 
 	// Both inputs use "|" as the separator, for example "SO1|SO2".
-	f_parse__ARRAY_string_3_f_pars1136105964(orderno,
+	f_parse(orderno,
 	new Sybase.PowerBuilder.PBString("|"), ref l_ordernoarray); 
-	f_parse__ARRAY_string_3_f_pars1136105964(genid,
+	f_parse(genid,
 	new Sybase.PowerBuilder.PBString("|"), ref l_gen_idarray); 
 		l_ordernoupper = 
 	Sybase.PowerBuilder.PBSystemFunctions.UpperBound(l_ordernoarray); 

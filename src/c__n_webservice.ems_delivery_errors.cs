@@ -174,7 +174,7 @@ public partial class c__n_webservice : PBNonVisualObject
 
             // Len(g) is always above 0 here. That is because g falls back to b, which was already
             // checked as non-blank, so args is always filled before the loop.
-            f_parse__ARRAY_string_3_f_pars1136105964(((PBString) (g)), ((PBString) (",")), ref args);
+            f_parse(((PBString) (g)), ((PBString) (",")), ref args);
         }
         #endregion
 

@@ -159,7 +159,7 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 			}
 			// The cleaned list is split on commas into ax_orderno, and the loop below walks this
 			// array starting at index 1.
-			f_parse__ARRAY_string_3_f_pars1136105964(df_ref_no, new global::Sybase.PowerBuilder.PBString(","), ref ax_orderno);
+			f_parse(df_ref_no, new global::Sybase.PowerBuilder.PBString(","), ref ax_orderno);
 		}
 		// With the flag "Y", each parsed entry is marked done and gets a history row. The return
 		// skips the reset statements at the end of the method.

@@ -87,7 +87,7 @@ public partial class c__n_webservice : PBNonVisualObject
 			if ((bool)(PBSystemFunctions.Pos(g, new PBString(",")) > (PBLong)new PBInt(0) & PBSystemFunctions.Right(g, (PBLong)new PBInt(1)) == new PBString(","))) {
 				g = PBSystemFunctions.Left(g, PBSystemFunctions.Len(g) - (PBLong)new PBInt(1));
 			}
-			f_parse__ARRAY_string_3_f_pars1136105964(g, new PBString(","), ref dwv);
+			f_parse(g, new PBString(","), ref dwv);
 		}
 		//split string end
 		

@@ -80,7 +80,7 @@ public partial class c__n_webservice : PBNonVisualObject
 			if( (PBBoolean)(PBSystemFunctions.Pos(g, new PBString(",")) > new PBInt(0) && new PBString(PBSystemFunctions.Right(g, new PBLong(1)))== new PBString(",")) ) {
 				g = new PBString(PBSystemFunctions.Left(g, PBSystemFunctions.Len(g) - new PBInt(1)));
 			}
-			f_parse__ARRAY_string_3_f_pars1136105964(g, new PBString(","), ref lsa_order);
+			f_parse(g, new PBString(","), ref lsa_order);
 		}
 		if( (PBBoolean)(f == new PBString("Y")) ) {
 			for(ll_long = new PBInt(1);ll_long <= PBSystemFunctions.UpperBound(lsa_order);ll_long +=  new PBInt(1)) {

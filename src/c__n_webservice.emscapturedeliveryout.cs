@@ -242,7 +242,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
                 as_emsordernolist = Sybase.PowerBuilder.PBSystemFunctions.Left(as_emsordernolist, Sybase.PowerBuilder.PBSystemFunctions.Len(as_emsordernolist) - new Sybase.PowerBuilder.PBInt(1));
             }
             
-            f_parse__ARRAY_string_3_f_pars1136105964(as_emsordernolist, new Sybase.PowerBuilder.PBString(","), ref ls_detail);
+            f_parse(as_emsordernolist, new Sybase.PowerBuilder.PBString(","), ref ls_detail);
         }
         
         if ((bool) (as_complete == new Sybase.PowerBuilder.PBString("Y")))

@@ -72,7 +72,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		}
 		_ldt_dd = PBSystemFunctions.DateTime(deliverydate);
 		_strarr.SetNull();
-		f_parse__ARRAY_string_3_f_pars1136105964(str, new PBString("|"), ref _strarr);
+		f_parse(str, new PBString("|"), ref _strarr);
 		_ldt_now = PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.Today()), PBSystemFunctions.Time(PBSystemFunctions.Now()));
 		_ls_err = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		if ((f_getcusinf(d, comp, code, ref _ls_SalesMan, ref _ls_DeliveryAddress, ref _ls_CusName, ref _ls_opharmclass) == new PBBoolean(false)).Value)

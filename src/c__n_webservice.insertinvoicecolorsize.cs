@@ -59,7 +59,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
         }
         todatetime = PBSystemFunctions.DateTime((PBAny)deliverydate);
         strsplit.SetNull();
-        f_parse__ARRAY_string_3_f_pars1136105964(str, new PBString("|"), ref strsplit);
+        f_parse(str, new PBString("|"), ref strsplit);
         performancedate = PBSystemFunctions.DateTime(PBSystemFunctions.Date((PBAny)PBSystemFunctions.Today()), PBSystemFunctions.Time((PBAny)PBSystemFunctions.Now()));
         connectstatus = this.newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
         if ((bool)(this.f_getcusinf(d, comp, code, ref salesman, ref deptcode, ref ccycode, ref cusname) == new PBBoolean(false)))

@@ -107,7 +107,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		items.SetNull();
 		// items is cleared first so that the parse fills a fresh list. Fields are separated by
 		// "|", so a field value containing "|" would shift every index after it.
-		f_parse__ARRAY_string_3_f_pars1136105964((PBString)str, (PBString)(new PBString("|")), ref  items);
+		f_parse((PBString)str, (PBString)(new PBString("|")), ref  items);
 		// createtime is combined from today's date and the current time. It is used as the order
 		// date, the creation and modify stamps, and the seed for the generated number.
 		createtime = (PBDateTime)(PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.Today()), PBSystemFunctions.Time(PBSystemFunctions.Now())));

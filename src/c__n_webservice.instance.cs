@@ -30,11 +30,11 @@ public partial class c__n_webservice : PBNonVisualObject
 
 	// SUPPORTING FUNCTIONS
 	
-	public static PBLong f_parse__ARRAY_string_3_f_pars1136105964(PBString as_text, PBString as_sep, ref PBArray as_list)
+	public static PBLong f_parse(PBString as_text, PBString as_sep, ref PBArray as_list)
 	{
 		// The list is passed by ref so the shared helper can resize or replace it; the returned
 		// count comes straight from that helper.
-		PBLong l_pblong_return = c__f_parse.f_parse__ARRAY_string(as_text, as_sep, ref as_list);
+		PBLong l_pblong_return = c__f_parse.f_parse(as_text, as_sep, ref as_list);
 		return l_pblong_return;
 	}
 	

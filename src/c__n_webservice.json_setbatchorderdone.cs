@@ -73,7 +73,7 @@ public partial class c__n_webservice : PBNonVisualObject
 			{
 				o = PBSystemFunctions.Mid(o, new PBInt(2), (PBSystemFunctions.Len(o) - new PBInt(1)));
 			}
-			ll_count = f_parse__ARRAY_string_3_f_pars1136105964(o, new PBString(","), ref lsa_parse);
+			ll_count = f_parse(o, new PBString(","), ref lsa_parse);
 		}
 		if ((ll_count <= new PBInt(0)))
 		{

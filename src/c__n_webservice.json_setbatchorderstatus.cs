@@ -92,7 +92,7 @@ public virtual PBString json_setbatchorderstatus(PBString d, PBString comp, PBSt
 		{
 			o = PBSystemFunctions.Mid(o, new PBInt(2), PBSystemFunctions.Len(o) - new PBInt(1));
 		} // end if
-		l_count = f_parse__ARRAY_string_3_f_pars1136105964(o, new PBString(","), ref AL_orderno);
+		l_count = f_parse(o, new PBString(","), ref AL_orderno);
 	} // end if
 	if (l_count <= new PBInt(0))
 	{

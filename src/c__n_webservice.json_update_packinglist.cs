@@ -37,8 +37,8 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 		_nt_15_i_int = new Sybase.PowerBuilder.PBInt(2);
 		_nt_12_arr_item.AssignFrom(_nt_13_arr_item_blank);
 		_nt_14_arr_item2.AssignFrom(_nt_13_arr_item_blank);
-		_nt_17_cnt_split = f_parse__ARRAY_string_3_f_pars1136105964(colvalue,new Sybase.PowerBuilder.PBString("|"),ref _nt_12_arr_item);
-		_nt_19_cnt_split2 = f_parse__ARRAY_string_3_f_pars1136105964(colvalue2,new Sybase.PowerBuilder.PBString("|"),ref _nt_14_arr_item2);
+		_nt_17_cnt_split = f_parse(colvalue,new Sybase.PowerBuilder.PBString("|"),ref _nt_12_arr_item);
+		_nt_19_cnt_split2 = f_parse(colvalue2,new Sybase.PowerBuilder.PBString("|"),ref _nt_14_arr_item2);
 		_nt_10_ds_save = ((Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore)base.CreateInstance(typeof(Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore)));
 		_nt_4_sql = this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca,d);
 		if(!(Sybase.PowerBuilder.PBSystemFunctions.IsNull(colvalue)|(Sybase.PowerBuilder.PBSystemFunctions.Trim(colvalue)==new Sybase.PowerBuilder.PBString(""))))

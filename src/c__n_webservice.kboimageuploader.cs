@@ -104,7 +104,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 		{
 			// Groups were sent as "{...},{...}". Splitting on "},{" and rejoining with commas
 			// turns them into one flat field list for the loop below.
-			f_parse__ARRAY_string_3_f_pars1136105964(picstr, new PBString("},{"), ref ls_data);
+			f_parse(picstr, new PBString("},{"), ref ls_data);
 
 			//get total picture
 
@@ -129,7 +129,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 			ls_filename = picstr;
 		}
 
-		f_parse__ARRAY_string_3_f_pars1136105964(ls_filename, new PBString(","), ref ls_data1);
+		f_parse(ls_filename, new PBString(","), ref ls_data1);
 
 		// picCount counts individual fields, not pictures. ll_step holds the number of groups.
 		picCount = PBSystemFunctions.UpperBound(ls_data1);

@@ -70,7 +70,7 @@ using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
             ls_status = this.newconnectdb<PBTransaction>(ref (c__webservice.GetCurrentApplication()).sqlca, d);
             lstr_arr_order_list.SetNull();
-            ll_cnt = f_parse__ARRAY_string_3_f_pars1136105964(sono, new PBString(","), ref (lstr_arr_order_list));
+            ll_cnt = f_parse(sono, new PBString(","), ref (lstr_arr_order_list));
             if((bool)(ll_cnt > new PBLong(0))) {
                 sono = (PBString)(object)(lstr_arr_order_list[new PBLong(1)]);
             }

@@ -46,13 +46,13 @@ public partial class c__n_webservice : PBNonVisualObject
         // The reply is cut on "[" and then each piece on "]", and all pieces are gathered in order
         // into one list; element 1 is the status part before the readings, element 2 the readings,
         // element 3 the trailing fields.
-        f_parse__ARRAY_string_3_f_pars1136105964(msg, new PBString("["), ref arr_parse1);
+        f_parse(msg, new PBString("["), ref arr_parse1);
         for (i = new PBInt(1); (i <= PBSystemFunctions.UpperBound(arr_parse1)); i += (PBInt)(short)1)
         {
             // Each parse target is reset from an empty array first so entries from an earlier
             // split do not linger past the new upper bound.
             arr_parse2.AssignFrom(arr_temp);
-            f_parse__ARRAY_string_3_f_pars1136105964((PBString)arr_parse1[(PBLong)i], new PBString("]"), ref arr_parse2);
+            f_parse((PBString)arr_parse1[(PBLong)i], new PBString("]"), ref arr_parse2);
             for (j = new PBInt(1); (j <= PBSystemFunctions.UpperBound(arr_parse2)); j += (PBInt)(short)1)
             {
                 arr_parse3[arr_parse3.Extend((int)(PBSystemFunctions.UpperBound(arr_parse3) + (PBLong)new PBInt(1)))] = arr_parse2[(PBLong)j];
@@ -66,7 +66,7 @@ public partial class c__n_webservice : PBNonVisualObject
         arr_temp1.AssignFrom(arr_temp);
         // Only the first field of the status part is kept, as returncode; the second is converted
         // but its result is discarded.
-        f_parse__ARRAY_string_3_f_pars1136105964((PBString)arr_parse3[(PBLong)new PBInt(1)], new PBString(","), ref arr_temp1);
+        f_parse((PBString)arr_parse3[(PBLong)new PBInt(1)], new PBString(","), ref arr_temp1);
         for (li_isok = new PBInt(1); (li_isok <= PBSystemFunctions.UpperBound(arr_temp1)); li_isok += (PBInt)(short)1)
         {
             PBInt li_choose = li_isok;
@@ -81,7 +81,7 @@ public partial class c__n_webservice : PBNonVisualObject
         }
         li_isok = new PBInt(0);
         arr_parsetemp.AssignFrom(arr_temp);
-        f_parse__ARRAY_string_3_f_pars1136105964((PBString)arr_parse3[(PBLong)new PBInt(3)], new PBString(","), ref arr_parsetemp);
+        f_parse((PBString)arr_parse3[(PBLong)new PBInt(3)], new PBString(","), ref arr_parsetemp);
         for (li_isok = new PBInt(1); (li_isok <= PBSystemFunctions.UpperBound(arr_parsetemp)); li_isok += (PBInt)(short)1)
         {
             PBInt li_choose = li_isok;
@@ -123,11 +123,11 @@ public partial class c__n_webservice : PBNonVisualObject
         li_isok = new PBInt(0);
         // The readings list is split on "},{" so each element holds one reading's fields without
         // its braces; the fields are then taken by position, not by key name.
-        f_parse__ARRAY_string_3_f_pars1136105964((PBString)arr_parse3[(PBLong)new PBInt(2)], new PBString("},{"), ref arr_temp3);
+        f_parse((PBString)arr_parse3[(PBLong)new PBInt(2)], new PBString("},{"), ref arr_temp3);
         for (li_pos = new PBInt(1); (li_pos <= PBSystemFunctions.UpperBound(arr_temp3)); li_pos += (PBInt)(short)1)
         {
             arr_temp2.AssignFrom(arr_temp);
-            f_parse__ARRAY_string_3_f_pars1136105964((PBString)arr_temp3[(PBLong)li_pos], new PBString(","), ref arr_temp2);
+            f_parse((PBString)arr_temp3[(PBLong)li_pos], new PBString(","), ref arr_temp2);
             for (li_isok = new PBInt(1); (li_isok <= PBSystemFunctions.UpperBound(arr_temp2)); li_isok += (PBInt)(short)1)
             {
                 PBInt li_choose = li_isok;

@@ -9,7 +9,7 @@ namespace webservice
     public class c__f_parse : PBFunction_Object 
     {
         [PBFunctionAttribute("f_parse", new string[]{"string","string","ref string"}, PBModifier.Public, PBFunctionType.Function)]
-        public static PBLong f_parse__ARRAY_string([PBReadOnlyAttribute] PBString as_text, [PBReadOnlyAttribute] PBString as_sep, [PBArrayAttribute(typeof(PBString))] ref PBArray as_list)
+        public static PBLong f_parse([PBReadOnlyAttribute] PBString as_text, [PBReadOnlyAttribute] PBString as_sep, [PBArrayAttribute(typeof(PBString))] ref PBArray as_list)
         {
             PBLong ll_start = PBLong.DefaultValue;
             PBLong ll_end = PBLong.DefaultValue;

@@ -14,7 +14,7 @@ namespace webservice
             PBString ls_ret = PBString.DefaultValue;
             PBArray ls_list = new PBUnboundedStringArray();
 
-            c__f_parse.f_parse__ARRAY_string(as_text, as_parse, ref ls_list);
+            c__f_parse.f_parse(as_text, as_parse, ref ls_list);
 
             if ((bool)((PBLong)ai_index <= PBSystemFunctions.UpperBound((PBAny)ls_list)))
             {
