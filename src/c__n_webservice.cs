@@ -113,8 +113,7 @@ public partial class c__n_webservice: Sybase.PowerBuilder.PBNonVisualObject
 		}
 		else
 		{
-			PBString retorna = new PBString("1");
-			return retorna;
+			return new PBString("1");
 		}
     }
 
@@ -350,8 +349,7 @@ public partial class c__n_webservice: Sybase.PowerBuilder.PBNonVisualObject
 		}
 		else
 		{
-			PBString retorna = new PBString("1");
-			return retorna;
+			return new PBString("1");
 		}
 
     }

@@ -34,8 +34,7 @@ public partial class c__n_webservice : PBNonVisualObject
 	{
 		// The list is passed by ref so the shared helper can resize or replace it; the returned
 		// count comes straight from that helper.
-		PBLong l_pblong_return = c__f_parse.f_parse(as_text, as_sep, ref as_list);
-		return l_pblong_return;
+		return c__f_parse.f_parse(as_text, as_sep, ref as_list);
 	}
 	
 	public c__n_webservice()
