@@ -31,7 +31,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		PBString _ls_opl = PBString.DefaultValue;
 		PBString _ls_prichk = PBString.DefaultValue;
 		PBArray _strarr = new PBUnboundedStringArray();
-		PBLong _ll_cd3bintime = PBLong.DefaultValue;
+		PBLong _ll_conversion = PBLong.DefaultValue;
 		PBString _ls_amount = PBString.DefaultValue;
 		PBString _ls_totalamt = PBString.DefaultValue;
 		PBDateTime _ldt_dd = PBDateTime.DefaultValue;
@@ -39,8 +39,8 @@ public partial class c__n_webservice : PBNonVisualObject
 		PBDate _ld_today = PBDate.DefaultValue;
 		PBString _ls_pdesc01 = PBString.DefaultValue;
 		PBLong _ll_pstype = PBLong.DefaultValue;
-		PBDecimal _ido_amt = new PBDecimal(0);
-		PBDecimal _ido_amt2 = new PBDecimal(0);
+		PBDecimal _udf02value = new PBDecimal(0);
+		PBDecimal _udf01value = new PBDecimal(0);
 		PBDecimal _ido_total = new PBDecimal(0);
 		_li_arraycounter = new PBInt(13);
 		IPBValue[] pBValues;
@@ -346,33 +346,33 @@ public partial class c__n_webservice : PBNonVisualObject
 					{
 						if ((PBSystemFunctions.IsNull(_ls_udf04) | PBSystemFunctions.Trim(_ls_udf04) == new PBString("") | PBSystemFunctions.Trim(_ls_udf04) == new PBString("0")).Value)
 						{
-							_ll_cd3bintime = (PBLong)new PBInt(1);
+							_ll_conversion = (PBLong)new PBInt(1);
 						}
 						else
 						{
-							_ll_cd3bintime = (PBLong)PBSystemFunctions.Dec(_ls_udf04);
-							if ((_ll_cd3bintime == (PBLong)0).Value)
+							_ll_conversion = (PBLong)PBSystemFunctions.Dec(_ls_udf04);
+							if ((_ll_conversion == (PBLong)0).Value)
 							{
-								_ll_cd3bintime = (PBLong)new PBInt(1);
+								_ll_conversion = (PBLong)new PBInt(1);
 							}
 						}
 						if ((PBSystemFunctions.IsNull(_ls_udf02) | PBSystemFunctions.Trim(_ls_udf02) == new PBString("")).Value)
 						{
-							_ido_amt.AssignFrom(new PBDecimal(0));
+							_udf02value.AssignFrom(new PBDecimal(0));
 						}
 						else
 						{
-							_ido_amt.AssignFrom(PBSystemFunctions.Dec(_ls_udf02));
+							_udf02value.AssignFrom(PBSystemFunctions.Dec(_ls_udf02));
 						}
 						if ((PBSystemFunctions.IsNull(_ls_udf01) | PBSystemFunctions.Trim(_ls_udf01) == new PBString("")).Value)
 						{
-							_ido_amt2.AssignFrom(new PBDecimal(0));
+							_udf01value.AssignFrom(new PBDecimal(0));
 						}
 						else
 						{
-							_ido_amt2.AssignFrom(PBSystemFunctions.Dec(_ls_udf01));
+							_udf01value.AssignFrom(PBSystemFunctions.Dec(_ls_udf01));
 						}
-						_ls_qty = PBSystemFunctions.String(_ido_amt2 + _ido_amt / (PBDecimal)_ll_cd3bintime);
+						_ls_qty = PBSystemFunctions.String(_udf01value + _udf02value / (PBDecimal)_ll_conversion);
 						_ls_amount = PBSystemFunctions.String(PBSystemFunctions.Dec(_ls_qty) * PBSystemFunctions.Dec(_ls_prices));
 					}
 				}

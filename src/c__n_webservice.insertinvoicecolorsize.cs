@@ -16,16 +16,16 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
         PBString unit = PBString.DefaultValue, udf01 = PBString.DefaultValue, ls_udf02 = PBString.DefaultValue, ls_udf03 = PBString.DefaultValue, ls_udf04 = PBString.DefaultValue;
         PBString total = PBString.DefaultValue, pcolor = PBString.DefaultValue, psize = PBString.DefaultValue;
         PBString deptcode = PBString.DefaultValue, ccycode = PBString.DefaultValue, salesman = PBString.DefaultValue, cusname = PBString.DefaultValue;
-        PBString ll_s1 = PBString.DefaultValue, ls_sql = PBString.DefaultValue;
-        PBLong ib_show_assign_userid = PBLong.DefaultValue, type01 = PBLong.DefaultValue;
+        PBString ls_unit = PBString.DefaultValue, ls_sql = PBString.DefaultValue;
+        PBLong conversion = PBLong.DefaultValue, type01 = PBLong.DefaultValue;
         PBInt i = PBInt.DefaultValue, count = PBInt.DefaultValue;
         PBArray strsplit = new PBUnboundedStringArray();
         PBDateTime todatetime = PBDateTime.DefaultValue;
         PBDecimal prices = new PBDecimal(decimal.Zero);
         PBDateTime performancedate = PBDateTime.DefaultValue;
         PBDate today = PBDate.DefaultValue;
-        PBDecimal ldec_cost_value = new PBDecimal(decimal.Zero);
-        PBDecimal ldec_localcost = new PBDecimal(decimal.Zero);
+        PBDecimal udf02value = new PBDecimal(decimal.Zero);
+        PBDecimal udf01value = new PBDecimal(decimal.Zero);
         PBDecimal localtotal = new PBDecimal(decimal.Zero);
         IPBValue[] outvalues;
         IPBValue[] headervalues;
@@ -220,16 +220,16 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
                     }
                     else
                     {
-                        outvalues = new IPBValue[] {ll_s1};
+                        outvalues = new IPBValue[] {ls_unit};
                         PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).RTThis, new DBStatement(new DBStatement(new string[] {"select top (1)unit  from stkunitinf with (nolock)where comp_code = ", " and description = ", " "}, new IPBValue[] {comp, ls_udf03}), new DBOutputVarInfo[] {new DBOutputVarInfo(false)}), new IPBValue[] {comp, ls_udf03}, outvalues, new PBDataType[] {PBDataType.String}, c__webservice.GetCurrentApplication().sqlca);
-                        ll_s1 = (PBString)outvalues[0];
-                        if ((bool)(PBSystemFunctions.IsNull((PBAny)ll_s1) | PBSystemFunctions.Trim(ll_s1) == new PBString("")))
+                        ls_unit = (PBString)outvalues[0];
+                        if ((bool)(PBSystemFunctions.IsNull((PBAny)ls_unit) | PBSystemFunctions.Trim(ls_unit) == new PBString("")))
                         {
                             ls_udf03 = this.wf_get_udf(comp, code, productcode, today, new PBString("udf03"));
                         }
                         else
                         {
-                            ls_udf03 = ll_s1;
+                            ls_udf03 = ls_unit;
                         }
                     }
                     ls_udf04 = this.wf_get_udf(comp, code, productcode, today, new PBString("udf04"));
@@ -243,33 +243,33 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
                     {
                         if ((bool)(PBSystemFunctions.IsNull((PBAny)ls_udf04) | PBSystemFunctions.Trim(ls_udf04) == new PBString("") | PBSystemFunctions.Trim(ls_udf04) == new PBString("0")))
                         {
-                            ib_show_assign_userid = (PBLong)new PBInt(1);
+                            conversion = (PBLong)new PBInt(1);
                         }
                         else
                         {
-                            ib_show_assign_userid = (PBLong)PBSystemFunctions.Dec((PBAny)ls_udf04);
-                            if ((bool)(ib_show_assign_userid == (PBLong)0))
+                            conversion = (PBLong)PBSystemFunctions.Dec((PBAny)ls_udf04);
+                            if ((bool)(conversion == (PBLong)0))
                             {
-                                ib_show_assign_userid = (PBLong)new PBInt(1);
+                                conversion = (PBLong)new PBInt(1);
                             }
                         }
                         if ((bool)(PBSystemFunctions.IsNull((PBAny)ls_udf02) | PBSystemFunctions.Trim(ls_udf02) == new PBString("")))
                         {
-                            ldec_cost_value.AssignFrom(new PBDecimal(decimal.Zero));
+                            udf02value.AssignFrom(new PBDecimal(decimal.Zero));
                         }
                         else
                         {
-                            ldec_cost_value.AssignFrom(PBSystemFunctions.Dec((PBAny)ls_udf02));
+                            udf02value.AssignFrom(PBSystemFunctions.Dec((PBAny)ls_udf02));
                         }
                         if ((bool)(PBSystemFunctions.IsNull((PBAny)udf01) | PBSystemFunctions.Trim(udf01) == new PBString("")))
                         {
-                            ldec_localcost.AssignFrom(new PBDecimal(decimal.Zero));
+                            udf01value.AssignFrom(new PBDecimal(decimal.Zero));
                         }
                         else
                         {
-                            ldec_localcost.AssignFrom(PBSystemFunctions.Dec((PBAny)udf01));
+                            udf01value.AssignFrom(PBSystemFunctions.Dec((PBAny)udf01));
                         }
-                        qty = PBSystemFunctions.String((PBAny)(ldec_localcost + ldec_cost_value / (PBDecimal)ib_show_assign_userid));
+                        qty = PBSystemFunctions.String((PBAny)(udf01value + udf02value / (PBDecimal)conversion));
                         itemamt = PBSystemFunctions.String((PBAny)(PBSystemFunctions.Dec((PBAny)qty) * PBSystemFunctions.Dec((PBAny)price)));
                         if ((bool)(PBSystemFunctions.IsNull((PBAny)total) | PBSystemFunctions.Trim(total) == new PBString("") | PBSystemFunctions.Trim(total) == new PBString("0")))
                         {
