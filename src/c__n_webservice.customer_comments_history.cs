@@ -8,7 +8,7 @@ public partial class c__n_webservice : PBNonVisualObject {
 	public virtual PBBoolean f_getcusinf (PBString d, PBString as_comp, PBString as_cuscode, ref PBString as_sales, ref PBString as_dept, ref PBString as_ccy, ref PBString as_cusname) {
 			
 			PBString ls_error	= PBString.DefaultValue;
-			PBString ls_syntax	= PBString.DefaultValue;
+			PBString ls_ret	= PBString.DefaultValue;
 			PBString ls_sql	= PBString.DefaultValue;
 			PBString ccyNull, deptNull, cusnameNull, salesNull;
 
@@ -16,9 +16,9 @@ public partial class c__n_webservice : PBNonVisualObject {
 
 			PBDataStore lds = null;
 			lds = (PBDataStore)(object)CreateInstance(typeof(PBDataStore), new object[0]);
-			ls_syntax = newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
+			ls_ret = newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 			ls_sql = new PBString(" select Top (1) ccy_code,dept,cus_namee,sales") + new PBString(" from MsCust with (nolock)") + new PBString(" where comp_code ='") + of_sqltext(as_comp) + new PBString("'") + new PBString(" and cus_code='") + of_sqltext(as_cuscode) + new PBString("' ");
-			if ((bool)((ls_syntax == new PBString("1")) | (ls_syntax == new PBString("Transaction already connected")))) {
+			if ((bool)((ls_ret == new PBString("1")) | (ls_ret == new PBString("Transaction already connected")))) {
 				lds.Create(c__webservice.GetCurrentApplication().sqlca.SyntaxFromSQL(ls_sql, new PBString("style(type=grid),column(font.facename='arial',font.size=60))"), ref ls_error));
 				if ((bool)(PBSystemFunctions.Len(ls_error) > (PBLong)new PBInt(0))) {
 					c__f_send_email.f_send_email(new PBString("alerts@mail.example"), new PBString("error create customer grid "), ls_error);
@@ -64,7 +64,7 @@ public partial class c__n_webservice : PBNonVisualObject {
 						return new PBBoolean(true);
 					} else {
 						c__f_send_email.f_send_email(new PBString("alerts@mail.example"), new PBString("no row return customer "), new PBString(""));
-						ls_syntax = new PBString("error: no row return");
+						ls_ret = new PBString("error: no row return");
 						((IPBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).DestroyObject(lds);
 						return new PBBoolean(false);
 					}
@@ -73,7 +73,7 @@ public partial class c__n_webservice : PBNonVisualObject {
 
 			} else {
 				c__f_send_email.f_send_email(new PBString("alerts@mail.example"), new PBString("can not connect sql for customer "), new PBString(""));
-				ls_syntax = new PBString("error: ") + ls_syntax;
+				ls_ret = new PBString("error: ") + ls_ret;
 				((IPBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).DestroyObject(lds);
 				return new PBBoolean(false);
 			}
@@ -84,7 +84,7 @@ public partial class c__n_webservice : PBNonVisualObject {
 	[PBFunction("sendcomments", "string", "string", "string", "string")]
 	public virtual PBBoolean sendcomments (PBString d, PBString comp, PBString u, PBString comments) {
 
-	PBString ls_syntax = PBString.DefaultValue;
+	PBString ls_ret = PBString.DefaultValue;
 	PBString ls_sql1 = PBString.DefaultValue;
 	PBDateTime ld_datetime = PBDateTime.DefaultValue;
 	PBString ls_cusname = PBString.DefaultValue;
@@ -106,7 +106,7 @@ public partial class c__n_webservice : PBNonVisualObject {
 	}
 
 	ld_datetime = PBSystemFunctions.DateTime(PBSystemFunctions.Date((PBAny)PBSystemFunctions.Today()),PBSystemFunctions.Time((PBAny)PBSystemFunctions.Now()));
-	ls_syntax = newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
+	ls_ret = newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 	if ((bool)(f_getcusinf(d, comp, u, ref ls_sales, ref ls_dept, ref ls_ccy, ref ls_cusname) == new PBBoolean(false))) {
 		return new PBBoolean(false);
 	}
@@ -121,7 +121,7 @@ public partial class c__n_webservice : PBNonVisualObject {
 					new PBString("','") + of_sqltext(u) +
 					new PBString("','") + of_sqltext(comments) + new PBString("') ");
 	
-	if ((bool)((ls_syntax == new PBString("1")) | (ls_syntax == new PBString("Transaction already connected")))) {
+	if ((bool)((ls_ret == new PBString("1")) | (ls_ret == new PBString("Transaction already connected")))) {
 		c__webservice.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
 		Sybase.PowerBuilder.DB.PBSQL.ExecuteDynamically1(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, ls_sql1.Value, c__webservice.GetCurrentApplication().sqlca);
 		if ((bool)(c__webservice.GetCurrentApplication().sqlca.SQLCode < (PBLong)new PBInt(0))) {
@@ -129,7 +129,7 @@ public partial class c__n_webservice : PBNonVisualObject {
 		}
 		return new PBBoolean(true);
 	} else {
-		ls_syntax = new PBString("error: ") + ls_syntax;
+		ls_ret = new PBString("error: ") + ls_ret;
 		return new PBBoolean(false);
 	}
 
@@ -139,7 +139,7 @@ public partial class c__n_webservice : PBNonVisualObject {
 	[PBFunction("history", "string", "string", "string", "string", "string")]
 	public virtual PBString history (PBString d, PBString comp, PBString u, PBString s, PBString e) {
 			
-			PBString ls_error = PBString.DefaultValue, ls_syntax;
+			PBString ls_error = PBString.DefaultValue, ls_ret;
 			PBString ls_XML;
 			PBLong ll_rows;
 
@@ -152,10 +152,10 @@ public partial class c__n_webservice : PBNonVisualObject {
 			ld_to = PBSystemFunctions.DateTime(PBSystemFunctions.Date((PBAny)PBSystemFunctions.Today()), PBSystemFunctions.Time((PBAny)PBSystemFunctions.Now()));
 			lds = (PBDataStore)(object)CreateInstance(typeof(PBDataStore), new object[0]);
 			
-			ls_syntax = newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
+			ls_ret = newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
 			
 			PBString ls_sql = new PBString(" SELECT DISTINCT ProductID, Description, Qty, Price, OrderDate, Order_NO") + new PBString(" FROM v_apps_yourhistory WITH (nolock)") + new PBString(" WHERE (Comp_code = '") + of_sqltext(comp) + new PBString("')") + new PBString(" AND (cus_code = '") + of_sqltext(u) + new PBString("')") + new PBString(" AND (OrderDate >='") + PBSystemFunctions.String((PBAny)ld_from) + new PBString("')") + new PBString(" AND (OrderDate <= '") + PBSystemFunctions.String((PBAny)ld_to) + new PBString("')") + new PBString(" AND (Stop = 0) ");
-			if ((bool)(ls_syntax == new PBString("1"))) {
+			if ((bool)(ls_ret == new PBString("1"))) {
 				lds.Create(c__webservice.GetCurrentApplication().sqlca.SyntaxFromSQL(ls_sql, new PBString("style(type=grid),column(font.facename='arial',font.size=60))"), ref ls_error));
 				lds.SetTransObject(c__webservice.GetCurrentApplication().sqlca);
 				ll_rows = lds.Retrieve();
@@ -167,7 +167,7 @@ public partial class c__n_webservice : PBNonVisualObject {
 				}
 
 			} else {
-				ls_XML = new PBString("error: ") + ls_syntax;
+				ls_XML = new PBString("error: ") + ls_ret;
 			}
 			
 			((IPBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).DestroyObject(lds);

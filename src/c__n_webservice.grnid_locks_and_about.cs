@@ -202,7 +202,7 @@ public partial class c__n_webservice : PBNonVisualObject
 	
 	[PBFunction("selectwhatsnew", new string[] {"string", "string"}, PBModifier.Public, PBFunctionType.Function)]
 	public virtual PBString selectwhatsnew(PBString comp, PBString company_code) {
-		PBString as_mod = PBString.DefaultValue; 
+		PBString ls_ret = PBString.DefaultValue; 
 		PBString result_xml = PBString.DefaultValue; 
 		PBString sql = PBString.DefaultValue; 
 		PBString errors = PBString.DefaultValue; 
@@ -210,10 +210,10 @@ public partial class c__n_webservice : PBNonVisualObject
 		PBDataStore dw_1;
 		
 		dw_1 = (PBDataStore) CreateInstance(typeof(PBDataStore));
-		as_mod = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, comp);
+		ls_ret = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, comp);
 		sql = new PBString(
 			" SELECT DISTINCT ProductID, Type03, PriceS, PName, ART FROM dbo.StkPInf WITH (nolock) WHERE Comp_Code='") + wf_sqlquote(company_code) + new PBString("' AND Crt_Date >= '2009/4/1' ORDER BY ProductID, Type03 ");
-		if ((bool) (as_mod == new PBString("1"))) {
+		if ((bool) (ls_ret == new PBString("1"))) {
 			c__webservice.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 			dw_1.Create(c__webservice.GetCurrentApplication().sqlca.SyntaxFromSQL(sql, new PBString("style(type=grid),column(font.facename='arial',font.size=60))"), ref errors));
 			c__webservice.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
@@ -221,20 +221,20 @@ public partial class c__n_webservice : PBNonVisualObject
 			row = dw_1.Retrieve();
 			if ((bool) (row > new PBInt(0))) {
 				result_xml = dw_1.Describe(new PBString("datawindow.data.XML"));
-				as_mod = wf_data(result_xml, new PBLong(5));
+				ls_ret = wf_data(result_xml, new PBLong(5));
 			} else {
-				as_mod = new PBString("error: no row return");
+				ls_ret = new PBString("error: no row return");
 			}
 		} else {
-			as_mod = new PBString("error: ") + as_mod;
+			ls_ret = new PBString("error: ") + ls_ret;
 		}
 		((Sybase.PowerBuilder.IPBSession) Sybase.PowerBuilder.Web.PBSession.CurrentSession).DestroyObject(dw_1);
-		return as_mod;
+		return ls_ret;
 	}
 	
 	[PBFunction("selectcompabout", new string[] {"string", "string"}, PBModifier.Public, PBFunctionType.Function)]
 	public virtual PBString selectcompabout(PBString comp, PBString comp_code) {
-		PBString as_mod = PBString.DefaultValue; 
+		PBString ls_ret = PBString.DefaultValue; 
 		PBString result_xml = PBString.DefaultValue; 
 		PBString sql = PBString.DefaultValue; 
 		PBString errors = PBString.DefaultValue; 
@@ -242,10 +242,10 @@ public partial class c__n_webservice : PBNonVisualObject
 		PBDataStore dw_1;
 		
 		dw_1 = (PBDataStore) CreateInstance(typeof(PBDataStore));
-		as_mod = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, comp);
+		ls_ret = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, comp);
 		sql = new PBString(
 			" SELECT top (1)  isnull(remark,'') FROM SyComp WITH (nolock) where Comp_Code='") + wf_sqlquote(comp_code) + new PBString("'  ");
-		if ((bool) (as_mod == new PBString("1"))) {
+		if ((bool) (ls_ret == new PBString("1"))) {
 			c__webservice.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 			dw_1.Create(c__webservice.GetCurrentApplication().sqlca.SyntaxFromSQL(sql, new PBString("style(type=grid),column(font.facename='arial',font.size=60))"), ref errors));
 			c__webservice.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
@@ -253,20 +253,20 @@ public partial class c__n_webservice : PBNonVisualObject
 			row = dw_1.Retrieve();
 			if ((bool) (row > new PBInt(0))) {
 				result_xml = dw_1.Describe(new PBString("datawindow.data.XML"));
-				as_mod = wf_data(result_xml, new PBLong(1));
+				ls_ret = wf_data(result_xml, new PBLong(1));
 			} else {
-				as_mod = new PBString("error: no row return");
+				ls_ret = new PBString("error: no row return");
 			}
 		} else {
-			as_mod = new PBString("error: ") + as_mod;
+			ls_ret = new PBString("error: ") + ls_ret;
 		}
 		((Sybase.PowerBuilder.IPBSession) Sybase.PowerBuilder.Web.PBSession.CurrentSession).DestroyObject(dw_1);
-		return as_mod;
+		return ls_ret;
 	}
 	
 	[PBFunction("selectproductunit", new string[] {"string", "string"}, PBModifier.Public, PBFunctionType.Function)]
 	public virtual PBString selectproductunit(PBString comp, PBString company_code) {
-		PBString as_mod = PBString.DefaultValue; 
+		PBString ls_ret = PBString.DefaultValue; 
 		PBString result_xml = PBString.DefaultValue; 
 		PBString sql = PBString.DefaultValue; 
 		PBString errors = PBString.DefaultValue; 
@@ -274,24 +274,24 @@ public partial class c__n_webservice : PBNonVisualObject
 		PBDataStore dw_1;
 		
 		dw_1 = (PBDataStore) CreateInstance(typeof(PBDataStore));
-		as_mod = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, comp);
+		ls_ret = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, comp);
 		sql = new PBString(
 			" SELECT  Description FROM StkUnitInf WITH (nolock) WHERE comp_code='") + wf_sqlquote(company_code) + new PBString("' ORDER BY Unit ");
-		if ((bool) (as_mod == new PBString("1"))) {
+		if ((bool) (ls_ret == new PBString("1"))) {
 			dw_1.Create(c__webservice.GetCurrentApplication().sqlca.SyntaxFromSQL(sql, new PBString("style(type=grid),column(font.facename='arial',font.size=60))"), ref errors));
 			dw_1.SetTransObject(c__webservice.GetCurrentApplication().sqlca);
 			row = dw_1.Retrieve();
 			if ((bool) (row > new PBInt(0))) {
 				result_xml = dw_1.Describe(new PBString("datawindow.data.XML"));
-				as_mod = wf_data(result_xml, new PBLong(1));
+				ls_ret = wf_data(result_xml, new PBLong(1));
 			} else {
-				as_mod = new PBString("error: no row return");
+				ls_ret = new PBString("error: no row return");
 			}
 		} else {
-			as_mod = new PBString("error: ") + as_mod;
+			ls_ret = new PBString("error: ") + ls_ret;
 		}
 		((Sybase.PowerBuilder.IPBSession) Sybase.PowerBuilder.Web.PBSession.CurrentSession).DestroyObject(dw_1);
-		return as_mod;
+		return ls_ret;
 	}
 	
 	private static PBString wf_sqlquote(PBString as_value) {

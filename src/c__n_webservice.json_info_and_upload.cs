@@ -11,7 +11,7 @@ using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 public partial class c__n_webservice : PBNonVisualObject {
 	[Sybase.PowerBuilder.PBFunction(@"json_getinfo", new string[]{@"string", @"string", @"string", @"string"}, PBModifier.Public, PBFunctionType.Public | PBFunctionType.PublicFunction)]
 	public virtual PBString json_getinfo(PBString d, PBString comp, PBString u, PBString p) {
-		PBString ps_data = PBString.DefaultValue;
+		PBString ls_ret = PBString.DefaultValue;
 		PBString l_sql = PBString.DefaultValue;
 		PBString ls_error = PBString.DefaultValue;
 		PBString dbpassword = PBString.DefaultValue;
@@ -21,7 +21,7 @@ public partial class c__n_webservice : PBNonVisualObject {
 		PBDate today = PBDate.DefaultValue;
 		ds = (PBDataStore) CreateInstance(typeof(PBDataStore));
 		today = PBSystemFunctions.Date(PBSystemFunctions.Today());
-		ps_data = newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		ls_ret = newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		IPBValue[] pwd_values = new IPBValue[]{
 			dbpassword};
 		PBSQL.Select(
@@ -49,7 +49,7 @@ public partial class c__n_webservice : PBNonVisualObject {
 			dbpassword = @"";
 		}
 		if((PBBool)( (PBString) PBSystemFunctions.Lower(dbpassword) != (PBString) PBSystemFunctions.Lower(p))) {
-			ps_data = @"0";
+			ls_ret = @"0";
 		}
 		IPBValue[] count_values = new IPBValue[]{
 			validpassword};
@@ -75,7 +75,7 @@ public partial class c__n_webservice : PBNonVisualObject {
 			c__webservice.GetCurrentApplication().sqlca);
 		validpassword = (PBLong) count_values[0];
 		if((PBBool)(PBSystemFunctions.IsNull(validpassword) | (PBBool)(validpassword <= (PBLong)(PBInt)(0)))) {
-			ps_data = @"0";
+			ls_ret = @"0";
 		}
 		PBSQL.Commit(((PBSessionBase) PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
 		if((PBBool)(PBSystemFunctions.IsNull(validpassword) | (PBBool)(validpassword <= (PBLong)(PBInt)(0)) | (PBBool)(( (PBString) PBSystemFunctions.Lower(u)) == (PBString) (@"admin")))) {
@@ -97,7 +97,7 @@ public partial class c__n_webservice : PBNonVisualObject {
 			(PBString) @"and '" + PBSystemFunctions.String(today) + @"' and a.drivername='" + quote_sqlvalue(u) + (PBString) @"' " +
 			(PBString) @" group by a.carlicense ";
 		}
-		if((PBBool)(ps_data == (PBString)(@"1"))) {
+		if((PBBool)(ls_ret == (PBString)(@"1"))) {
 			ds.Create(
 				(c__webservice.GetCurrentApplication().sqlca as PBTransaction).SyntaxFromSQL(
 				l_sql, 
@@ -106,19 +106,19 @@ public partial class c__n_webservice : PBNonVisualObject {
 			ds.SetTransObject((c__webservice.GetCurrentApplication().sqlca as PBTransaction));
 			li_err = ds.Retrieve();
 			if((PBBool)(li_err > (PBLong)(PBInt)(0))) {
-				ps_data = add_jsondata(ds);
+				ls_ret = add_jsondata(ds);
 			}
 			else 
 			{
-				ps_data = @"nodata: " + ps_data;
+				ls_ret = @"nodata: " + ls_ret;
 			}
 		}
 		else 
 		{
-			ps_data = @"error: " + ps_data;
+			ls_ret = @"error: " + ls_ret;
 		}
 		((IPBSession) PBSession.CurrentSession).DestroyObject(ds);
-		return ps_data;
+		return ls_ret;
 	}
 
 	private PBString quote_sqlvalue(PBString as_value) {

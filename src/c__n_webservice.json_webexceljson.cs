@@ -29,7 +29,7 @@ public partial class c__n_webservice:PBNonVisualObject
 	[PBFunction("json_webexceljson",new string[]{"string","string","string","string"}, PBModifier.None,PBFunctionType.Public)]
 	public virtual PBBoolean json_webexceljson(PBString d,PBString comp,PBString u,PBString jstr){
 	c__webservice currentAppl = c__webservice.GetCurrentApplication();
-	PBString reftext = PBString.DefaultValue;
+	PBString ls_connect = PBString.DefaultValue;
 	PBString err = PBString.DefaultValue;
 	PBDateTime today = PBDateTime.DefaultValue;
 	PBString ds = PBString.DefaultValue;
@@ -65,9 +65,9 @@ public partial class c__n_webservice:PBNonVisualObject
 		jstr = new PBString("");
 	}
 	today = PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.Today()),PBSystemFunctions.Time(PBSystemFunctions.Now()));
-	reftext = newconnectdb<PBTransaction>(ref currentAppl.sqlca, d);
+	ls_connect = newconnectdb<PBTransaction>(ref currentAppl.sqlca, d);
 	// An existing connection counts as success, so repeated calls reuse the same transaction.
-	if((bool)(reftext == new PBString("1") | reftext == new PBString("Transaction already connected"))){
+	if((bool)(ls_connect == new PBString("1") | ls_connect == new PBString("Transaction already connected"))){
 		if((bool)(PBSystemFunctions.IsNull(jstr) | PBSystemFunctions.Trim(jstr) == new PBString(""))){
 			// Placeholder row recording the call time and user when no data was sent.
 			PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).RTThis,new DBStatement(new string[] {

@@ -46,7 +46,7 @@ public partial class c__n_webservice : PBNonVisualObject
 	[PBFunction("linkagesms", new string[]{"string","string","string","string","string","string","string","string","string","string"}, PBModifier.Unspecified, PBFunctionType.Function)]
 	public virtual PBBoolean linkagesms(PBString d, PBString comp, PBString firstname, PBString lastname, PBString mobile, PBString othermobile, PBString email, PBString smscode, PBString hvdbscreditcard, PBString hvdbsbankacc)
 	{
-		PBString newclient = PBString.DefaultValue;
+		PBString ls_connect = PBString.DefaultValue;
 		PBLong smscodenum = PBLong.DefaultValue;
 		PBLong count_smscode = PBLong.DefaultValue;
 		PBString strlog = PBString.DefaultValue;
@@ -58,7 +58,7 @@ public partial class c__n_webservice : PBNonVisualObject
 			 {
 				// Connects using d before any query, and all statements below run on this shared
 				// transaction.
-				newclient = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+				ls_connect = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 				// An empty or null code becomes "0", so it is numeric and looks up idclient 0.
 				if((IsNull(smscode) || Trim((PBString)smscode) == new PBString(""))) {
 					smscode = new PBString(@"0");
@@ -127,7 +127,7 @@ public partial class c__n_webservice : PBNonVisualObject
 				}
 				// Work goes ahead only when the connect call returned the string "1". Any other
 				// result returns false, even though the fill-in lookups above have already run.
-				if(((PBString)newclient == new PBString(@"1"))) {
+				if(((PBString)ls_connect == new PBString(@"1"))) {
 					IPBValue[] countoutputs = new IPBValue[] { count_smscode };
 					IPBValue[] countinputs = new IPBValue[] { smscodenum };
 					DBStatement countstatement = new DBStatement(new DBStatement(new string[] { @"select count (idclient) from client with (nolock)where idclient = ", @" " }, countinputs), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });

@@ -9,7 +9,7 @@ public partial class c__n_webservice : PBNonVisualObject
     public virtual Sybase.PowerBuilder.PBString loadlogisticorderbypage(Sybase.PowerBuilder.PBString d, Sybase.PowerBuilder.PBString comp, Sybase.PowerBuilder.PBString u, Sybase.PowerBuilder.PBString cus, Sybase.PowerBuilder.PBString vendor, Sybase.PowerBuilder.PBString car, Sybase.PowerBuilder.PBString deliverylocation, Sybase.PowerBuilder.PBString day, Sybase.PowerBuilder.PBString state, Sybase.PowerBuilder.PBString mode, Sybase.PowerBuilder.PBString search, Sybase.PowerBuilder.PBString page, Sybase.PowerBuilder.PBString pagesize)
     {
         #region Local Variables
-        PBString loadlogisticorderbypage_str = PBString.DefaultValue;
+        PBString ls_ret = PBString.DefaultValue;
         PBString CreateDS = PBString.DefaultValue;
         PBString sql = PBString.DefaultValue;
         PBString idt1 = PBString.DefaultValue;
@@ -31,9 +31,9 @@ public partial class c__n_webservice : PBNonVisualObject
         PBLong rowcount = PBLong.DefaultValue;
         #endregion
 
-        if ((bool)PBSystemFunctions.IsNull((PBAny)loadlogisticorderbypage_str))
+        if ((bool)PBSystemFunctions.IsNull((PBAny)ls_ret))
         {
-            loadlogisticorderbypage_str = new PBString("");
+            ls_ret = new PBString("");
         }
 
         nowds = PBSystemFunctions.DateTime(PBSystemFunctions.Date(PBSystemFunctions.Today()), PBSystemFunctions.Time(PBSystemFunctions.Now()));
@@ -54,7 +54,7 @@ public partial class c__n_webservice : PBNonVisualObject
         }
 
         dw = (PBDataStore)this.CreateInstance(typeof(PBDataStore), new object[0]);
-        loadlogisticorderbypage_str = this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+        ls_ret = this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 
         spsql = new PBString(" dbo.Pagination ");
 
@@ -259,7 +259,7 @@ public partial class c__n_webservice : PBNonVisualObject
         number2 = new PBString("10000");
         control = new PBString("");
 
-        if ((bool)(loadlogisticorderbypage_str == new PBString("1")))
+        if ((bool)(ls_ret == new PBString("1")))
         {
             sql = new PBString("execute  ") + spsql + new PBString(" '") + page + new PBString("','") + pagesize + new PBString("','") + view_name + new PBString("','") + titlles + new PBString("','") + orderby + new PBString("','") + wherestr + new PBString("','") + number1 + new PBString("','") + number2 + new PBString("','") + control + new PBString("' ");
 
@@ -272,20 +272,20 @@ public partial class c__n_webservice : PBNonVisualObject
             {
                 idt1 = dw.Describe(new PBString("datawindow.data.XML"));
 
-                loadlogisticorderbypage_str = wf_data(idt1, (PBLong)new PBInt(42));
+                ls_ret = wf_data(idt1, (PBLong)new PBInt(42));
             }
             else
             {
-                loadlogisticorderbypage_str = new PBString("error: no row return");
+                ls_ret = new PBString("error: no row return");
             }
         }
         else
         {
-            loadlogisticorderbypage_str = new PBString("error: ") + loadlogisticorderbypage_str;
+            ls_ret = new PBString("error: ") + ls_ret;
         }
 
         ((IPBSession)Sybase.PowerBuilder.Web.PBSession.CurrentSession).DestroyObject((object)dw);
-        return loadlogisticorderbypage_str;
+        return ls_ret;
     }
 
     private PBString of_sqlescape(PBString value, int quotes)

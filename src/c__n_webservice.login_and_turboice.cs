@@ -11,25 +11,25 @@ public partial class c__n_webservice : PBNonVisualObject
 	[PBFunction("validate", new string[]{"string", "string", "string", "string"}, PBModifier.Public, PBFunctionType.UserFunction)]
 	public virtual PBBoolean validate(PBString d, PBString comp, PBString u, PBString p)
 	{
-		PBString lc_logging_successful = PBString.DefaultValue;
+		PBString ls_ret = PBString.DefaultValue;
 		PBString sqlstring = PBString.DefaultValue;
 		PBString lc_user_id = PBString.DefaultValue;
 		PBString comp3 = PBString.DefaultValue;
 		PBString lc_pwd = PBString.DefaultValue;
 		PBString ls_desc = PBString.DefaultValue;
 		PBLong ln_result = PBLong.DefaultValue;
-		lc_logging_successful = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		ls_ret = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		u = PBSystemFunctions.Lower(u);
 		IPBValue[] outputs = new IPBValue[]{lc_user_id, lc_pwd};
 		PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).RTThis,
 			new DBStatement(new DBStatement(new string[]{"select user_id,pwd  from SyUser WITH (nolock)WHERE comp_code = ", " and lower (user_id)= ", " "}, new IPBValue[]{comp, u}), new DBOutputVarInfo[]{new DBOutputVarInfo(false),new DBOutputVarInfo(false)}), new IPBValue[]{comp, u}, outputs, new PBDataType[]{PBDataType.String,PBDataType.String}, c__webservice.GetCurrentApplication().sqlca);
 		lc_user_id = (PBString)outputs[0];
 		lc_pwd = (PBString)outputs[1];
-		if ((lc_logging_successful == new PBString("1")))
+		if ((ls_ret == new PBString("1")))
 		{
 			if ((PBSystemFunctions.IsNull(lc_user_id) | PBSystemFunctions.Trim(lc_user_id) == new PBString("")))
 			{
-				lc_logging_successful = new PBString("error: no row return");
+				ls_ret = new PBString("error: no row return");
 				PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).RTThis,
 					new DBStatement(new string[]{"insert INTO SyHistoryUse (comp_code,SyTime,ModuleName,User_ID,Description,UserPC,SOF)   VALUES (", ",getdate (),'APP - LOGIN',", ",'Login fail, can not found user id',", ",0)"}, new IPBValue[]{comp, u, u}), new IPBValue[]{comp, u, u}, c__webservice.GetCurrentApplication().sqlca);
 				return new PBBoolean(false);
@@ -49,9 +49,9 @@ public partial class c__n_webservice : PBNonVisualObject
 		}
 		else
 		{
-			lc_logging_successful = new PBString("error: ") + lc_logging_successful;
+			ls_ret = new PBString("error: ") + ls_ret;
 			PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).RTThis,
-				new DBStatement(new string[]{"insert INTO SyHistoryUse (comp_code,SyTime,ModuleName,User_ID,Description,UserPC,SOF)   VALUES (", ",getdate (),'APP - LOGIN',", ",'Login fail - ' + ", ",", ",0)"}, new IPBValue[]{comp, u, lc_logging_successful, u}), new IPBValue[]{comp, u, lc_logging_successful, u}, c__webservice.GetCurrentApplication().sqlca);
+				new DBStatement(new string[]{"insert INTO SyHistoryUse (comp_code,SyTime,ModuleName,User_ID,Description,UserPC,SOF)   VALUES (", ",getdate (),'APP - LOGIN',", ",'Login fail - ' + ", ",", ",0)"}, new IPBValue[]{comp, u, ls_ret, u}), new IPBValue[]{comp, u, ls_ret, u}, c__webservice.GetCurrentApplication().sqlca);
 			return new PBBoolean(false);
 		}
 	}

@@ -21,7 +21,7 @@ public partial class c__n_webservice: Sybase.PowerBuilder.PBNonVisualObject
 	[Sybase.PowerBuilder.PBFunction(@"logisticmarkstatustodriver", new string[] {"string","string","string","string","string","string","string","string","string","string"}, 0, Sybase.PowerBuilder.PBFunctionType.PBFunction)]
 	public virtual PBBoolean logisticmarkstatustodriver(PBString d, PBString comp, PBString u, PBString sono, PBString s, PBString remark, PBString action, PBString qty1, PBString qty2, PBString todriver)
 	{
-		PBString ll_ret = PBString.DefaultValue;
+		PBString ls_connect = PBString.DefaultValue;
 		PBString ls_emp_id = PBString.DefaultValue;
 		PBString ls_emp_name = PBString.DefaultValue;
 		PBString ls_menu_id = PBString.DefaultValue;
@@ -85,7 +85,7 @@ public partial class c__n_webservice: Sybase.PowerBuilder.PBNonVisualObject
 		ld_system_date = (PBDateTime)(PBSystemFunctions.DateTime(PBSystemFunctions.Date((PBAny)PBSystemFunctions.Today()), PBSystemFunctions.Time((PBAny)PBSystemFunctions.Now())));
 		// The result is only checked after the two lookups below. Those lookups therefore run
 		// against sqlca even when the connect attempt failed.
-		ll_ret = (PBString)(this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d));
+		ls_connect = (PBString)(this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d));
 		nint __DBThis__ = ((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis;
 // Passes todriver to the select as its output holder. On return it is overwritten with the EmpID
 // found.
@@ -126,7 +126,7 @@ Sybase.PowerBuilder.DB.PBSQL.Select(__DBThis__1, selectStatementAfterOutputVarBi
 
 		// Updates run only on a fresh connection ("1") or one that was already open. Any other
 		// connect result skips all writes and the commit, and the method returns false.
-		if (((Boolean)(ll_ret == new PBString(@"1") | ll_ret == new PBString(@"Transaction already connected")))==true)
+		if (((Boolean)(ls_connect == new PBString(@"1") | ls_connect == new PBString(@"Transaction already connected")))==true)
 		{
 			// States 9 and 6 form one group. For acceptance these are the only paths that stamp
 			// DeliveryDate with the current time; every other accept path sets it to NULL.

@@ -19,7 +19,7 @@ public virtual PBString selectbuyproductbypage(PBString d, PBString comp, PBStri
    PBString l_result;
    PBString l_xml;
    PBString l_err;
-   PBString l_php = PBString.DefaultValue;
+   PBString l_connect = PBString.DefaultValue;
    PBString p_procname;
    PBString p_args;
    PBString p_orderby;
@@ -39,13 +39,13 @@ public virtual PBString selectbuyproductbypage(PBString d, PBString comp, PBStri
    PBString l_fld;
    PBString l_ws;
    lds = (PBDataStore)CreateInstance(typeof(PBDataStore), new object[0]);
-   if(PBSystemFunctions.IsNull(l_php))
-      l_php = new PBString("");
+   if(PBSystemFunctions.IsNull(l_connect))
+      l_connect = new PBString("");
    if(PBSystemFunctions.IsNull(c) || PBSystemFunctions.Trim(c) == new PBString(""))
       c = new PBString("");
    if(PBSystemFunctions.IsNull(lang) || PBSystemFunctions.Trim(lang) == new PBString(""))
       lang = new PBString("en");
-   l_php = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+   l_connect = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
    p_procname = new PBString(" dbo.Pagination ");
    p_args = new PBString(" ProductID, Description, StockQTY, PriceS, WebImagePath, Unit, Discount1, Discount2,Udf01,Udf02,Udf03,Udf04 ");
    p_cuscode = new PBString(" Cus_Code,ProductID ");
@@ -146,7 +146,7 @@ public virtual PBString selectbuyproductbypage(PBString d, PBString comp, PBStri
    l_sql = new PBString("execute  ")+
    p_procname+
    new PBString(" '")+wf_sqlquote(page, "''")+new PBString("','")+wf_sqlquote(pagesize, "''")+new PBString("','")+p_filter+new PBString("','")+p_args+new PBString("','")+p_cuscode+new PBString("','")+l_cus+new PBString("','")+p_priceperPage+new PBString("','")+p_orderby+new PBString("','")+p_ordcount+new PBString("' ");
-   if(l_php ==new PBString("1"))
+   if(l_connect ==new PBString("1"))
    {
       lds.Create(c__webservice.GetCurrentApplication().sqlca.SyntaxFromSQL(l_sql, 
       new PBString("style(type=grid),column(font.facename='arial',font.size=60))"), ref l_syntax));
@@ -167,7 +167,7 @@ public virtual PBString selectbuyproductbypage(PBString d, PBString comp, PBStri
    }
    else
    {
-	      l_result =new PBString("error: ")+l_php;
+	      l_result =new PBString("error: ")+l_connect;
 	      
    	 	 
    }
@@ -185,7 +185,7 @@ public virtual PBString selecttypeunitproductbypage(PBString d, PBString comp, P
    PBString l_result;
    PBString l_xml;
    PBString l_err;
-   PBString l_php = PBString.DefaultValue;
+   PBString l_connect = PBString.DefaultValue;
    PBString p_procname;
    PBString p_args;
    PBString p_orderby;
@@ -205,11 +205,11 @@ public virtual PBString selecttypeunitproductbypage(PBString d, PBString comp, P
    PBString l_fld;
    PBString l_ws;
    lds = (PBDataStore)CreateInstance(typeof(PBDataStore), new object[0]);
-   if(PBSystemFunctions.IsNull(l_php))
-      l_php = new PBString("");
+   if(PBSystemFunctions.IsNull(l_connect))
+      l_connect = new PBString("");
    if(PBSystemFunctions.IsNull(lang) || PBSystemFunctions.Trim(lang) == new PBString(""))
       lang = new PBString("en");
-   l_php = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+   l_connect = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
    p_procname = new PBString(" dbo.Pagination ");
    p_args = new PBString(" ProductID,Description,StockQTY,PriceS,WebImagePath,Unit,Udf01,Udf02,Udf03,Udf04 ");
    if(PBSystemFunctions.IsNull(PBSystemFunctions.Upper(PBSystemFunctions.Trim((PBString)c__f_get_globalenv.f_get_globalenv(new PBString("AppSelectAllProductByPageSort"),new PBInt(2)))))
@@ -249,7 +249,7 @@ public virtual PBString selecttypeunitproductbypage(PBString d, PBString comp, P
    l_sql = new PBString("execute  ")+
    p_procname+
    new PBString(" '")+wf_sqlquote(page, "''")+new PBString("','")+wf_sqlquote(pagesize, "''")+new PBString("','")+p_filter+new PBString("','")+p_args+new PBString("','")+p_cuscode+new PBString("','")+l_cus+new PBString("','")+p_priceperPage+new PBString("','")+p_orderby+new PBString("','")+p_ordcount+new PBString("' ");
-   if(l_php ==new PBString("1"))
+   if(l_connect ==new PBString("1"))
    {
       lds.Create(c__webservice.GetCurrentApplication().sqlca.SyntaxFromSQL(l_sql, 
       new PBString("style(type=grid),column(font.facename='arial',font.size=60))"), ref l_syntax));
@@ -270,7 +270,7 @@ public virtual PBString selecttypeunitproductbypage(PBString d, PBString comp, P
    }
    else 
    {
-	      l_result =new PBString("error: ")+l_php;
+	      l_result =new PBString("error: ")+l_connect;
 	      
    	 	 
    }

@@ -3,7 +3,7 @@ using PB = Sybase.PowerBuilder;
 public partial class c__n_webservice : PB.PBNonVisualObject {
     [PB.PBFunction("selectallemp",new string[]{"string","string","string"},PB.PBModifier.Public,PB.PBFunctionType.kUserFunction)]
     public virtual PB.PBString selectallemp(PB.PBString d,PB.PBString comp,PB.PBString lang) {
-        PB.PBString a = default(PB.PBString);
+        PB.PBString ls_ret = default(PB.PBString);
         PB.PBString b = default(PB.PBString);
         PB.PBString c = default(PB.PBString);
         PB.PBString e = default(PB.PBString);
@@ -16,7 +16,7 @@ public partial class c__n_webservice : PB.PBNonVisualObject {
         {
             lang = "en";
         }
-        a = newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
+        ls_ret = newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
         if (PB.PBSystemFunctions.Lower(PB.PBSystemFunctions.Trim(lang)) == new PB.PBString("en"))
         {
             e = " SELECT DISTINCT Name01 FROM InfEmp WITH (nolock) WHERE Comp_Code='"  + EscapeSqlLiteral(comp)  + "' "+
@@ -31,7 +31,7 @@ public partial class c__n_webservice : PB.PBNonVisualObject {
         }
         // newconnectdb returns "1" on success; any other value is passed back to the caller as
         // "error: " plus that value.
-        if (a == ("1"))
+        if (ls_ret == ("1"))
         {
             g.Create((c__webservice.GetCurrentApplication().sqlca.SyntaxFromSQL(e, "style(type=grid),column(font.facename='arial',font.size=60))",ref c)));
             g.SetTransObject(c__webservice.GetCurrentApplication().sqlca);
@@ -41,16 +41,16 @@ public partial class c__n_webservice : PB.PBNonVisualObject {
             {
                 b = g.Describe("datawindow.data.XML");
                 // The caller gets the result of wf_data, not the raw DataWindow XML.
-                a = wf_data(b,1);
+                ls_ret = wf_data(b,1);
                 
             }else {
-                a = "error: no row return";
+                ls_ret = "error: no row return";
             }
         }else {
-            a = "error: " + a;
+            ls_ret = "error: " + ls_ret;
         }
         ((PB.IPBSession)PB.Web.PBSession.CurrentSession).DestroyObject((System.Object)(g));
-        return a;
+        return ls_ret;
     }
 
 }

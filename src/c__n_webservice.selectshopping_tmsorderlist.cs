@@ -14,18 +14,18 @@ public partial class c__n_webservice : PBNonVisualObject
 	[PBFunctionAttribute("selectshopping", new string[]{"string","string","string"}, PBModifier.Public, PBFunctionType.PBFunction_Event)]
 	public virtual PBString selectshopping(PBString d, PBString comp, PBString u)
 	{
-		PBString r__ = PBString.DefaultValue;
+		PBString ls_ret = PBString.DefaultValue;
 		PBString data = PBString.DefaultValue;
 		PBString error = PBString.DefaultValue;
 		PBString sql = PBString.DefaultValue;
 		PBLong rows = PBLong.DefaultValue;
 		PBDataStore dw = null;
 		dw = (PBDataStore)base.CreateInstance(typeof(PBDataStore));
-		r__ = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		ls_ret = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		sql = new PBString(" SELECT TOP (200) ProductID, ProductCode, PName, PDesc, Qty, Price, art, SUM(Qty * Price) AS amt ") + new PBString(" FROM tmpShopping WITH (nolock) ") + new PBString(" WHERE (comp_code = '") + EscapeSql(comp) + new PBString("') and createuser='") + EscapeSql(u) + new PBString("' ") + new PBString(" GROUP BY ProductID, ProductCode, PName, PDesc, Qty, Price, cus_code,art ") + new PBString(" ORDER BY ProductID, ProductCode, PName, PDesc, Qty, cus_code,art ");
 		// The connection helper reports success as the string "1". Any other value is passed on to
 		// the caller after "error: ".
-		if (r__ == new PBString("1"))
+		if (ls_ret == new PBString("1"))
 		{
 			dw.Create(c__webservice.GetCurrentApplication().sqlca.SyntaxFromSQL(sql, new PBString("style(type=grid),column(font.facename='arial',font.size=60))"), ref error));
 			dw.SetTransObject(c__webservice.GetCurrentApplication().sqlca);
@@ -33,25 +33,25 @@ public partial class c__n_webservice : PBNonVisualObject
 			if (rows > new PBInt(0))
 			{
 				data = dw.Describe(new PBString("datawindow.data.XML"));
-				r__ = this.wf_data(data, new PBInt(5));
+				ls_ret = this.wf_data(data, new PBInt(5));
 			}
 			else
 			{
-				r__ = new PBString("error: no row return");
+				ls_ret = new PBString("error: no row return");
 			}
 		}
 		else
 		{
-			r__ = new PBString("error: ") + r__;
+			ls_ret = new PBString("error: ") + ls_ret;
 		}
 		((IPBSession)PBSession.CurrentSession).DestroyObject(dw);
-		return r__;
+		return ls_ret;
 	}
 
 	[PBFunctionAttribute("tmsorderlist", new string[]{"string","string","string","string","string"}, PBModifier.Public, PBFunctionType.PBFunction_Event)]
 	public virtual PBString tmsorderlist(PBString d, PBString comp, PBString code, PBString page, PBString pagesize)
 	{
-		PBString r__ = PBString.DefaultValue;
+		PBString ls_ret = PBString.DefaultValue;
 		PBString data = PBString.DefaultValue;
 		PBString error = PBString.DefaultValue;
 		PBString sql = PBString.DefaultValue;
@@ -65,11 +65,11 @@ public partial class c__n_webservice : PBNonVisualObject
 		PBString quote_str = PBString.DefaultValue;
 		PBString escape_quote_str = PBString.DefaultValue;
 		dw = (PBDataStore)base.CreateInstance(typeof(PBDataStore));
-		if (PBSystemFunctions.IsNull(r__))
+		if (PBSystemFunctions.IsNull(ls_ret))
 		{
-			r__ = new PBString("");
+			ls_ret = new PBString("");
 		}
-		r__ = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		ls_ret = this.newconnectdb<PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		table = new PBString(" dbo.Pagination ");
 		fields = new PBString(" Order_No,OrderDate,Cus_NameE,Consignee,ConsigneePhone,Delivery_Info,OrdStatus,DriverName ");
 		order_by = new PBString(" OrderDate desc ");
@@ -86,7 +86,7 @@ public partial class c__n_webservice : PBNonVisualObject
 		// Every argument of dbo.Pagination goes out as a quoted string, so page and pagesize are
 		// quote-escaped like text and are not checked as numbers.
 		sql = new PBString("execute  ") + table + new PBString(" '") + EscapeSql(page) + new PBString("','") + EscapeSql(pagesize) + new PBString("','") + code + new PBString("','") + fields + new PBString("','") + order_by + new PBString("','") + where_clause + new PBString("','") + escape_quote_str + new PBString("','") + quote_str + new PBString("','") + group_by + new PBString("' ");
-		if (r__ == new PBString("1"))
+		if (ls_ret == new PBString("1"))
 		{
 			c__webservice.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
 			dw.Create(c__webservice.GetCurrentApplication().sqlca.SyntaxFromSQL(sql, new PBString("style(type=grid),column(font.facename='arial',font.size=60))"), ref error));
@@ -98,19 +98,19 @@ public partial class c__n_webservice : PBNonVisualObject
 			if (rows > new PBInt(0))
 			{
 				data = dw.Describe(new PBString("datawindow.data.XML"));
-				r__ = this.wf_data(data, new PBInt(8));
+				ls_ret = this.wf_data(data, new PBInt(8));
 			}
 			else
 			{
-				r__ = new PBString("error: no row return");
+				ls_ret = new PBString("error: no row return");
 			}
 		}
 		else
 		{
-			r__ = new PBString("error: ") + r__;
+			ls_ret = new PBString("error: ") + ls_ret;
 		}
 		((IPBSession)PBSession.CurrentSession).DestroyObject(dw);
-		return r__;
+		return ls_ret;
 	}
 
 	private static PBString EscapeSql(PBString value)

@@ -8,7 +8,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 	{
 		#region Locals
 
-		Sybase.PowerBuilder.PBString temp_3_ = Sybase.PowerBuilder.PBString.DefaultValue;
+		Sybase.PowerBuilder.PBString ls_connect = Sybase.PowerBuilder.PBString.DefaultValue;
 		Sybase.PowerBuilder.PBString newautono_2_ = Sybase.PowerBuilder.PBString.DefaultValue;
 		Sybase.PowerBuilder.PBString productno_4_ = Sybase.PowerBuilder.PBString.DefaultValue;
 		Sybase.PowerBuilder.PBString pdesc_5_ = Sybase.PowerBuilder.PBString.DefaultValue;
@@ -53,7 +53,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 			product = new Sybase.PowerBuilder.PBString("冰粒");
 		}
 		today_23_ = Sybase.PowerBuilder.PBSystemFunctions.DateTime(Sybase.PowerBuilder.PBSystemFunctions.Date(Sybase.PowerBuilder.PBSystemFunctions.Today()), Sybase.PowerBuilder.PBSystemFunctions.Time(Sybase.PowerBuilder.PBSystemFunctions.Now()));
-		temp_3_ = this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
+		ls_connect = this.newconnectdb<Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);
 		newautono_2_ = getautono(d, comp, new Sybase.PowerBuilder.PBString("SINV"), today_23_);
 		#region SQLSELECT_1
 		{
@@ -218,7 +218,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 			Sybase.PowerBuilder.DB.PBSQL.Insert(thisreference_9_0_, dbStatement_9_, executeArgs_9_0_0_0_, c__webservice.GetCurrentApplication().sqlca);
 		}
 		#endregion
-		if ((Sybase.PowerBuilder.PBBoolean)(temp_3_ == new Sybase.PowerBuilder.PBString("1") | temp_3_ == new Sybase.PowerBuilder.PBString("Transaction already connected")))
+		if ((Sybase.PowerBuilder.PBBoolean)(ls_connect == new Sybase.PowerBuilder.PBString("1") | ls_connect == new Sybase.PowerBuilder.PBString("Transaction already connected")))
 		{
 			#region SQLINSERT_4
 			{
