@@ -59,8 +59,8 @@ public class c__f_send_email_11062015 : Sybase.PowerBuilder.PBFunction_Object
   NetworkCredential mycreditional = new NetworkCredential("alertuser","<SMTP_PASSWORD>");
   SmtpServer.Credentials = mycreditional;
   SmtpServer.Host = (string)("mail.company.example");
-  SmtpServer.Port = (int)(PBLong)new PBInt(25);
-  SmtpServer.EnableSsl = (bool)(PBBoolean)new PBBoolean(false);
+  SmtpServer.Port = (int)(PBLong)new PBInt(587);
+  SmtpServer.EnableSsl = (bool)(PBBoolean)new PBBoolean(true);
   try
   {
   SmtpServer.Send(Msg);
