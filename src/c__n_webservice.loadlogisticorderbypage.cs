@@ -140,6 +140,7 @@ public partial class c__n_webservice : PBNonVisualObject
         day = of_sqlescape(day, 4);
         state = of_sqlescape(state, 4);
         cus = of_sqlescape(cus, 4);
+        u = of_sqlescape(u, 4);
         vendor = of_sqlescape(vendor, 4);
         car = of_sqlescape(car, 4);
         deliverylocation = of_sqlescape(deliverylocation, 4);
@@ -225,22 +226,22 @@ public partial class c__n_webservice : PBNonVisualObject
         {
             if ((bool)(mode == new PBString("DN")))
             {
-                wherestr = new PBString(" Comp_Code=") + new PBString(" ''") + comp + new PBString("'' ") + new PBString(" and OrderDate<=") + new PBString(" ''") + day + new PBString("'' ") + new PBString(" and State=") + new PBString(" ''") + state + new PBString("'' ") + new PBString(" and CusCode=") + new PBString(" ''") + cus + new PBString("'' ") + new PBString(" and ref5=") + new PBString(" ''") + new PBString("0") + new PBString("'' ") + strwhere;
+                wherestr = new PBString(" Comp_Code=") + new PBString(" ''") + comp + new PBString("'' ") + new PBString(" and OrderDate<=") + new PBString(" ''") + day + new PBString("'' ") + new PBString(" and State=") + new PBString(" ''") + state + new PBString("'' ") + new PBString(" and CusCode=") + new PBString(" ''") + u + new PBString("'' ") + new PBString(" and ref5=") + new PBString(" ''") + new PBString("0") + new PBString("'' ") + strwhere;
             }
             else
             {
-                wherestr = new PBString(" Comp_Code=") + new PBString(" ''") + comp + new PBString("'' ") + new PBString(" and OrderDate<=") + new PBString(" ''") + day + new PBString("'' ") + new PBString(" and State=") + new PBString(" ''") + state + new PBString("'' ") + new PBString(" and CusCode=") + new PBString(" ''") + cus + new PBString("'' ") + new PBString(" and ref5=") + new PBString(" ''") + new PBString("1") + new PBString("'' ") + strwhere;
+                wherestr = new PBString(" Comp_Code=") + new PBString(" ''") + comp + new PBString("'' ") + new PBString(" and OrderDate<=") + new PBString(" ''") + day + new PBString("'' ") + new PBString(" and State=") + new PBString(" ''") + state + new PBString("'' ") + new PBString(" and CusCode=") + new PBString(" ''") + u + new PBString("'' ") + new PBString(" and ref5=") + new PBString(" ''") + new PBString("1") + new PBString("'' ") + strwhere;
             }
         }
         else if ((bool)(lowerVariable == new PBString("vendor")))
         {
             if ((bool)(mode == new PBString("DN")))
             {
-                wherestr = new PBString(" Comp_Code=") + new PBString(" ''") + comp + new PBString("'' ") + new PBString(" and OrderDate<=") + new PBString(" ''") + day + new PBString("'' ") + new PBString(" and State=") + new PBString(" ''") + state + new PBString("'' ") + new PBString(" and SuppCode=") + new PBString(" ''") + vendor + new PBString("'' ") + new PBString(" and ref5=") + new PBString(" ''") + new PBString("0") + new PBString("'' ") + strwhere;
+                wherestr = new PBString(" Comp_Code=") + new PBString(" ''") + comp + new PBString("'' ") + new PBString(" and OrderDate<=") + new PBString(" ''") + day + new PBString("'' ") + new PBString(" and State=") + new PBString(" ''") + state + new PBString("'' ") + new PBString(" and SuppCode=") + new PBString(" ''") + u + new PBString("'' ") + new PBString(" and ref5=") + new PBString(" ''") + new PBString("0") + new PBString("'' ") + strwhere;
             }
             else
             {
-                wherestr = new PBString(" Comp_Code=") + new PBString(" ''") + comp + new PBString("'' ") + new PBString(" and OrderDate<=") + new PBString(" ''") + day + new PBString("'' ") + new PBString(" and State=") + new PBString(" ''") + state + new PBString("'' ") + new PBString(" and SuppCode=") + new PBString(" ''") + vendor + new PBString("'' ") + new PBString(" and ref5=") + new PBString(" ''") + new PBString("1") + new PBString("'' ") + strwhere;
+                wherestr = new PBString(" Comp_Code=") + new PBString(" ''") + comp + new PBString("'' ") + new PBString(" and OrderDate<=") + new PBString(" ''") + day + new PBString("'' ") + new PBString(" and State=") + new PBString(" ''") + state + new PBString("'' ") + new PBString(" and SuppCode=") + new PBString(" ''") + u + new PBString("'' ") + new PBString(" and ref5=") + new PBString(" ''") + new PBString("1") + new PBString("'' ") + strwhere;
             }
         }
         else if ((bool)(lowerVariable == new PBString("driver")))
