@@ -239,6 +239,9 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
         {
             ldt_begindatetime_84 = ((global::Sybase.PowerBuilder.PBDateTime) (global::Sybase.PowerBuilder.PBSystemFunctions.DateTime(global::Sybase.PowerBuilder.PBSystemFunctions.Date(s), global::Sybase.PowerBuilder.PBSystemFunctions.Time(((global::Sybase.PowerBuilder.PBString) ("00:00:00")))) ));
             ldt_enddatetime_85 = ((global::Sybase.PowerBuilder.PBDateTime) (global::Sybase.PowerBuilder.PBSystemFunctions.DateTime(global::Sybase.PowerBuilder.PBSystemFunctions.Date(((global::Sybase.PowerBuilder.PBAny) (global::Sybase.PowerBuilder.PBSystemFunctions.Today()))), global::Sybase.PowerBuilder.PBSystemFunctions.Time(((global::Sybase.PowerBuilder.PBAny) (global::Sybase.PowerBuilder.PBSystemFunctions.Now()))))) );
+            if (!((bool) ((global::Sybase.PowerBuilder.PBSystemFunctions.IsNull(((global::Sybase.PowerBuilder.PBAny) (e))) | global::Sybase.PowerBuilder.PBSystemFunctions.Trim(e) == ((global::Sybase.PowerBuilder.PBString) ("")))))) {
+                ldt_enddatetime_85 = ((global::Sybase.PowerBuilder.PBDateTime) (global::Sybase.PowerBuilder.PBSystemFunctions.DateTime(global::Sybase.PowerBuilder.PBSystemFunctions.Date(e), global::Sybase.PowerBuilder.PBSystemFunctions.Time(((global::Sybase.PowerBuilder.PBString) ("23:59:59")))) ));
+            }
             ldw_data_86 = ((global::Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore) (this.CreateInstance(typeof(global::Sybase.PowerBuilder.WinWebDataWindowCommon.PBDataStore))) );
             {
                 addresult_70 = this.newconnectdb<global::Sybase.PowerBuilder.PBTransaction>(ref c__webservice.GetCurrentApplication().sqlca, d);

@@ -150,6 +150,9 @@ public partial class c__n_webservice : PBNonVisualObject {
 			
 			ld_from = PBSystemFunctions.DateTime(PBSystemFunctions.Date(s), PBSystemFunctions.Time(new PBString("00:00:00")));
 			ld_to = PBSystemFunctions.DateTime(PBSystemFunctions.Date((PBAny)PBSystemFunctions.Today()), PBSystemFunctions.Time((PBAny)PBSystemFunctions.Now()));
+			if (!(bool)(PBSystemFunctions.IsNull((PBAny)e) | (PBSystemFunctions.Trim(e) == new PBString("")))) {
+				ld_to = PBSystemFunctions.DateTime(PBSystemFunctions.Date(e), PBSystemFunctions.Time(new PBString("23:59:59")));
+			}
 			lds = (PBDataStore)(object)CreateInstance(typeof(PBDataStore), new object[0]);
 			
 			ls_ret = newconnectdb(ref c__webservice.GetCurrentApplication().sqlca, d);
