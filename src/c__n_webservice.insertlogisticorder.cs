@@ -326,8 +326,10 @@ public partial class c__n_webservice : PBNonVisualObject
 							udf02value.AssignFrom(PBSystemFunctions.Dec(udf02));
 						}
 
+						// The item string carries no udf01 or udf02, so the qty sent for the line
+						// stands in for udf01 and is kept rather than zeroed.
 						if ((bool)(PBSystemFunctions.IsNull(udf01) | (PBSystemFunctions.Trim(udf01) == (new PBString(""))))) {
-							udf01value.AssignFrom(new PBDecimal(0M));
+							udf01value.AssignFrom(PBSystemFunctions.Dec(qty));
 						}
 						else {
 							udf01value.AssignFrom(PBSystemFunctions.Dec(udf01));
