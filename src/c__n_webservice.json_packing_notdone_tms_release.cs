@@ -228,7 +228,7 @@ public partial class c__n_webservice : Sybase.PowerBuilder.PBNonVisualObject
 		
 		DBStatement deleteStmt1 = new DBStatement(new string[] {@"delete from SyPackingOrderLockListVELVEVIO where comp_code = ",@" and modifyuser = ",@" and convert (date,packdatetime)= ",@" "}, new IPBValue[] {comp,u,df});
 		PBSQL.Delete(((PBSessionBase)Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, deleteStmt1, new IPBValue[] {comp,u,df}, c__webservice.GetCurrentApplication().sqlca);
-		if ((bool)((PBBoolean)(r1 == "1")))
+		if ((bool)((PBBoolean)(r1 == "1")) && !(bool)(c__webservice.GetCurrentApplication().sqlca.SQLCode < (PBLong)new PBInt(0)))
 		{
 			var ls_type = PBSystemFunctions.Upper(dtype);
 			if ((bool)((PBBoolean)(ls_type == "XML")))
