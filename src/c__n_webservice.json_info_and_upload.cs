@@ -207,7 +207,7 @@ public partial class c__n_webservice : PBNonVisualObject {
 						}
 						else 
 						{
-							ls_data1 = ls_data1 + (PBString) (@"""") + ls_column + (PBString) (@""": """) + PBSystemFunctions.String(la_data) + (PBString) (@"""");
+							ls_data1 = ls_data1 + (PBString) (@"""") + ls_column + (PBString) (@""": ") + c__sailjson.Quote(PBSystemFunctions.String(la_data));
 						}
 					}
 					if((PBBool)(PBSystemFunctions.Pos(PBSystemFunctions.Lower((PBString) (PBString)(la_coltype[ll_col])), @"decimal") > (PBLong)(PBInt)(0) | PBSystemFunctions.Pos(PBSystemFunctions.Lower((PBString) (PBString)(la_coltype[ll_col])), @"long") > (PBLong)(PBInt)(0) | PBSystemFunctions.Pos(PBSystemFunctions.Lower((PBString) (PBString)(la_coltype[ll_col])), @"int") > (PBLong)(PBInt)(0))) {

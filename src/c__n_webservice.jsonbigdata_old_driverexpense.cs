@@ -105,7 +105,7 @@ public partial class c__n_webservice: PBNonVisualObject
         ll_count = (PBLong)1;
         while (ll_count <= PBSystemFunctions.UpperBound(ls_column)) {
           if (ll_count == (PBLong)1) {
-            ls_jsonend = new PBString("{");
+            ls_jsonend1 = (ll_cnt == (PBLong)1) ? new PBString("{") : new PBString(",{");
           }
 
           ls_value = (PBString)ls_column[ll_count];
@@ -118,7 +118,7 @@ public partial class c__n_webservice: PBNonVisualObject
               ls_jsonend1 += (new PBString("\"") + ls_value + new PBString("\": \"\""));
             }			
             else {
-              ls_jsonend1 += (new PBString("\"") + ls_value + new PBString("\": \"") + PBSystemFunctions.String(ll_data) + new PBString("\""));
+              ls_jsonend1 += (new PBString("\"") + ls_value + new PBString("\": ") + c__sailjson.Quote(PBSystemFunctions.String(ll_data)));
             }
           }
 

@@ -138,6 +138,14 @@ public class c__sailjson : PBNonVisualObject
 		WriteString(sb, PBSystemFunctions.String(pb != null ? new PBAny(pb) : new PBAny(raw)).ToString());
 	}
 
+	/// <summary>s as a JSON string literal, as WriteString writes it.</summary>
+	internal static string Quote(string s)
+	{
+		StringBuilder sb = new StringBuilder();
+		WriteString(sb, s);
+		return sb.ToString();
+	}
+
 	/// <summary>A JSON string literal: quotes, backslashes and control characters escaped.</summary>
 	internal static void WriteString(StringBuilder sb, string s)
 	{

@@ -150,6 +150,9 @@ public class JobTests
         var xml = "<?xml version=\"1.0\"?><data><data_row><code>A1</code><name>Tea \"green\"</name></data_row><data_row><code>B2</code><name>Ice</name></data_row></data>";
         Assert.Equal("{\r\n\t\"data\": [\r\n\t\t{\r\n\t\t\t\"code\": \"A1\",\r\n\t\t\t\"name\": \"Tea \\\"green\\\"\"\r\n\t\t},\r\n\t\t{\r\n\t\t\t\"code\": \"B2\",\r\n\t\t\t\"name\": \"Ice\"\r\n\t\t}\r\n\t]\r\n}",
             ws.add_jsondata(xml));
+        var bigdata = "{\"data\": [{\"code\": \"A1\",\"name\": \"Tea \\\"green\\\"\"},{\"code\": \"B2\",\"name\": \"Ice\"}]}";
+        Assert.Equal(bigdata, ws.add_jsonbigdata(xml));
+        Assert.Equal(bigdata, ws.add_jsonbigdata_old(xml));
         Assert.False(ws.json_webexceljson("JALVEVAN", "C", "u", ""));
         // Base64 without a data-URL prefix is written whole; the record of it is refused with the connect.
         foreach (var f in System.IO.Directory.GetFiles(".", "*_upload.txt.txt")) System.IO.File.Delete(f);
