@@ -85,16 +85,30 @@ public partial class c__n_webservice : PBNonVisualObject
                         new DBStatement(new DBStatement(new string[] { "select count (order_no) from stksalesorderh with (nolock)where comp_code = ", " and order_no = ", " " }, l_count_inputs), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
                         l_count_inputs, l_count_outputs, new PBDataType[] { PBDataType.Long }, c__webservice.GetCurrentApplication().sqlca);
                     l_counter = (PBLong)l_count_outputs[0];
+                    // The deletes and inserts are committed together; if one fails, all are rolled back.
+                    c__webservice.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(false);
                     if ((bool)(l_counter > (PBLong)new PBInt(0)))
                     {
                         IPBValue[] l_detail_delete_inputs = new IPBValue[] { comp, l_updated_orderno };
                         PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).RTThis,
                             new DBStatement(new string[] { "delete from stksalesorderd where comp_code = ", " and order_no = ", " " }, l_detail_delete_inputs),
                             l_detail_delete_inputs, c__webservice.GetCurrentApplication().sqlca);
+                        if ((bool)(c__webservice.GetCurrentApplication().sqlca.SQLCode < (PBLong)new PBInt(0)))
+                        {
+                            PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
+                            c__webservice.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
+                            return new PBBoolean(false);
+                        }
                         IPBValue[] l_header_delete_inputs = new IPBValue[] { comp, l_updated_orderno };
                         PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).RTThis,
                             new DBStatement(new string[] { "delete from stksalesorderh where comp_code = ", " and order_no = ", " " }, l_header_delete_inputs),
                             l_header_delete_inputs, c__webservice.GetCurrentApplication().sqlca);
+                        if ((bool)(c__webservice.GetCurrentApplication().sqlca.SQLCode < (PBLong)new PBInt(0)))
+                        {
+                            PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
+                            c__webservice.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
+                            return new PBBoolean(false);
+                        }
                     }
                     IPBValue[] l_header_inputs = new IPBValue[] { l_updated_orderno, orderno, l_empid1, comp, orderno };
                     PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).RTThis,
@@ -106,6 +120,12 @@ public partial class c__n_webservice : PBNonVisualObject
                             " and order_no = ",
                             " " }, l_header_inputs),
                         l_header_inputs, c__webservice.GetCurrentApplication().sqlca);
+                    if ((bool)(c__webservice.GetCurrentApplication().sqlca.SQLCode < (PBLong)new PBInt(0)))
+                    {
+                        PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
+                        c__webservice.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
+                        return new PBBoolean(false);
+                    }
                     IPBValue[] l_detail_inputs = new IPBValue[] { l_updated_orderno, orderno, u, l_empid1, comp, orderno };
                     PBSQL.Insert(((PBSessionBase)PBSession.CurrentSession).RTThis,
                         new DBStatement(new string[] {
@@ -117,6 +137,14 @@ public partial class c__n_webservice : PBNonVisualObject
                             " and order_no = ",
                             " and productcode is not null " }, l_detail_inputs),
                         l_detail_inputs, c__webservice.GetCurrentApplication().sqlca);
+                    if ((bool)(c__webservice.GetCurrentApplication().sqlca.SQLCode < (PBLong)new PBInt(0)))
+                    {
+                        PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
+                        c__webservice.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
+                        return new PBBoolean(false);
+                    }
+                    PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
+                    c__webservice.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
                     return new PBBoolean(true);
                 }
             }
