@@ -301,8 +301,9 @@ if ((bool)(PBSystemFunctions.IsNull((PBAny)(discountRate)) | discountRate == (PB
 } else {
 	dw_1.SetItem((PBLong)((PBLong)(dw_1.GetRow())), (PBString)(new PBString("subtotal")), (PBAny)(PBSystemFunctions.Round((PBDecimal)(sumAmount * ((PBDecimal)(new decimal(1)) - discountRate)), (PBInt)(new PBInt(4)))));
 }
-// rate is the currency multiplier for ccyTotal and ccy_amt. Both parts are rounded to 4 places
-// before they are added.
+// rate is the header's ccy_rate, the currency multiplier for ccyTotal and ccy_amt. Both parts are
+// rounded to 4 places before they are added.
+rate = (PBDecimal)(((PBExtObject)dw_1.Object)[new PBString("ccy_rate"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {((PBLong)((PBLong)(dw_1.GetRow())))}), PBBoolean.True]);
 PBDecimal discountCcy = sumDiscAmt * rate;
 ccyTotal = (PBDecimal)(PBSystemFunctions.Round((PBDecimal)(discountCcy), (PBInt)(new PBInt(4))) + PBSystemFunctions.Round((PBDecimal)(sumAmount * ((PBDecimal)(new decimal(1)) - discountRate) * rate), (PBInt)(new PBInt(4))));
 // tariffamt and totalamt are copied from the computed columns cp_tariff and cp_total. Those must

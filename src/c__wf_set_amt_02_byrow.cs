@@ -279,10 +279,19 @@ public class c__wf_set_amt_02_byrow : PBFunction_Object
 		{
 			discount3.AssignFrom(new PBDecimal(new decimal( 0 )));
 		}
+		// Describe returns "!" when the named object does not exist. The sum column is only read
+		// when the detail layout defines it, and then its value replaces the single-line total.
+		if ((bool)(dw.Describe(new PBString("exp_sumtotalamt.width")) != new PBString("!")))
+		{
+			totalAmount.AssignFrom((PBDecimal)((PBExtObject)dw.Object)[new PBString("exp_sumtotalamt"), new PBUInt((ushort)1), (PBArray)new PBUnboundedLongArray(new PBLong[]{dw.GetRow()}), PBBoolean.True]);
+		}
+		// The amount and cost are written before the discount, subtotal, tariff and total. The
+		// discount and the computed columns read below are evaluated from these new values.
+		dw_1.SetItem(dw_1.GetRow(), new PBString("amount"), (PBAny)PBSystemFunctions.Round(totalAmount.ToPBDecimal(-1), new PBInt(4)));
+		dw_1.SetItem(dw_1.GetRow(), new PBString("cost"), (PBAny)PBSystemFunctions.Round(totalCost.ToPBDecimal(-1), new PBInt(4)));
 		// Each discount that is not zero applies to the same header amount, and the results are
 		// added without compounding. Example: amount 200 with 5% and 2% gives 10 + 4 = 14, not 10
-		// + 3.8. This amount is the header value read before it is overwritten below, so it is the
-		// previous total.
+		// + 3.8. This amount is the header value just written above, so it is the new total.
 		discountAmount.AssignFrom((PBDecimal)(((PBExtObject)dw_1.Object)[new PBString("amount"), new PBUInt((ushort)1), (PBArray)new PBUnboundedLongArray(new PBLong[]{dw_1.GetRow()}), PBBoolean.True] * ((PBAny)discount1 / (PBAny)new PBInt(100))));
 		// A zero here can come from a zero discount1 or from a zero header amount. Either way
 		// discount2 and discount3 are then tried on the same base.
@@ -340,16 +349,6 @@ public class c__wf_set_amt_02_byrow : PBFunction_Object
 		{
 			discountAmount.AssignFrom(new PBDecimal(new decimal( 0 )));
 		}
-		// Describe returns "!" when the named object does not exist. The sum column is only read
-		// when the detail layout defines it, and then its value replaces the single-line total.
-		if ((bool)(dw.Describe(new PBString("exp_sumtotalamt.width")) != new PBString("!")))
-		{
-			totalAmount.AssignFrom((PBDecimal)((PBExtObject)dw.Object)[new PBString("exp_sumtotalamt"), new PBUInt((ushort)1), (PBArray)new PBUnboundedLongArray(new PBLong[]{dw.GetRow()}), PBBoolean.True]);
-		}
-		// The amount and cost are written before subtotal, tariff and total. The computed columns
-		// read below are evaluated from these new values.
-		dw_1.SetItem(dw_1.GetRow(), new PBString("amount"), (PBAny)PBSystemFunctions.Round(totalAmount.ToPBDecimal(-1), new PBInt(4)));
-		dw_1.SetItem(dw_1.GetRow(), new PBString("cost"), (PBAny)PBSystemFunctions.Round(totalCost.ToPBDecimal(-1), new PBInt(4)));
 		// Subtotal is the amount less the header discount. Example: 200 − 14 = 186. It equals the
 		// amount when there is no discount.
 		if ((bool)(PBSystemFunctions.IsNull((PBAny)discountAmount) | (discountAmount == new PBDecimal(new decimal( 0 )))))
@@ -360,6 +359,7 @@ public class c__wf_set_amt_02_byrow : PBFunction_Object
 		{
 			dw_1.SetItem(dw_1.GetRow(), new PBString("subtotal"), (PBAny)PBSystemFunctions.Round((totalAmount - discountAmount).ToPBDecimal(-1), new PBInt(4)));
 		}
+		exchangeRate.AssignFrom((PBDecimal)((PBExtObject)dw_1.Object)[new PBString("ccy_rate"), new PBUInt((ushort)1), (PBArray)new PBUnboundedLongArray(new PBLong[]{dw_1.GetRow()}), PBBoolean.True]);
 		convertedAmount.AssignFrom(PBSystemFunctions.Round((totalDiscAmount * exchangeRate).ToPBDecimal(-1), new PBInt(4)) + PBSystemFunctions.Round((totalAmount * (new PBDecimal(new decimal( 1 )) - discountAmount) * exchangeRate).ToPBDecimal(-1), new PBInt(4)));
 		// tariffamt and totalamt are copied from the computed columns cp_tariff and cp_total, so
 		// their formulas live in the header layout and not here.

@@ -232,6 +232,7 @@ public class c__wf_set_amt_byrow : PBFunction_Object {
             dw_1.SetItem(dw_1.GetRow(), "subtotal", (PBAny) PBSystemFunctions.Round((sTotalAmt * sdiscount).ToPBDecimal(-1), 4));
         }
 
+        dtaxrate.AssignFrom((PBDecimal) dw_1.Object["ccy_rate", 1, new PBLong[] { dw_1.GetRow() }, PBBoolean.True]);
         decAmt = stotalnoTax * dtaxrate;
         decAmtNoTariff.AssignFrom(PBSystemFunctions.Round(decAmt.ToPBDecimal(-1), 4) + PBSystemFunctions.Round((sTotalAmt * (1 - sdiscount) * dtaxrate).ToPBDecimal(-1), 4));
         // tariffamt is copied from the computed column cp_tariff. Its value depends on the header

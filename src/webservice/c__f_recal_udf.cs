@@ -45,7 +45,7 @@ namespace webservice
                     PBBoolean lb_nounit = PBSystemFunctions.IsNull(((PBExtObject)ldwo_detail)[new PBString("unit"), new PBUInt((ushort)1), (PBArray)new PBUnboundedLongArray(ll_row), PBBoolean.True]);
                     if (!(bool)(lb_nounit | PBSystemFunctions.Trim((PBString)((PBExtObject)ldwo_detail)[new PBString("unit"), new PBUInt((ushort)1), (PBArray)new PBUnboundedLongArray(ll_row), PBBoolean.True]) == new PBString("")))
                     {
-                        c__wf_recalc_udf.wf_recalc_udf(i, lds_1, lds_2, c);
+                        c__wf_recalc_udf.wf_recalc_udf(i, lds_2, lds_1, c);
                     }
                 }
             }
