@@ -35,7 +35,7 @@ public partial class c__nvo_encrypt : PBNonVisualObject {
 			li_char = (PBInt)PBSystemFunctions.Asc(PBSystemFunctions.Right(is_raw, ((PBLong) li_len - (PBLong) i + (PBLong) new PBInt(1))));
 			li_keychar = (PBInt)PBSystemFunctions.Asc(PBSystemFunctions.Right(is_key, ((PBLong) li_keylen - (PBLong) j + (PBLong) new PBInt(1))));
 			li_char = (PBInt)((PBLong) li_char + (PBLong) li_keychar);
-			while ((bool) ((PBLong) li_char > (PBLong) new PBInt(255))) {
+			while ((bool) ((PBLong) li_char > (PBLong) new PBInt(255) & (PBLong) li_char - (PBLong) li_keychar <= (PBLong) new PBInt(255))) {
 				if ((bool) ((PBLong) li_char > (PBLong) new PBInt(255))) {
 					li_char = (PBInt)((PBLong) li_char - (PBLong) new PBInt(255));
 				}
@@ -110,7 +110,7 @@ public partial class c__nvo_encrypt : PBNonVisualObject {
 			li_char = (PBInt)PBSystemFunctions.Asc(PBSystemFunctions.Right(is_encrypted, ((PBLong) PBSystemFunctions.Len(is_encrypted) - (PBLong) j + (PBLong) new PBInt(1))));
 			li_keychar = (PBInt)PBSystemFunctions.Asc(PBSystemFunctions.Right(is_key, ((PBLong) PBSystemFunctions.Len(is_key) - (PBLong) i + (PBLong) new PBInt(1))));
 			li_char = (PBInt)((PBLong) li_char - (PBLong) li_keychar);
-			while ((bool) ((PBLong) li_char < (PBLong) new PBInt(0))) {
+			while ((bool) ((PBLong) li_char < (PBLong) new PBInt(0) & (PBLong) li_char + (PBLong) li_keychar >= (PBLong) new PBInt(0))) {
 				if ((bool) ((PBLong) li_char < (PBLong) new PBInt(0))) {
 					li_char = (PBInt)((PBLong) li_char + (PBLong) new PBInt(255));
 				}

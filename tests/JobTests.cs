@@ -48,6 +48,13 @@ public class JobTests
     }
 
     [Fact]
+    public void Helpers_encryption_gives_the_text_back()
+    {
+        var text = "Tea for two, \u00e0 la carte: \u7da0\u8336 \u0e0a\u0e32";
+        Assert.Equal(text, n_webservice.Run(nvo => { var crypt = new c__nvo_encrypt(); return crypt.of_decrypt(crypt.of_set(text, "Key~"), "Key~"); }).Value);
+    }
+
+    [Fact]
     public void Cargo_checks_its_input_then_is_refused()
     {
         Assert.False(ws.insertCargoInfo("", "1"));
