@@ -93,20 +93,16 @@ public partial class c__n_webservice : PBNonVisualObject
                         PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).RTThis,
                             new DBStatement(new string[] { "delete from stksalesorderd where comp_code = ", " and order_no = ", " " }, l_detail_delete_inputs),
                             l_detail_delete_inputs, c__webservice.GetCurrentApplication().sqlca);
-                        if ((bool)(c__webservice.GetCurrentApplication().sqlca.SQLCode < (PBLong)new PBInt(0)))
+                        if (of_rollbackfailed())
                         {
-                            PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
-                            c__webservice.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
                             return new PBBoolean(false);
                         }
                         IPBValue[] l_header_delete_inputs = new IPBValue[] { comp, l_updated_orderno };
                         PBSQL.Delete(((PBSessionBase)PBSession.CurrentSession).RTThis,
                             new DBStatement(new string[] { "delete from stksalesorderh where comp_code = ", " and order_no = ", " " }, l_header_delete_inputs),
                             l_header_delete_inputs, c__webservice.GetCurrentApplication().sqlca);
-                        if ((bool)(c__webservice.GetCurrentApplication().sqlca.SQLCode < (PBLong)new PBInt(0)))
+                        if (of_rollbackfailed())
                         {
-                            PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
-                            c__webservice.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
                             return new PBBoolean(false);
                         }
                     }
@@ -120,10 +116,8 @@ public partial class c__n_webservice : PBNonVisualObject
                             " and order_no = ",
                             " " }, l_header_inputs),
                         l_header_inputs, c__webservice.GetCurrentApplication().sqlca);
-                    if ((bool)(c__webservice.GetCurrentApplication().sqlca.SQLCode < (PBLong)new PBInt(0)))
+                    if (of_rollbackfailed())
                     {
-                        PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
-                        c__webservice.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
                         return new PBBoolean(false);
                     }
                     IPBValue[] l_detail_inputs = new IPBValue[] { l_updated_orderno, orderno, u, l_empid1, comp, orderno };
@@ -137,10 +131,8 @@ public partial class c__n_webservice : PBNonVisualObject
                             " and order_no = ",
                             " and productcode is not null " }, l_detail_inputs),
                         l_detail_inputs, c__webservice.GetCurrentApplication().sqlca);
-                    if ((bool)(c__webservice.GetCurrentApplication().sqlca.SQLCode < (PBLong)new PBInt(0)))
+                    if (of_rollbackfailed())
                     {
-                        PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
-                        c__webservice.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
                         return new PBBoolean(false);
                     }
                     PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
@@ -156,4 +148,16 @@ public partial class c__n_webservice : PBNonVisualObject
         return PBBoolean.DefaultValue;
     }
 
+    // When the last statement failed, undoes the transfer's statements so far and turns
+    // AutoCommit back on.
+    private bool of_rollbackfailed()
+    {
+        if (!of_sqlfailed())
+        {
+            return false;
+        }
+        PBSQL.Rollback(((PBSessionBase)PBSession.CurrentSession).RTThis, c__webservice.GetCurrentApplication().sqlca);
+        c__webservice.GetCurrentApplication().sqlca.AutoCommit = new PBBoolean(true);
+        return true;
+    }
 }
