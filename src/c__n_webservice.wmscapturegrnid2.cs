@@ -173,30 +173,50 @@ public partial class c__n_webservice : PBNonVisualObject
                     else
                     {
                     }
+                    // The four updates swap the two bins together; if one fails, all are rolled back.
+                    c__webservice.GetCurrentApplication().sqlca.AutoCommit = false;
                     PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).RTThis,new Sybase.PowerBuilder.DB.DBStatement(new string[] {
                         "update StockIoD set grnid = ",
                         " where comp_code = ",
                         " and bin = ",
                         " "}, new Sybase.PowerBuilder.IPBValue[] {cs_grnid,c,cs_bin}),
                         new Sybase.PowerBuilder.IPBValue[] {cs_grnid,c,cs_bin},c__webservice.GetCurrentApplication().sqlca);
+                    if (of_rollbackfailed())
+                    {
+                        return "ERROR --- Exchange bin to capture GRNID is fail from bin: " + ls_bin + " to bin: " + cs_bin;
+                    }
                     PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).RTThis,new Sybase.PowerBuilder.DB.DBStatement(new string[] {
                         "update StockIoD set grnid = ",
                         " where comp_code = ",
                         " and bin = ",
                         " "}, new Sybase.PowerBuilder.IPBValue[] {ls_old_grnid,c,ls_bin}),
                         new Sybase.PowerBuilder.IPBValue[] {ls_old_grnid,c,ls_bin},c__webservice.GetCurrentApplication().sqlca);
+                    if (of_rollbackfailed())
+                    {
+                        return "ERROR --- Exchange bin to capture GRNID is fail from bin: " + ls_bin + " to bin: " + cs_bin;
+                    }
                     PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).RTThis,new Sybase.PowerBuilder.DB.DBStatement(new string[] {
                         "update StockBinLedgerSummary set GRNIDLockStatus ='N',GRNIDLockUser = NULL,GRNIDLockDatetime = NULL,GRNIDCaptureStatus ='Y',GRNID = ",
                         "    where comp_code = ",
                         " and bin = ",
                         " "}, new Sybase.PowerBuilder.IPBValue[] {cs_grnid,c,cs_bin}),
                         new Sybase.PowerBuilder.IPBValue[] {cs_grnid,c,cs_bin},c__webservice.GetCurrentApplication().sqlca);
+                    if (of_rollbackfailed())
+                    {
+                        return "ERROR --- Exchange bin to capture GRNID is fail from bin: " + ls_bin + " to bin: " + cs_bin;
+                    }
                     PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).RTThis,new Sybase.PowerBuilder.DB.DBStatement(new string[] {
                         "update StockBinLedgerSummary set GRNIDLockStatus ='N',GRNIDLockUser = NULL,GRNIDLockDatetime = NULL,GRNIDCaptureStatus = NULL,GRNID = ",
                         "    where comp_code = ",
                         " and bin = ",
                         " "}, new Sybase.PowerBuilder.IPBValue[] {ls_old_grnid,c,ls_bin}),
                         new Sybase.PowerBuilder.IPBValue[] {ls_old_grnid,c,ls_bin},c__webservice.GetCurrentApplication().sqlca);
+                    if (of_rollbackfailed())
+                    {
+                        return "ERROR --- Exchange bin to capture GRNID is fail from bin: " + ls_bin + " to bin: " + cs_bin;
+                    }
+                    PBSQL.Commit(((PBSessionBase)PBSession.CurrentSession).RTThis,c__webservice.GetCurrentApplication().sqlca);
+                    c__webservice.GetCurrentApplication().sqlca.AutoCommit = true;
                     c__f_update_wms_history.f_update_wms_history( c,  u,  ls_warehouse,  cs_bin, cs_grnid, "DNI", "APP - EXCHANGE BIN AND CAPTURE");
                     wf_lock_grnid2( d,  c,  cs_grnid);
                     return "OK --- Exchange bin to capture GRNID is ok from bin: " + ls_bin + " to bin: " + cs_bin;
@@ -220,6 +240,10 @@ public partial class c__n_webservice : PBNonVisualObject
                             " and bin = ",
                             " "}, new Sybase.PowerBuilder.IPBValue[] {c,cs_grnid,cs_bin}),
                             new Sybase.PowerBuilder.IPBValue[] {c,cs_grnid,cs_bin},c__webservice.GetCurrentApplication().sqlca);
+                        if (of_sqlfailed())
+                        {
+                            return "ERROR --- Capture GRN is fail";
+                        }
                         c__f_update_wms_history.f_update_wms_history( c,  u,  ls_warehouse,  ls_bin, ls_grnid, "DNI", "APP - CAPTURE");
                         wf_lock_grnid2( d,  c,  ls_grnid);
                         return "OK --- Capture GRN is OK";
@@ -251,6 +275,10 @@ public partial class c__n_webservice : PBNonVisualObject
                                 " and bin = ",
                                 " "}, new Sybase.PowerBuilder.IPBValue[] {c,cs_grnid,cs_bin}),
                                 new Sybase.PowerBuilder.IPBValue[] {c,cs_grnid,cs_bin},c__webservice.GetCurrentApplication().sqlca);
+                            if (of_sqlfailed())
+                            {
+                                return "ERROR --- Unlock Capture GRN is fail";
+                            }
                             c__f_update_wms_history.f_update_wms_history( c,  u,  ls_warehouse,  ls_bin, ls_grnid, "DNI", "APP - UNLOCKCAPTURE");
                             wf_unlock_grnid2( d,  c,  ls_grnid);
                             return "OK --- Unlock Capture GRN is OK";
