@@ -165,6 +165,8 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 		// skips the reset statements at the end of the method.
 		if (df_nocollectflag == new global::Sybase.PowerBuilder.PBString("Y"))
 		{
+			// Each entry's updates and history row are kept or rolled back together.
+			global::webservice.c__webservice.GetCurrentApplication().sqlca.AutoCommit = false;
 			for (l_loop = (global::Sybase.PowerBuilder.PBLong)new global::Sybase.PowerBuilder.PBInt(1); l_loop <= global::Sybase.PowerBuilder.PBSystemFunctions.UpperBound((global::Sybase.PowerBuilder.PBAny)ax_orderno); l_loop = l_loop + (global::Sybase.PowerBuilder.PBLong)1)
 			{
 				tb_orderno = (global::Sybase.PowerBuilder.PBString)(ax_orderno[l_loop]);
@@ -224,6 +226,10 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 					" "}, new global::Sybase.PowerBuilder.IPBValue[] {
 					c,
 					tb_orderno}), agentUpdateKeys, global::webservice.c__webservice.GetCurrentApplication().sqlca);
+				if (of_rollbackfailed())
+				{
+					return new global::Sybase.PowerBuilder.PBString("ERROR --- Collect Capture fail, order no: ") + tb_orderno;
+				}
 				global::Sybase.PowerBuilder.IPBValue[] orderUpdateKeys = new global::Sybase.PowerBuilder.IPBValue[] {
 					c,
 					tb_orderno};
@@ -233,6 +239,10 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 					" "}, new global::Sybase.PowerBuilder.IPBValue[] {
 					c,
 					tb_orderno}), orderUpdateKeys, global::webservice.c__webservice.GetCurrentApplication().sqlca);
+				if (of_rollbackfailed())
+				{
+					return new global::Sybase.PowerBuilder.PBString("ERROR --- Collect Capture fail, order no: ") + tb_orderno;
+				}
 				// The history row takes its customer, agent and courier fields from the header read
 				// for this entry, and courierno fills both the courier and the create-user columns. The
 				// value list has to stay in the same order as the placeholders in the insert text.
@@ -269,10 +279,15 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 					agent_orderno,
 					courierno,
 					createdatetime}), historyValues, global::webservice.c__webservice.GetCurrentApplication().sqlca);
-				// Each entry is committed on its own. If a later entry fails, the entries already
-				// processed stay collected and logged.
+				if (of_rollbackfailed())
+				{
+					return new global::Sybase.PowerBuilder.PBString("ERROR --- Collect Capture fail, order no: ") + tb_orderno;
+				}
+				// Each entry is committed on its own. If a later entry fails, it is rolled back and the
+				// method stops there; the entries already processed stay collected and logged.
 				global::Sybase.PowerBuilder.DB.PBSQL.Commit(((global::Sybase.PowerBuilder.PBSessionBase)global::Sybase.PowerBuilder.Web.PBSession.CurrentSession).RTThis, global::webservice.c__webservice.GetCurrentApplication().sqlca);
 			}
+			global::webservice.c__webservice.GetCurrentApplication().sqlca.AutoCommit = true;
 			// The reply echoes df_ref_no after the line feeds are replaced and the trailing comma
 			// is trimmed, not the raw input.
 			return new global::Sybase.PowerBuilder.PBString("單號: (") + global::Sybase.PowerBuilder.PBSystemFunctions.String((global::Sybase.PowerBuilder.PBAny)df_ref_no) + new global::Sybase.PowerBuilder.PBString(") 收件完成");
@@ -288,6 +303,10 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 			" "}, new global::Sybase.PowerBuilder.IPBValue[] {
 			c,
 			df_ref_no}), agentUnlockKeys, global::webservice.c__webservice.GetCurrentApplication().sqlca);
+		if (of_sqlfailed())
+		{
+			return new global::Sybase.PowerBuilder.PBString("ERROR --- Collect Capture Unlock fail");
+		}
 		global::Sybase.PowerBuilder.IPBValue[] orderUnlockKeys = new global::Sybase.PowerBuilder.IPBValue[] {
 			c,
 			df_ref_no};
@@ -297,6 +316,10 @@ public partial class c__n_webservice : global::Sybase.PowerBuilder.PBNonVisualOb
 			" "}, new global::Sybase.PowerBuilder.IPBValue[] {
 			c,
 			df_ref_no}), orderUnlockKeys, global::webservice.c__webservice.GetCurrentApplication().sqlca);
+		if (of_sqlfailed())
+		{
+			return new global::Sybase.PowerBuilder.PBString("ERROR --- Collect Capture Unlock fail");
+		}
 		// No commit follows these updates in this method, so whether they are kept depends on how
 		// the shared transaction is committed later.
 		return new global::Sybase.PowerBuilder.PBString("OK --- Collect Capture Unlock OK");

@@ -131,11 +131,13 @@ public class JobTests
     }
 
     [Fact]
-    public void Ems_capture_checks_company_login_and_barcode()
+    public void Ems_capture_checks_company_login_and_barcode_and_reports_a_failed_write()
     {
         Assert.Equal("please select company first", ws.emscapturecollect("JALVEVAN", "", "u", "b", "r", "n"));
         Assert.Equal("please login first", ws.emscapturecollect("JALVEVAN", "C", "", "b", "r", "n"));
         Assert.Equal("please capture barcode", ws.emscapturecollect("JALVEVAN", "C", "u", "", "r", "n"));
+        Assert.Equal("ERROR --- Collect Capture fail, order no: B1", ws.emscapturecollect("JALVEVAN", "C", "u", "B1", "", "Y"));
+        Assert.Equal("ERROR --- Collect Capture Unlock fail", ws.emscapturecollect("JALVEVAN", "C", "u", "B1", "", "N"));
     }
 
     [Fact]
