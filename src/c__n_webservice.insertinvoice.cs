@@ -99,10 +99,18 @@ public partial class c__n_webservice : PBNonVisualObject
 				array = new string[3] { "delete from StkSalesOrderD WHERE (Comp_Code = ", ")AND (Order_NO = ", ")" };
 				pBValues = new IPBValue[2] { comp, orderno };
 				PBSQL.Delete(rTThis, new DBStatement(array, pBValues), pBValues, c__webservice.GetCurrentApplication().sqlca);
+				if (of_sqlfailed())
+				{
+					return new PBBoolean(false);
+				}
 				IntPtr rTThis2 = PBSession.CurrentSession.RTThis;
 				array = new string[3] { "delete from StkSalesOrderH WHERE (Comp_Code = ", ")AND (Order_NO = ", ")" };
 				pBValues = new IPBValue[2] { comp, orderno };
 				PBSQL.Delete(rTThis2, new DBStatement(array, pBValues), pBValues, c__webservice.GetCurrentApplication().sqlca);
+				if (of_sqlfailed())
+				{
+					return new PBBoolean(false);
+				}
 				_ls_orderno = PBSystemFunctions.Trim(orderno);
 			}
 		}
@@ -118,10 +126,18 @@ public partial class c__n_webservice : PBNonVisualObject
 				array = new string[3] { "delete from StkQuotationD WHERE (Comp_Code = ", ")AND (Order_NO = ", ")" };
 				pBValues = new IPBValue[2] { comp, orderno };
 				PBSQL.Delete(rTThis3, new DBStatement(array, pBValues), pBValues, c__webservice.GetCurrentApplication().sqlca);
+				if (of_sqlfailed())
+				{
+					return new PBBoolean(false);
+				}
 				IntPtr rTThis4 = PBSession.CurrentSession.RTThis;
 				array = new string[3] { "delete from StkQuotationH WHERE (Comp_Code = ", ")AND (Order_NO = ", ")" };
 				pBValues = new IPBValue[2] { comp, orderno };
 				PBSQL.Delete(rTThis4, new DBStatement(array, pBValues), pBValues, c__webservice.GetCurrentApplication().sqlca);
+				if (of_sqlfailed())
+				{
+					return new PBBoolean(false);
+				}
 				_ls_orderno = PBSystemFunctions.Trim(orderno);
 			}
 		}
@@ -135,10 +151,18 @@ public partial class c__n_webservice : PBNonVisualObject
 			array = new string[3] { "delete from StkInvoiceD WHERE (Comp_Code = ", ")AND (Order_NO = ", ")" };
 			pBValues = new IPBValue[2] { comp, orderno };
 			PBSQL.Delete(rTThis5, new DBStatement(array, pBValues), pBValues, c__webservice.GetCurrentApplication().sqlca);
+			if (of_sqlfailed())
+			{
+				return new PBBoolean(false);
+			}
 			IntPtr rTThis6 = PBSession.CurrentSession.RTThis;
 			array = new string[3] { "delete from StkInvoiceH WHERE (Comp_Code = ", ")AND (Order_NO = ", ")" };
 			pBValues = new IPBValue[2] { comp, orderno };
 			PBSQL.Delete(rTThis6, new DBStatement(array, pBValues), pBValues, c__webservice.GetCurrentApplication().sqlca);
+			if (of_sqlfailed())
+			{
+				return new PBBoolean(false);
+			}
 			_ls_orderno = PBSystemFunctions.Trim(orderno);
 		}
 		if ((PBSystemFunctions.IsNull(_ls_SalesMan) | PBSystemFunctions.Trim(_ls_SalesMan) == new PBString("")).Value)
@@ -206,6 +230,10 @@ public partial class c__n_webservice : PBNonVisualObject
 				u, _ldt_now, _ls_CusName, amount, amount, amount, remark, discount, delivery, delivery,
 				_ldt_dd
 			}, c__webservice.GetCurrentApplication().sqlca);
+			if (of_sqlfailed())
+			{
+				return new PBBoolean(false);
+			}
 		}
 		else if ((PBSystemFunctions.Upper(PBSystemFunctions.Trim(c__f_get_globalenv.f_get_globalenv(new PBString("SYVIZOAppGenOrderTo"), new PBInt(2)))) == new PBString("QUOTATION")).Value)
 		{
@@ -244,6 +272,10 @@ public partial class c__n_webservice : PBNonVisualObject
 				u, _ldt_now, _ls_CusName, amount, amount, amount, remark, discount, delivery, delivery,
 				_ldt_dd
 			}, c__webservice.GetCurrentApplication().sqlca);
+			if (of_sqlfailed())
+			{
+				return new PBBoolean(false);
+			}
 		}
 		else
 		{
@@ -278,6 +310,10 @@ public partial class c__n_webservice : PBNonVisualObject
 			pBValues[20] = _ldt_dd;
 			IPBValue[] pBValues3 = pBValues;
 			PBSQL.Insert(rTThis9, new DBStatement(array, pBValues), pBValues3, c__webservice.GetCurrentApplication().sqlca);
+			if (of_sqlfailed())
+			{
+				return new PBBoolean(false);
+			}
 		}
 		if ((_ls_err == new PBString("1") | _ls_err == new PBString("Transaction already connected")).Value)
 		{
@@ -406,12 +442,20 @@ public partial class c__n_webservice : PBNonVisualObject
 						u, _ldt_now, _ls_CusName, _ls_amount, _li_strcount1, _ls_pdesc01, _ls_pdesc01, _ls_pdesc, _ls_qty, _ls_prices,
 						_ls_pharmclass, _ls_udf05, _ls_opl, _ls_prichk, _ldt_dd
 					}, c__webservice.GetCurrentApplication().sqlca);
+					if (of_sqlfailed())
+					{
+						return new PBBoolean(false);
+					}
 					if ((PBSystemFunctions.Upper(PBSystemFunctions.Trim(comp)) == new PBString("YST")).Value)
 					{
 						IntPtr rTThis13 = PBSession.CurrentSession.RTThis;
 						array = new string[7] { "update StkSalesOrderH set amount = ", ",subtotal = ", ",TotalAmt = ", " where comp_code = ", " and order_no = ", " and cus_code = ", " " };
 						pBValues2 = new IPBValue[6] { _ido_total, _ido_total, _ido_total, comp, _ls_orderno, code };
 						PBSQL.Update(rTThis13, new DBStatement(array, pBValues2), new IPBValue[6] { _ido_total, _ido_total, _ido_total, comp, _ls_orderno, code }, c__webservice.GetCurrentApplication().sqlca);
+						if (of_sqlfailed())
+						{
+							return new PBBoolean(false);
+						}
 					}
 				}
 				else if ((PBSystemFunctions.Upper(PBSystemFunctions.Trim(c__f_get_globalenv.f_get_globalenv(new PBString("SYVIZOAppGenOrderTo"), new PBInt(2)))) == new PBString("QUOTATION")).Value)
@@ -435,12 +479,20 @@ public partial class c__n_webservice : PBNonVisualObject
 						u, _ldt_now, _ls_CusName, _ls_amount, _li_strcount1, _ls_pdesc01, _ls_pdesc01, _ls_pdesc, _ls_qty, _ls_prices,
 						_ls_pharmclass, _ls_udf05, _ls_opl, _ls_prichk, _ls_udf01, _ls_udf02, _ls_udf03, _ls_udf04, _ldt_dd
 					}, c__webservice.GetCurrentApplication().sqlca);
+					if (of_sqlfailed())
+					{
+						return new PBBoolean(false);
+					}
 					if ((PBSystemFunctions.Upper(PBSystemFunctions.Trim(comp)) == new PBString("YST")).Value)
 					{
 						IntPtr rTThis15 = PBSession.CurrentSession.RTThis;
 						array = new string[7] { "update StkQuotationH set amount = ", ",subtotal = ", ",TotalAmt = ", " where comp_code = ", " and order_no = ", " and cus_code = ", " " };
 						pBValues2 = new IPBValue[6] { _ido_total, _ido_total, _ido_total, comp, _ls_orderno, code };
 						PBSQL.Update(rTThis15, new DBStatement(array, pBValues2), new IPBValue[6] { _ido_total, _ido_total, _ido_total, comp, _ls_orderno, code }, c__webservice.GetCurrentApplication().sqlca);
+						if (of_sqlfailed())
+						{
+							return new PBBoolean(false);
+						}
 					}
 				}
 				else
@@ -464,12 +516,20 @@ public partial class c__n_webservice : PBNonVisualObject
 						u, _ldt_now, _ls_CusName, _ls_amount, _li_strcount1, _ls_pdesc01, _ls_pdesc01, _ls_pdesc, _ls_qty, _ls_prices,
 						_ls_pharmclass, _ls_udf05, _ls_opl, _ls_prichk, _ls_udf01, _ls_udf02, _ls_udf03, _ls_udf04, _ldt_dd
 					}, c__webservice.GetCurrentApplication().sqlca);
+					if (of_sqlfailed())
+					{
+						return new PBBoolean(false);
+					}
 					if ((PBSystemFunctions.Upper(PBSystemFunctions.Trim(comp)) == new PBString("YST")).Value)
 					{
 						IntPtr rTThis17 = PBSession.CurrentSession.RTThis;
 						array = new string[7] { "update StkInvoiceH set amount = ", ",subtotal = ", ",TotalAmt = ", " where comp_code = ", " and order_no = ", " and cus_code = ", " " };
 						pBValues = new IPBValue[6] { _ido_total, _ido_total, _ido_total, comp, _ls_orderno, code };
 						PBSQL.Update(rTThis17, new DBStatement(array, pBValues), new IPBValue[6] { _ido_total, _ido_total, _ido_total, comp, _ls_orderno, code }, c__webservice.GetCurrentApplication().sqlca);
+						if (of_sqlfailed())
+						{
+							return new PBBoolean(false);
+						}
 					}
 				}
 				if (((PBLong)_li_strcount1 == PBSystemFunctions.UpperBound(_strarr)).Value)
@@ -483,6 +543,10 @@ public partial class c__n_webservice : PBNonVisualObject
 				_ls_ordertype = new PBString("");
 				_ls_ordertype = new PBString("execute spAppOrderGenInvoice '") + wf_sqlquote(comp) + new PBString("' , '") + wf_sqlquote(_ls_orderno) + new PBString("' ");
 				PBSQL.ExecuteDynamically1(PBSession.CurrentSession.RTThis, _ls_ordertype.Value, c__webservice.GetCurrentApplication().sqlca);
+				if (of_sqlfailed())
+				{
+					return new PBBoolean(false);
+				}
 			}
 			return new PBBoolean(true);
 		}
