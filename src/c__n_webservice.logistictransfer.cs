@@ -148,8 +148,8 @@ public partial class c__n_webservice : PBNonVisualObject
         return PBBoolean.DefaultValue;
     }
 
-    // When the last statement failed, undoes the transfer's statements so far and turns
-    // AutoCommit back on.
+    // When the last statement failed, rolls back the open transaction's statements and turns
+    // AutoCommit back on. logistictransfer, wmscapturegrnid2 and emscapturecollect call it.
     private bool of_rollbackfailed()
     {
         if (!of_sqlfailed())
